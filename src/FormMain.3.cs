@@ -858,5 +858,70 @@ namespace iTube
 
             return vTitle;
         }
+
+        private string getFFLVRequest(string pageURL, int movQuality)
+        {
+            this.lblStatus.Text = this.m_ResourceManager.GetString("GettingLink");
+            // The browser's FC2 login travels with every request through Cookie_Fc2.
+            this.UpdateFC2CookieFromWebBrowserFC2();
+            if (this.Cookie_Fc2 == null)
+            {
+                this.Cookie_Fc2 = new CookieContainer();
+            }
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(pageURL);
+            request.UserAgent = USER_AGENT;
+            request.CookieContainer = this.Cookie_Fc2;
+            HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+            StreamReader reader = new StreamReader(response.GetResponseStream());
+            string vTitle = this.getMovTitleFromHtml(reader.ReadToEnd(), pageURL);
+
+            // The video id is what follows /content/ or /a/content/, up to '/' or '?'.
+            Match match = Regex.Match(pageURL.Replace("https://", "http://"), "(" + Regex.Escape(FC2_VIDEO_CONTENTS_URL_HEADER) + "|" + Regex.Escape(FC2_VIDEO_ADULT_CONTENTS_URL_HEADER) + ")([^/?]+)");
+            string videoId = match.Groups[2].ToString();
+            this.mv_time = 0;
+
+            request = (HttpWebRequest)WebRequest.Create("http://video.fc2.com/api/v3/videoplaylist/" + videoId + "?sh=1&fs=0");
+            request.UserAgent = USER_AGENT;
+            request.CookieContainer = this.Cookie_Fc2;
+            response = (HttpWebResponse)request.GetResponse();
+            reader = new StreamReader(response.GetResponseStream());
+            string playlist = reader.ReadToEnd();
+
+            // "hq" is listed only for paid members; "nq" and then "lq" are the fallbacks.
+            string path = "";
+            if (movQuality == MOV_QUALITY_HIGH)
+            {
+                path = GetRegexString(playlist, "\"hq\":\"(.*?)\"");
+            }
+            if (path == "")
+            {
+                path = GetRegexString(playlist, "\"nq\":\"(.*?)\"");
+            }
+            if (path == "")
+            {
+                path = GetRegexString(playlist, "\"lq\":\"(.*?)\"");
+            }
+            if (path == "")
+            {
+                return "error";
+            }
+
+            this.lblStatus.Text = this.m_ResourceManager.GetString("Downloading");
+            this.FLVPath = Path.GetTempFileName();
+            this.DailyCmpFlg = false;
+            this.downloadClient = new WebClient();
+            this.downloadClient.Headers.Add(HttpRequestHeader.UserAgent, USER_AGENT);
+            this.downloadClient.Headers.Add(HttpRequestHeader.Cookie, this.Cookie_Fc2.GetCookieHeader(new Uri("http://video.fc2.com")));
+            this.downloadClient.DownloadProgressChanged += new DownloadProgressChangedEventHandler(this.downloadClient_DownloadProgressChanged);
+            this.downloadClient.DownloadFileCompleted += new AsyncCompletedEventHandler(this.downloadClient_DownloadFileCompleted);
+            this.downloadClient.DownloadFileAsync(new Uri("http://video.fc2.com" + path.Replace("\\", "")), this.FLVPath);
+            // BtnCancel_Click cancels the client, which also sets DailyCmpFlg.
+            while (!this.DailyCmpFlg)
+            {
+                Thread.Sleep(100);
+            }
+            this.lblStatus.Text = this.m_ResourceManager.GetString("Downloaded");
+            return vTitle;
+        }
     }
 }

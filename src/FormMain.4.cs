@@ -10,7 +10,6 @@ using System.Security.Cryptography;
 using System.Resources;
 using SHDocVw;
 using mshtml;
-using ClassLibraryMouseHook;
 using System.Runtime.InteropServices;
 using Microsoft.VisualBasic.FileIO;
 

@@ -8,7 +8,6 @@ using Microsoft.Win32;
 using System.Diagnostics;
 using Microsoft.VisualBasic;
 
-using WMPLib;
 
 using mshtml;
 using SHDocVw;
@@ -481,13 +480,14 @@ namespace iTube
             }
 
             // The subitems are in a fixed order: destination label, site, mode, file path, usage,
-            // aspect, quality.
+            // aspect, quality, video id (the last URL segment).
             sbdItem.SubItems.Add(site.ToString());
             sbdItem.SubItems.Add(mode.ToString());
             sbdItem.SubItems.Add(filepath);
             sbdItem.SubItems.Add(usage.ToString());
             sbdItem.SubItems.Add(asspect.ToString());
             sbdItem.SubItems.Add(quality.ToString());
+            sbdItem.SubItems.Add(url.Split('/')[url.Split('/').Length - 1]);
 
             // BeginUpdate and EndUpdate stop the list from redrawing during the add.
             listViewList.BeginUpdate();

@@ -609,6 +609,14 @@ namespace iTube
             listViewList.Items[listViewList.SelectedItems[0].Index - 1].SubItems[2].Text = vqu2;
             listViewList.Items[listViewList.SelectedItems[0].Index - 1].SubItems[3].Text = vqu3;
 
+            // 保存先などの残りのサブアイテムも入れ替える
+            for (int i = 4; i < listViewList.Items[num].SubItems.Count; i++)
+            {
+                string sub = listViewList.Items[num].SubItems[i].Text;
+                listViewList.Items[num].SubItems[i].Text = listViewList.Items[num - 1].SubItems[i].Text;
+                listViewList.Items[num - 1].SubItems[i].Text = sub;
+            }
+
             listViewList.Items[num - 1].Selected = true;
             listViewList.EndUpdate();
 
@@ -644,6 +652,14 @@ namespace iTube
             listViewList.Items[listViewList.SelectedItems[0].Index + 1].SubItems[1].Text = vqu1;
             listViewList.Items[listViewList.SelectedItems[0].Index + 1].SubItems[2].Text = vqu2;
             listViewList.Items[listViewList.SelectedItems[0].Index + 1].SubItems[3].Text = vqu3;
+
+            // 保存先などの残りのサブアイテムも入れ替える
+            for (int i = 4; i < listViewList.Items[num].SubItems.Count; i++)
+            {
+                string sub = listViewList.Items[num].SubItems[i].Text;
+                listViewList.Items[num].SubItems[i].Text = listViewList.Items[num + 1].SubItems[i].Text;
+                listViewList.Items[num + 1].SubItems[i].Text = sub;
+            }
 
             listViewList.Items[num + 1].Selected = true;
             listViewList.EndUpdate();

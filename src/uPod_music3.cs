@@ -818,7 +818,56 @@ namespace iTube
 
         private delegate void readStdOutDelegate();
 
+        /// <summary>
+        /// 変換プロセスの標準エラーを1行ずつ読み、進捗を表示する。プロセスの終了まで戻らない。
+        /// time= は動画の長さ(mv_time)に対して、長さが不明なら size= (kB) を Maximum に対して使う。
+        /// </summary>
+        private void readStdOut()
+        {
+            string line;
+            while ((line = this.process.StandardError.ReadLine()) != null)
+            {
+                int value = -1;
+                Match match = Regex.Match(line, "time=([0-9]+):([0-9]+):([0-9]+)");
+                if (match.Success && this.mv_time > 0)
+                {
+                    int sec = int.Parse(match.Groups[1].Value) * 3600 + int.Parse(match.Groups[2].Value) * 60 + int.Parse(match.Groups[3].Value);
+                    value = (int)((long)sec * this.progressBar.Maximum / this.mv_time);
+                }
+                else
+                {
+                    match = Regex.Match(line, "size=\\s*([0-9]+)kB");
+                    if (match.Success)
+                    {
+                        value = int.Parse(match.Groups[1].Value);
+                    }
+                }
+                if (value >= 0)
+                {
+                    this.progressBar.Value = Math.Min(this.progressBar.Maximum, value);
+                }
+            }
+            this.process.WaitForExit();
+        }
+
+        /// <summary>
+        /// ダウンロードを始めるボタンの有効・無効を切り替える。
+        /// </summary>
+        private void setGUI(bool enabled)
+        {
+            this.btnGetMovie.Enabled = enabled;
+            this.btnGetMusic.Enabled = enabled;
+        }
+
         private delegate void getFc2GKDelegate(string html);
+
+        /// <summary>
+        /// html を画面のスレッドで webBrowserJS に読み込ませる。結果は webBrowserJS_DocumentCompleted が fc2gk に入れる。
+        /// </summary>
+        private void GetJSResult(string html)
+        {
+            this.BeginInvoke((MethodInvoker)delegate { this.webBrowserJS.DocumentText = html; });
+        }
 
 
         private void axWebBrowser1_LocationChanged(object sender, EventArgs e)
