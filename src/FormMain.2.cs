@@ -132,7 +132,7 @@ namespace iTube {
 			contents = streamReader.ReadToEnd();
 
 			Match mt = Regex.Match(contents, "<title>(.*)-(.*)</title>",RegexOptions.IgnoreCase | RegexOptions.Compiled);
-			string title = mt.Groups[1].ToString().Trim();
+			string title = ValidFileName(mt.Groups[1].ToString().Trim());
 
 			lblStatus.Text = m_ResourceManager.GetString("Downloading");
 			mt = Regex.Match(pageURL, "watch/(.+?)$", RegexOptions.Compiled);
