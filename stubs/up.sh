@@ -32,7 +32,7 @@ EOF
 python3 "$REPO/stubs/sites/server.py" > "$STANDIN/server.log" 2>&1 &
 SITES_PID=$!
 for _ in $(seq 100); do (echo > "/dev/tcp/127.0.0.1/$SITES_PORT") 2>/dev/null && break; sleep 0.1; done
-stubs_down() { kill "$SITES_PID" 2>/dev/null; wait "$SITES_PID" 2>/dev/null; return 0; }
+stubs_down() { kill "$SITES_PID" 2>/dev/null; wait "$SITES_PID" 2>/dev/null || true; }
 
 export MONO_IOMAP=all
 export LD_PRELOAD=$REPO/stubs/native/libwininet.so LD_LIBRARY_PATH=$REPO/stubs/native
