@@ -323,7 +323,7 @@ namespace iTube.Tests
             using (var w = new Window())
             {
                 var question = Modal.MessageBox(DialogResult.Yes);
-                w.Call("DataArrayYt", "9.9.9.9,http://www.melvovex.com/liveupdate/download/" + name);
+                w.Call("DataArrayYt", "2.0.0.0,http://www.melvovex.com/liveupdate/download/" + name);
                 Assert.Equal("最新版が公開されています。今すぐアップデートしますか？", question.Result);
             }
             Assert.True(Ref.WaitFor(() => File.Exists(Path.Combine(Tmp, "update", name)), 60), "the updater saved nothing");
