@@ -874,8 +874,6 @@ namespace iTube
             HttpWebResponse response = (HttpWebResponse)request.GetResponse();
             StreamReader reader = new StreamReader(response.GetResponseStream());
             string vTitle = this.getMovTitleFromHtml(reader.ReadToEnd(), pageURL);
-            // Closed at once, so the connection is free for the download below.
-            response.Close();
 
             // The video id is what follows /content/ or /a/content/, up to '/' or '?'.
             Match match = Regex.Match(pageURL.Replace("https://", "http://"), "(" + Regex.Escape(FC2_VIDEO_CONTENTS_URL_HEADER) + "|" + Regex.Escape(FC2_VIDEO_ADULT_CONTENTS_URL_HEADER) + ")([^/?]+)");
@@ -888,7 +886,6 @@ namespace iTube
             response = (HttpWebResponse)request.GetResponse();
             reader = new StreamReader(response.GetResponseStream());
             string playlist = reader.ReadToEnd();
-            response.Close();
 
             // "hq" is listed only for paid members; "nq" and then "lq" are the fallbacks.
             string path = "";
