@@ -89,7 +89,7 @@ namespace iTube {
 		}
 
 		string getSFLVRequest(string pageURL) {
-			lblStatus.Text = m_ResourceManager.GetString("GettingLink");
+			this.Invoke((MethodInvoker)delegate { lblStatus.Text = m_ResourceManager.GetString("GettingLink"); });
 
 			CookieContainer cookie = new CookieContainer();
 			HttpWebRequest request;
@@ -117,7 +117,7 @@ namespace iTube {
 			string[] values = headers.GetValues("x-niconico-authflag");
 			//authflg = 0 is login fail. 
 			if(values[0] == "0") {
-				MessageBox.Show ("ログインできませんでした。\nユーザーIDの設定が間違っているか、メンテナンス中の可能性があります。");
+				this.Invoke((MethodInvoker)delegate { MessageBox.Show ("ログインできませんでした。\nユーザーIDの設定が間違っているか、メンテナンス中の可能性があります。"); });
 				cntned = false;
 				return "error";
 			}
@@ -134,7 +134,7 @@ namespace iTube {
 			Match mt = Regex.Match(contents, "<title>(.*)-(.*)</title>",RegexOptions.IgnoreCase | RegexOptions.Compiled);
 			string title = ValidFileName(mt.Groups[1].ToString().Trim());
 
-			lblStatus.Text = m_ResourceManager.GetString("Downloading");
+			this.Invoke((MethodInvoker)delegate { lblStatus.Text = m_ResourceManager.GetString("Downloading"); });
 			mt = Regex.Match(pageURL, "watch/(.+?)$", RegexOptions.Compiled);
 			string videoIdString = mt.Groups[1].ToString();
 			videoIdString = videoIdString.Split('?')[0];
@@ -165,7 +165,7 @@ namespace iTube {
 					} catch (Exception) {
 					}
 					Stream st= response.GetResponseStream();
-					progressBar.Maximum = 1000;
+					this.Invoke((MethodInvoker)delegate { progressBar.Maximum = 1000; });
 
 					DateTime nowTime= DateTime.Now;
 					byte[] data = new byte[INTERNET_COOKIE_HTTPONLY];
@@ -180,7 +180,7 @@ namespace iTube {
 						}
 						num = st.Read(data, 0, data.Length);
 						totalRead = totalRead + (decimal)num;
-						progressBar.Value = Math.Min(progressBar.Maximum, (int)Math.Truncate((totalRead / contentLength) * 1000));
+						this.Invoke((MethodInvoker)delegate { progressBar.Value = Math.Min(progressBar.Maximum, (int)Math.Truncate((totalRead / contentLength) * 1000)); });
 
 						if (num > 0) {
 							outStream.Write(data, 0, num);
@@ -211,7 +211,7 @@ namespace iTube {
 					outStream.Close();
 					st.Close();
 				} else {
-						progressBar.Maximum = urlOfGetKeyArray.Count - 1;
+						this.Invoke((MethodInvoker)delegate { progressBar.Maximum = urlOfGetKeyArray.Count - 1; });
 						DateTime nowTime = DateTime.Now;
 						for (int i = 0; i < urlOfGetKeyArray.Count; i++) {
 							try {
@@ -253,7 +253,7 @@ namespace iTube {
 								outStream.Write(data, 0, num);
 							}
 							st.Close();
-							progressBar.Value = i;
+							this.Invoke((MethodInvoker)delegate { progressBar.Value = i; });
 						}
 						outStream.Close();
 				}
@@ -323,7 +323,7 @@ namespace iTube {
 					Stream st = response.GetResponseStream();
 					this.FLVPath = Path.GetTempFileName();
 					Stream outStream = File.OpenWrite(FLVPath);
-					progressBar.Maximum = (int)Math.Truncate((decimal)(response.ContentLength / 1000));
+					this.Invoke((MethodInvoker)delegate { progressBar.Maximum = (int)Math.Truncate((decimal)(response.ContentLength / 1000)); });
 
 					byte[] data = new byte[INTERNET_COOKIE_HTTPONLY];
 					while (true) {
@@ -331,7 +331,7 @@ namespace iTube {
 							break;
 						}
 						int num = st.Read(data, 0, data.Length);
-						progressBar.Value += (int) Math.Truncate ((decimal)(num / 1000));
+						this.Invoke((MethodInvoker)delegate { progressBar.Value += (int) Math.Truncate ((decimal)(num / 1000)); });
 
 						if (num <= 0) {
 							break;
@@ -342,14 +342,14 @@ namespace iTube {
 					st.Close();
 				}
 			}
-			lblStatus.Text = m_ResourceManager.GetString("Downloaded");
+			this.Invoke((MethodInvoker)delegate { lblStatus.Text = m_ResourceManager.GetString("Downloaded"); });
 			return title;
 		}
 		
 		string getGFLVRequest(string pageURL) {
 			pageURL = pageURL.Replace("videoplay", "videohosted");
 
-			lblStatus.Text = m_ResourceManager.GetString("GettingLink");
+			this.Invoke((MethodInvoker)delegate { lblStatus.Text = m_ResourceManager.GetString("GettingLink"); });
 
 			HttpWebRequest request = (HttpWebRequest)WebRequest.Create (pageURL);
 			request.UserAgent = "Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.1; SV1; .NET CLR 2.0.50727)";
@@ -384,7 +384,7 @@ namespace iTube {
 			{
 				mv_time = 0;
 			}
-			lblStatus.Text = m_ResourceManager.GetString("Downloading");
+			this.Invoke((MethodInvoker)delegate { lblStatus.Text = m_ResourceManager.GetString("Downloading"); });
 
 			System.Text.Encoding enc = System.Text.Encoding.GetEncoding("shift_jis");
 			contents = HttpUtility.UrlDecode(contents, enc);
@@ -394,7 +394,7 @@ namespace iTube {
 
 			if (!flvURL.StartsWith("http://"))
 			{
-				MessageBox.Show ("動画の取得に失敗しました。\n\nダウンロードしようとしたページがGoogle Videoではない可能性があります。\n（Google Videoの検索結果にはGoogle Video以外の動画サイトも含まれています）\n\nまたはGoogle Videoの仕様変更があった可能性があります。");
+				this.Invoke((MethodInvoker)delegate { MessageBox.Show ("動画の取得に失敗しました。\n\nダウンロードしようとしたページがGoogle Videoではない可能性があります。\n（Google Videoの検索結果にはGoogle Video以外の動画サイトも含まれています）\n\nまたはGoogle Videoの仕様変更があった可能性があります。"); });
 				cntned = false;
 				return "error";
 			}
@@ -413,7 +413,7 @@ namespace iTube {
 
 			this.FLVPath = Path.GetTempFileName();
 			Stream outStream = File.OpenWrite(FLVPath);
-			progressBar.Maximum = (int)Math.Truncate((decimal)(response.ContentLength / 1000));
+			this.Invoke((MethodInvoker)delegate { progressBar.Maximum = (int)Math.Truncate((decimal)(response.ContentLength / 1000)); });
 
 			byte[] data = new byte[INTERNET_COOKIE_HTTPONLY];
 			while (true)
@@ -423,7 +423,7 @@ namespace iTube {
 					break;
 				}
 				int num = st.Read(data, 0, data.Length);
-				progressBar.Value += (int) Math.Truncate ((decimal)(num / 1000));		
+				this.Invoke((MethodInvoker)delegate { progressBar.Value += (int) Math.Truncate ((decimal)(num / 1000)); });
 	
 				if( num <= 0 )
 				{
@@ -434,7 +434,7 @@ namespace iTube {
 			outStream.Close();
 			st.Close();
 
-			lblStatus.Text = m_ResourceManager.GetString("Downloaded");
+			this.Invoke((MethodInvoker)delegate { lblStatus.Text = m_ResourceManager.GetString("Downloaded"); });
 			return title;
 		}
 

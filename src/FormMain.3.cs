@@ -30,7 +30,7 @@ namespace iTube
             HttpWebRequest request;
             HttpWebResponse response;
             bool downloadVideoAndAudioIndividually = true;
-            this.lblStatus.Text = this.m_ResourceManager.GetString("GettingLink");
+            this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = this.m_ResourceManager.GetString("GettingLink"); });
             // The page is fetched again on every attempt, so a retry also picks up fresh stream
             // URLs and signatures rather than reusing the ones that failed.
             request = (HttpWebRequest)WebRequest.Create("https://youtube.com" + pageURL);
@@ -74,7 +74,7 @@ namespace iTube
                 return vTitle;
             }
 
-            this.lblStatus.Text = this.m_ResourceManager.GetString("Downloading");
+            this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = this.m_ResourceManager.GetString("Downloading"); });
             if (downloadVideoAndAudioIndividually)
             {
                 string path = "";
@@ -83,7 +83,7 @@ namespace iTube
                 {
                     if (byteSize > 0)
                     {
-                        this.progressBar.Value = 0;
+                        this.Invoke((MethodInvoker)delegate { this.progressBar.Value = 0; });
                         try
                         {
                             request = (HttpWebRequest)WebRequest.Create(vidonly_url);
@@ -107,7 +107,7 @@ namespace iTube
                         // stream gives a Maximum of 5000, and each full 8192 byte read adds 8. A
                         // ContentLength of -1 (unknown length) truncates to 0.
                         decimal contentKb = response.ContentLength / 1000L;
-                        this.progressBar.Maximum = (int)Math.Truncate(contentKb);
+                        this.Invoke((MethodInvoker)delegate { this.progressBar.Maximum = (int)Math.Truncate(contentKb); });
                         byte[] buffer = new byte[8192];
                         while (true)
                         {
@@ -123,7 +123,7 @@ namespace iTube
                             // bytes add nothing and the bar usually ends a little short of
                             // Maximum.
                             int readKb = count / 1000;
-                            this.progressBar.Value += (int)Math.Truncate((decimal)readKb);
+                            this.Invoke((MethodInvoker)delegate { this.progressBar.Value += (int)Math.Truncate((decimal)readKb); });
                             if (count <= 0)
                             {
                                 break;
@@ -144,7 +144,7 @@ namespace iTube
                         Stream outputStream = File.OpenWrite(path);
 
                         decimal contentKb = response.ContentLength / 1000L;
-                        this.progressBar.Maximum = (int)Math.Truncate(contentKb);
+                        this.Invoke((MethodInvoker)delegate { this.progressBar.Maximum = (int)Math.Truncate(contentKb); });
                         byte[] buffer = new byte[8192];
                         while (true)
                         {
@@ -155,7 +155,7 @@ namespace iTube
                             int count;
                             count = responseStream.Read(buffer, 0, buffer.Length);
                             int readKb = count / 1000;
-                            this.progressBar.Value += (int)Math.Truncate((decimal)readKb);
+                            this.Invoke((MethodInvoker)delegate { this.progressBar.Value += (int)Math.Truncate((decimal)readKb); });
                             if (count <= 0)
                             {
                                 break;
@@ -192,7 +192,7 @@ namespace iTube
                         this.FLVPath += ".mp4";
                     }
 
-                    this.progressBar.Value = 0;
+                    this.Invoke((MethodInvoker)delegate { this.progressBar.Value = 0; });
                     // -c:v copy and -c:a copy remux the two streams without re-encoding, and -y
                     // lets the tool overwrite the output file that already exists.
                     this.process.StartInfo.Arguments = " -y -i \"" + path + "\" -i \"" + path2 + "\" -c:v copy -c:a copy \"" + this.FLVPath + "\"";
@@ -208,7 +208,7 @@ namespace iTube
                     File.Move(this.FLVPath, tempPath2);
                     this.FLVPath = tempPath2;
                 }
-                this.lblStatus.Text = this.m_ResourceManager.GetString("Downloaded");
+                this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = this.m_ResourceManager.GetString("Downloaded"); });
             }
             return vTitle;
         }
@@ -548,7 +548,7 @@ namespace iTube
             // application, not just this one.
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
             pageURL = pageURL.Replace("videoplay", "videohosted");
-            this.lblStatus.Text = this.m_ResourceManager.GetString("GettingLink");
+            this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = this.m_ResourceManager.GetString("GettingLink"); });
             request = (HttpWebRequest)WebRequest.Create(pageURL);
             // Every request in this chain shares one cookie container, so cookies set by the
             // earlier script responses are sent with the metadata and manifest requests.
@@ -589,7 +589,7 @@ namespace iTube
             vTitle = vTitle.Replace(" - Video Dailymotion", "");
             vTitle = ValidFileName(vTitle);
 
-            this.lblStatus.Text = this.m_ResourceManager.GetString("Downloading");
+            this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = this.m_ResourceManager.GetString("Downloading"); });
 
             string authUrl = "";
             string jsPage = "";
@@ -669,7 +669,7 @@ namespace iTube
             Stream outputStream = File.OpenWrite(this.FLVPath);
             // Maximum is Count-1 because Value is set to the zero-based segment index after each
             // segment finishes.
-            this.progressBar.Maximum = (int)resArray2.Count - 1;
+            this.Invoke((MethodInvoker)delegate { this.progressBar.Maximum = (int)resArray2.Count - 1; });
             for (int i = 0; i <resArray2.Count; i++)
             {
                 try
@@ -709,11 +709,11 @@ namespace iTube
                     outputStream.Write(buffer, 0, count);
                 }
                 responseStream.Close();
-                this.progressBar.Value = i;
+                this.Invoke((MethodInvoker)delegate { this.progressBar.Value = i; });
             }
 
             outputStream.Close();
-            this.lblStatus.Text = this.m_ResourceManager.GetString("Downloaded");
+            this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = this.m_ResourceManager.GetString("Downloaded"); });
             return vTitle;
         }
         
@@ -721,15 +721,18 @@ namespace iTube
         private void downloadClient_DownloadProgressChanged(object sender, System.Net.DownloadProgressChangedEventArgs e)
         {
             // WebClient reports progress as a percentage, so the bar is rescaled to 0..100 here.
-            this.progressBar.Maximum = 100;
-            this.progressBar.Value = e.ProgressPercentage;
+            this.Invoke((MethodInvoker)delegate
+            {
+                this.progressBar.Maximum = 100;
+                this.progressBar.Value = e.ProgressPercentage;
+            });
         }
 
         private void downloadClient_DownloadFileCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
         {
             if (e.Cancelled)
             {
-                this.progressBar.Value = 0;
+                this.Invoke((MethodInvoker)delegate { this.progressBar.Value = 0; });
             }
             
             // The flag is set whether the download finished or was cancelled. Checking e.Cancelled
@@ -742,7 +745,7 @@ namespace iTube
             pageURL = pageURL.Replace("videoplay", "videohosted");
             pageURL = pageURL.Replace("new", "");
             pageURL = pageURL.Replace("#", "");
-            this.lblStatus.Text = this.m_ResourceManager.GetString("GettingLink");
+            this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = this.m_ResourceManager.GetString("GettingLink"); });
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(pageURL);
             request.UserAgent = "Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.1; SV1; .NET CLR 2.0.50727)";
             request.Method = "GET";
@@ -824,12 +827,12 @@ namespace iTube
                     // returns whatever title was read by then, which may be empty.
                     return "error";
                 }
-                this.lblStatus.Text = this.m_ResourceManager.GetString("Downloading");
+                this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = this.m_ResourceManager.GetString("Downloading"); });
                 Stream responseStream = response.GetResponseStream();
                 this.FLVPath = Path.GetTempFileName();
                 Stream outputStream = File.OpenWrite(this.FLVPath);
                 decimal contentKb = response.ContentLength / 1000L;
-                this.progressBar.Maximum = (int)Math.Truncate(contentKb);
+                this.Invoke((MethodInvoker)delegate { this.progressBar.Maximum = (int)Math.Truncate(contentKb); });
                 byte[] buffer = new byte[8192];
                 while (true)
                 {
@@ -841,7 +844,7 @@ namespace iTube
                     int count;
                     count = responseStream.Read(buffer, 0, buffer.Length);
                     int readKb = count / 1000;
-                    this.progressBar.Value += (int)Math.Truncate((decimal)readKb);
+                    this.Invoke((MethodInvoker)delegate { this.progressBar.Value += (int)Math.Truncate((decimal)readKb); });
                     if (count <= 0)
                     {
                         break;
@@ -850,7 +853,7 @@ namespace iTube
                 }
                 outputStream.Close();
                 responseStream.Close();
-                this.lblStatus.Text = this.m_ResourceManager.GetString("Downloaded");
+                this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = this.m_ResourceManager.GetString("Downloaded"); });
             }
             catch (Exception)
             {
@@ -861,7 +864,7 @@ namespace iTube
 
         private string getFFLVRequest(string pageURL, int movQuality)
         {
-            this.lblStatus.Text = this.m_ResourceManager.GetString("GettingLink");
+            this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = this.m_ResourceManager.GetString("GettingLink"); });
             // The browser's FC2 login travels with every request through Cookie_Fc2.
             this.UpdateFC2CookieFromWebBrowserFC2();
             if (this.Cookie_Fc2 == null)
@@ -906,7 +909,7 @@ namespace iTube
                 return "error";
             }
 
-            this.lblStatus.Text = this.m_ResourceManager.GetString("Downloading");
+            this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = this.m_ResourceManager.GetString("Downloading"); });
             this.FLVPath = Path.GetTempFileName();
             this.DailyCmpFlg = false;
             this.downloadClient = new WebClient();
@@ -920,7 +923,7 @@ namespace iTube
             {
                 Thread.Sleep(100);
             }
-            this.lblStatus.Text = this.m_ResourceManager.GetString("Downloaded");
+            this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = this.m_ResourceManager.GetString("Downloaded"); });
             return vTitle;
         }
     }

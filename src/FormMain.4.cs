@@ -197,11 +197,14 @@ namespace iTube
             // conversion.
             this.cntned = true;
 
-            this.listViewList.BeginUpdate();
-            // Highlights the row being processed.
-            this.listViewList.Items[0].BackColor = Color.FromArgb(223, 237, 255);
-            this.listViewList.Items[0].ImageIndex = 3;
-            this.listViewList.EndUpdate();
+            this.Invoke((MethodInvoker)delegate
+            {
+                this.listViewList.BeginUpdate();
+                // Highlights the row being processed.
+                this.listViewList.Items[0].BackColor = Color.FromArgb(223, 237, 255);
+                this.listViewList.Items[0].ImageIndex = 3;
+                this.listViewList.EndUpdate();
+            });
             try
             {
                 // Reset before each download so the empty check below does not pass on a path left
@@ -248,8 +251,31 @@ namespace iTube
                 }
                 // Cancelled during the download: drop the row and move on to the next one.
                 if (!this.cntned){
-                    this.progressBar.Value = 0;
-                    this.lblStatus.Text = "中止しました";
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        this.progressBar.Value = 0;
+                        this.lblStatus.Text = "中止しました";
+                        this.setGUI(true);
+                        this.listViewList.BeginUpdate();
+                        this.listViewList.Items[0].Remove();
+                        this.listViewList.EndUpdate();
+                        if (this.listViewList.Items.Count >= 1)
+                        {
+                            doConvertDelegate doConvert = new doConvertDelegate(this.doConvert);
+                            // Runs the next item on a thread-pool thread through the delegate instead
+                            // of recursing on this stack.
+                            doConvert.BeginInvoke(null, null);
+                        }
+                    });
+                    return;
+                }
+            }
+            catch (Exception)
+            {
+                // Any exception from a downloader skips this item and continues the queue.
+                this.Invoke((MethodInvoker)delegate
+                {
+                    this.lblStatus.Text = m_ResourceManager.GetString("ErrorFailedToDownload");
                     this.setGUI(true);
                     this.listViewList.BeginUpdate();
                     this.listViewList.Items[0].Remove();
@@ -257,49 +283,38 @@ namespace iTube
                     if (this.listViewList.Items.Count >= 1)
                     {
                         doConvertDelegate doConvert = new doConvertDelegate(this.doConvert);
-                        // Runs the next item on a thread-pool thread through the delegate instead
-                        // of recursing on this stack.
                         doConvert.BeginInvoke(null, null);
                     }
-                    return;
-                }
-            }
-            catch (Exception)
-            {
-                // Any exception from a downloader skips this item and continues the queue.
-                this.lblStatus.Text = m_ResourceManager.GetString("ErrorFailedToDownload");
-                this.setGUI(true);
-                this.listViewList.BeginUpdate();
-                this.listViewList.Items[0].Remove();
-                this.listViewList.EndUpdate();
-                if (this.listViewList.Items.Count >= 1)
-                {
-                    doConvertDelegate doConvert = new doConvertDelegate(this.doConvert);
-                    doConvert.BeginInvoke(null, null);
-                }
+                });
                 return;
             }
             // An empty path means the download returned without a file. Unlike the other failures,
             // this stops the queue; remaining rows stay until restarted.
             if (this.FLVPath == "")
             {
-                this.lblStatus.Text = m_ResourceManager.GetString("ErrorFailedToDownload");
-                this.progressBar.Value = 0;
-                this.setGUI(true);
-                this.listViewList.BeginUpdate();
-                this.listViewList.Items[0].Remove();
-                this.listViewList.EndUpdate();
+                this.Invoke((MethodInvoker)delegate
+                {
+                    this.lblStatus.Text = m_ResourceManager.GetString("ErrorFailedToDownload");
+                    this.progressBar.Value = 0;
+                    this.setGUI(true);
+                    this.listViewList.BeginUpdate();
+                    this.listViewList.Items[0].Remove();
+                    this.listViewList.EndUpdate();
+                });
                 return;
             }
 //--------------------------------------動画変換実行---------------------------------------------//
 
             try
             {
-                this.lblStatus.Text = m_ResourceManager.GetString("StartingConversion");
-                // The progress maximum is the downloaded size in kilobytes. Integer division runs
-                // before the cast, so a 2,500,999-byte file gives 2500.
-                this.progressBar.Maximum = (int)Math.Truncate((Decimal)(new FileInfo(this.FLVPath).Length / 1000));
-                this.progressBar.Value = 0;
+                this.Invoke((MethodInvoker)delegate
+                {
+                    this.lblStatus.Text = m_ResourceManager.GetString("StartingConversion");
+                    // The progress maximum is the downloaded size in kilobytes. Integer division runs
+                    // before the cast, so a 2,500,999-byte file gives 2500.
+                    this.progressBar.Maximum = (int)Math.Truncate((Decimal)(new FileInfo(this.FLVPath).Length / 1000));
+                    this.progressBar.Value = 0;
+                });
                 // Builds encoder arguments for the output target (sub-item 3). Each output keeps
                 // the download path and adds an extension, e.g. a.flv becomes a.flv.mp4, which the
                 // post-processing below relies on.
@@ -381,26 +396,32 @@ namespace iTube
                         {
                             this.process.Kill();
                         }
-                        this.progressBar.Value = 0;
-                        this.setGUI(true);
-                        this.lblStatus.Text = "中止しました";
-                        this.listViewList.BeginUpdate();
-                        this.listViewList.Items[0].Remove();
-                        this.listViewList.EndUpdate();
-                        if (this.listViewList.Items.Count >= 1)
+                        this.Invoke((MethodInvoker)delegate
                         {
-                            doConvertDelegate doConvert = new doConvertDelegate(this.doConvert);
-                            doConvert.BeginInvoke(null, null);
-                        }
+                            this.progressBar.Value = 0;
+                            this.setGUI(true);
+                            this.lblStatus.Text = "中止しました";
+                            this.listViewList.BeginUpdate();
+                            this.listViewList.Items[0].Remove();
+                            this.listViewList.EndUpdate();
+                            if (this.listViewList.Items.Count >= 1)
+                            {
+                                doConvertDelegate doConvert = new doConvertDelegate(this.doConvert);
+                                doConvert.BeginInvoke(null, null);
+                            }
+                        });
                         return;
                     }
                 }
             }
             catch (Exception)
             {
-                this.lblStatus.Text = m_ResourceManager.GetString("ErrorConverting");
-                this.progressBar.Value = 0;
-                this.setGUI(true);
+                this.Invoke((MethodInvoker)delegate
+                {
+                    this.lblStatus.Text = m_ResourceManager.GetString("ErrorConverting");
+                    this.progressBar.Value = 0;
+                    this.setGUI(true);
+                });
                 return;
             }
 //--------------------------------------ポストプロセス---------------------------------------------//
@@ -423,22 +444,22 @@ namespace iTube
                         name = name + "_";
                     }
                     File.Move(this.FLVPath + ".mp4", itunes_pass + name + ".mp4");
-                    this.lblStatus.Text = m_ResourceManager.GetString("Importing");
+                    this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = m_ResourceManager.GetString("Importing"); });
                     this.import.StartInfo.Arguments = '"' + itunes_pass + name + ".mp4" + '"';
                     this.import.Start();
                     // The import helper's whole standard output must be exactly "ok"; anything
                     // else, trailing newline included, counts as failure.
                     if (this.import.StandardOutput.ReadToEnd().Equals("ok"))
                     {
-                        this.lblStatus.Text = m_ResourceManager.GetString("Done");
+                        this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = m_ResourceManager.GetString("Done"); });
                         this.import.Close();
                     }
                     else
                     {
-                        this.lblStatus.Text = m_ResourceManager.GetString("ErrorImporting");
+                        this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = m_ResourceManager.GetString("ErrorImporting"); });
                         this.import.Close();
                     }
-                    this.Focus();
+                    this.Invoke((MethodInvoker)delegate { this.Focus(); });
                     break;
                 //PSP(Move)
                 case 7:
@@ -446,9 +467,12 @@ namespace iTube
                     // An empty path means the device is not connected.
                     if (flvdir == "")
                     {
-                        this.lblStatus.Text = m_ResourceManager.GetString("ErrorNotExistsDrive");
-                        this.progressBar.Value = 0;
-                        this.setGUI(true);
+                        this.Invoke((MethodInvoker)delegate
+                        {
+                            this.lblStatus.Text = m_ResourceManager.GetString("ErrorNotExistsDrive");
+                            this.progressBar.Value = 0;
+                            this.setGUI(true);
+                        });
                         return;
                     }
                     // Returns an empty string when no file name can be made, which is reported as
@@ -456,17 +480,23 @@ namespace iTube
                     string thumbFileName = this.makeFileName(flvdir + name);
                     if (thumbFileName == "")
                     {
-                        this.lblStatus.Text = m_ResourceManager.GetString("ErrorDriveFull");
-                        this.progressBar.Value = 0;
-                        this.setGUI(true);
+                        this.Invoke((MethodInvoker)delegate
+                        {
+                            this.lblStatus.Text = m_ResourceManager.GetString("ErrorDriveFull");
+                            this.progressBar.Value = 0;
+                            this.setGUI(true);
+                        });
                         return;
                     }
                     try{
-                            this.lblStatus.Text = m_ResourceManager.GetString("StartingMakeThumnail");
-                            // The maximum is reset for the thumbnail run from the source
-                            // download's size.
-                            this.progressBar.Maximum = (int)Math.Truncate((Decimal)(new FileInfo(this.FLVPath).Length / 1000));
-                            this.progressBar.Value = 0;
+                            this.Invoke((MethodInvoker)delegate
+                            {
+                                this.lblStatus.Text = m_ResourceManager.GetString("StartingMakeThumnail");
+                                // The maximum is reset for the thumbnail run from the source
+                                // download's size.
+                                this.progressBar.Maximum = (int)Math.Truncate((Decimal)(new FileInfo(this.FLVPath).Length / 1000));
+                                this.progressBar.Value = 0;
+                            });
                             // Grabs one 160x120 frame at one second as the device thumbnail,
                             // stored next to the video under the same base name.
                             this.process.StartInfo.Arguments = " -y -i \"" + this.FLVPath + ".mp4\" -f image2 -s 160x120 -ss 00:00:01 -vframes 1 \"" + thumbFileName + ".jpg\"";
@@ -475,13 +505,16 @@ namespace iTube
                         }
                         catch (Exception)
                         {
-                            this.lblStatus.Text = m_ResourceManager.GetString("ErrorMakeThumnail");
-                            this.progressBar.Value = 0;
-                            this.setGUI(true);
+                            this.Invoke((MethodInvoker)delegate
+                            {
+                                this.lblStatus.Text = m_ResourceManager.GetString("ErrorMakeThumnail");
+                                this.progressBar.Value = 0;
+                                this.setGUI(true);
+                            });
                             return;
 
                         }
-                    this.lblStatus.Text = m_ResourceManager.GetString("Importing");
+                    this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = m_ResourceManager.GetString("Importing"); });
                     try
                     {
                         // The uppercase .MP4 is written next to the .jpg with the same base name,
@@ -490,82 +523,112 @@ namespace iTube
                     }
                     catch (Exception)
                     {
-                        this.lblStatus.Text = m_ResourceManager.GetString("ErrorImporting");
-                        this.progressBar.Value = 0;
-                        this.setGUI(true);
+                        this.Invoke((MethodInvoker)delegate
+                        {
+                            this.lblStatus.Text = m_ResourceManager.GetString("ErrorImporting");
+                            this.progressBar.Value = 0;
+                            this.setGUI(true);
+                        });
                         return;
                     }
-                    this.lblStatus.Text = m_ResourceManager.GetString("Done");
-                    this.Focus();
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        this.lblStatus.Text = m_ResourceManager.GetString("Done");
+                        this.Focus();
+                    });
                     break;
                 //WII
                 case 9:
                     flvdir = this.getWmMovDirPath();
                     if (flvdir == "")
                     {
-                        this.lblStatus.Text = m_ResourceManager.GetString("ErrorNotExistsDrive");
-                        this.progressBar.Value = 0;
-                        this.setGUI(true);
+                        this.Invoke((MethodInvoker)delegate
+                        {
+                            this.lblStatus.Text = m_ResourceManager.GetString("ErrorNotExistsDrive");
+                            this.progressBar.Value = 0;
+                            this.setGUI(true);
+                        });
                         return;
                     }
                     thumbFileName = this.makeFileName(flvdir + name);
                     if (thumbFileName == "")
                     {
-                        this.lblStatus.Text = m_ResourceManager.GetString("ErrorDriveFull");
-                        this.progressBar.Value = 0;
-                        this.setGUI(true);
+                        this.Invoke((MethodInvoker)delegate
+                        {
+                            this.lblStatus.Text = m_ResourceManager.GetString("ErrorDriveFull");
+                            this.progressBar.Value = 0;
+                            this.setGUI(true);
+                        });
                         return;
                     }
                     try
                     {
-                        this.lblStatus.Text = m_ResourceManager.GetString("StartingMakeThumnail");
-                        this.progressBar.Maximum = (int)Math.Truncate((Decimal)(new FileInfo(this.FLVPath).Length / 1000));
-                        this.progressBar.Value = 0;
+                        this.Invoke((MethodInvoker)delegate
+                        {
+                            this.lblStatus.Text = m_ResourceManager.GetString("StartingMakeThumnail");
+                            this.progressBar.Maximum = (int)Math.Truncate((Decimal)(new FileInfo(this.FLVPath).Length / 1000));
+                            this.progressBar.Value = 0;
+                        });
                         this.process.StartInfo.Arguments = " -y -i \"" + this.FLVPath + ".mp4\" -f image2 -s 160x120 -ss 00:00:01 -vframes 1 \"" + thumbFileName + ".jpg\"";
                         this.process.Start();
                         this.readStdOut();
                     }
                     catch (Exception)
                     {
-                        this.lblStatus.Text = m_ResourceManager.GetString("ErrorMakeThumnail");
-                        this.progressBar.Value = 0;
-                        this.setGUI(true);
+                        this.Invoke((MethodInvoker)delegate
+                        {
+                            this.lblStatus.Text = m_ResourceManager.GetString("ErrorMakeThumnail");
+                            this.progressBar.Value = 0;
+                            this.setGUI(true);
+                        });
                         return;
                     }
-                    this.lblStatus.Text = m_ResourceManager.GetString("ImportingWm");
+                    this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = m_ResourceManager.GetString("ImportingWm"); });
                     try
                     {
                         File.Move(this.FLVPath + ".mp4", thumbFileName + ".MP4");
                     }
                     catch (Exception)
                     {
-                        this.lblStatus.Text = m_ResourceManager.GetString("ErrorImportingWm");
-                        this.progressBar.Value = 0;
-                        this.setGUI(true);
+                        this.Invoke((MethodInvoker)delegate
+                        {
+                            this.lblStatus.Text = m_ResourceManager.GetString("ErrorImportingWm");
+                            this.progressBar.Value = 0;
+                            this.setGUI(true);
+                        });
                         return;
                     }
-                    this.lblStatus.Text = m_ResourceManager.GetString("Done");
-                    this.Focus();
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        this.lblStatus.Text = m_ResourceManager.GetString("Done");
+                        this.Focus();
+                    });
                     break;
                 //PSP(Music)
                 case 13:
                     flvdir = this.getPspMusicDirPath();
                     if (flvdir == "")
                     {
-                        this.lblStatus.Text = m_ResourceManager.GetString("ErrorNotExistsDrive");
-                        this.progressBar.Value = 0;
-                        this.setGUI(true);
+                        this.Invoke((MethodInvoker)delegate
+                        {
+                            this.lblStatus.Text = m_ResourceManager.GetString("ErrorNotExistsDrive");
+                            this.progressBar.Value = 0;
+                            this.setGUI(true);
+                        });
                         return;
                     }
                     thumbFileName = this.makeFileName(flvdir + name);
                     if (thumbFileName == "")
                     {
-                        this.lblStatus.Text = m_ResourceManager.GetString("ErrorDriveFull");
-                        this.progressBar.Value = 0;
-                        this.setGUI(true);
+                        this.Invoke((MethodInvoker)delegate
+                        {
+                            this.lblStatus.Text = m_ResourceManager.GetString("ErrorDriveFull");
+                            this.progressBar.Value = 0;
+                            this.setGUI(true);
+                        });
                         return;
                     }
-                    this.lblStatus.Text = m_ResourceManager.GetString("Importing");
+                    this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = m_ResourceManager.GetString("Importing"); });
                     try
                     {
                         // Music goes to the device folder with no encoder thumbnail.
@@ -573,13 +636,19 @@ namespace iTube
                     }
                     catch (Exception)
                     {
-                        this.lblStatus.Text = m_ResourceManager.GetString("ErrorImporting");
-                        this.progressBar.Value = 0;
-                        this.setGUI(true);
+                        this.Invoke((MethodInvoker)delegate
+                        {
+                            this.lblStatus.Text = m_ResourceManager.GetString("ErrorImporting");
+                            this.progressBar.Value = 0;
+                            this.setGUI(true);
+                        });
                         return;
                     }
-                    this.lblStatus.Text = m_ResourceManager.GetString("Done");
-                    this.Focus();
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        this.lblStatus.Text = m_ResourceManager.GetString("Done");
+                        this.Focus();
+                    });
                     break;
                 //　Android (mp4)
                 case 6:
@@ -597,8 +666,11 @@ namespace iTube
                         //ドライブが無かった時はエラー終了
                         if (MtpCheck == 1)
                         {
-                            this.lblStatus.Text = m_ResourceManager.GetString("ErrorNotExistsDrive");
-                            this.progressBar.Value = 0;
+                            this.Invoke((MethodInvoker)delegate
+                            {
+                                this.lblStatus.Text = m_ResourceManager.GetString("ErrorNotExistsDrive");
+                                this.progressBar.Value = 0;
+                            });
                             // This error path leaves the row and the GUI disabled and does not
                             // continue the queue.
                             return;
@@ -612,7 +684,7 @@ namespace iTube
                         // then deleted, whatever the transfer result.
                         File.Move(this.FLVPath + ".mp4", this.DocPath + name + ".mp4");
                         process_mtpTra.StartInfo.Arguments = "0 " + this.DocPath + name + ".mp4";
-                        this.lblStatus.Text = m_ResourceManager.GetString("MTP転送中");
+                        this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = m_ResourceManager.GetString("MTP転送中"); });
                         process_mtpTra.Start();
                         process_mtpTra.WaitForExit();
                         File.Delete(this.DocPath + name + ".mp4");
@@ -633,8 +705,11 @@ namespace iTube
                         File.Move(this.FLVPath + ".mp4", flvdir + name + ".mp4");
                     }
 
-                    this.lblStatus.Text = m_ResourceManager.GetString("Done");
-                    this.Focus();
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        this.lblStatus.Text = m_ResourceManager.GetString("Done");
+                        this.Focus();
+                    });
                     break;
                 //Android (mp3)
                 case 12:
@@ -648,8 +723,11 @@ namespace iTube
                         //ドライブが無かった時はエラー終了
                         if (MtpCheck == 1)
                         {
-                            this.lblStatus.Text = m_ResourceManager.GetString("ErrorNotExistsDrive");
-                            this.progressBar.Value = 0;
+                            this.Invoke((MethodInvoker)delegate
+                            {
+                                this.lblStatus.Text = m_ResourceManager.GetString("ErrorNotExistsDrive");
+                                this.progressBar.Value = 0;
+                            });
                             return;
                         }
                     }
@@ -659,7 +737,7 @@ namespace iTube
                     {
                         File.Move(this.FLVPath + ".mp3", this.DocPath + name + ".mp3");
                         process_mtpTra.StartInfo.Arguments = "0 " + this.DocPath + name + ".mp3";
-                        this.lblStatus.Text = m_ResourceManager.GetString("MTP転送中");
+                        this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = m_ResourceManager.GetString("MTP転送中"); });
                         process_mtpTra.Start();
                         process_mtpTra.WaitForExit();
                         File.Delete(this.DocPath + name + ".mp3");
@@ -680,8 +758,11 @@ namespace iTube
                         File.Move(this.FLVPath + ".mp3", flvdir + name + ".mp3");
                     }
 
-                    this.lblStatus.Text = m_ResourceManager.GetString("Done");
-                    this.Focus();
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        this.lblStatus.Text = m_ResourceManager.GetString("Done");
+                        this.Focus();
+                    });
                     break;
                 //i-Tunes
                 case 10:
@@ -695,20 +776,20 @@ namespace iTube
                             name = name + "_";
                         }
                         File.Move(this.FLVPath + ".mp3", itunes_pass + name + ".mp3");
-                        this.lblStatus.Text = m_ResourceManager.GetString("Importing");
+                        this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = m_ResourceManager.GetString("Importing"); });
                         this.import.StartInfo.Arguments = '"' + itunes_pass + name + ".mp3" + '"';
                         this.import.Start();
                         if (this.import.StandardOutput.ReadToEnd().Equals("ok"))
                         {
-                            this.lblStatus.Text = m_ResourceManager.GetString("Done");
+                            this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = m_ResourceManager.GetString("Done"); });
                             this.import.Close();
                         }
                         else
                         {
-                            this.lblStatus.Text = m_ResourceManager.GetString("ErrorImporting");
+                            this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = m_ResourceManager.GetString("ErrorImporting"); });
                             this.import.Close();
                         }
-                        this.Focus();
+                        this.Invoke((MethodInvoker)delegate { this.Focus(); });
                         break;
                 }
                 //魁!!動画工房
@@ -716,17 +797,20 @@ namespace iTube
                     //ファイル存在チェック
                     if (File.Exists(listViewList.Items[0].SubItems[4].Text) && DelFile(listViewList.Items[0].SubItems[4].Text).Equals("NG"))
                     {
-                        this.lblStatus.Text = m_ResourceManager.GetString("Done");
-                        this.progressBar.Value = 0;
-                        this.setGUI(true);
-                        this.listViewList.BeginUpdate();
-                        this.listViewList.Items[0].Remove();
-                        this.listViewList.EndUpdate();
-                        if (this.listViewList.Items.Count >= 1)
+                        this.Invoke((MethodInvoker)delegate
                         {
-                            doConvertDelegate doConvert = new doConvertDelegate(this.doConvert);
-                            doConvert.BeginInvoke(null, null);
-                        }
+                            this.lblStatus.Text = m_ResourceManager.GetString("Done");
+                            this.progressBar.Value = 0;
+                            this.setGUI(true);
+                            this.listViewList.BeginUpdate();
+                            this.listViewList.Items[0].Remove();
+                            this.listViewList.EndUpdate();
+                            if (this.listViewList.Items.Count >= 1)
+                            {
+                                doConvertDelegate doConvert = new doConvertDelegate(this.doConvert);
+                                doConvert.BeginInvoke(null, null);
+                            }
+                        });
                         return;
                     }
                     
@@ -742,17 +826,17 @@ namespace iTube
                             name = name + "_";
                         }
                         File.Move(this.FLVPath, itunes_pass + name + ".mp4");
-                        this.lblStatus.Text = m_ResourceManager.GetString("Importing");
+                        this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = m_ResourceManager.GetString("Importing"); });
                         this.import.StartInfo.Arguments = '"' + itunes_pass + name + ".mp4" + '"';
                         this.import.Start();
                         if (this.import.StandardOutput.ReadToEnd().Equals("ok"))
                         {
-                            this.lblStatus.Text = m_ResourceManager.GetString("Done");
+                            this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = m_ResourceManager.GetString("Done"); });
                             this.import.Close();
                         }
                         else
                         {
-                            this.lblStatus.Text = m_ResourceManager.GetString("ErrorImporting");
+                            this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = m_ResourceManager.GetString("ErrorImporting"); });
                             this.import.Close();
                         }
                     }
@@ -761,26 +845,29 @@ namespace iTube
                     {
                         // Any other container is rejected, logged as a failure, and the queue
                         // continues.
-                        this.lblStatus.Text = "ファイル形式がMP4以外のため、iTunesに登録することができません";
-                        this.progressBar.Value = 0;
-                        this.setGUI(true);
-                        string origVideoId = listViewList.Items[0].SubItems[8].Text;
-
-                        this.listViewList.BeginUpdate();
-                        this.listViewList.Items[0].Remove();
-                        this.listViewList.EndUpdate();
-                        AddLog(origVideoId, URL, "失敗");
-
-                        //キューイングを続ける
-                        if (this.listViewList.Items.Count >= 1)
+                        this.Invoke((MethodInvoker)delegate
                         {
-                            doConvertDelegate doConvert = new doConvertDelegate(this.doConvert);
-                            doConvert.BeginInvoke(null, null);
-                        }
+                            this.lblStatus.Text = "ファイル形式がMP4以外のため、iTunesに登録することができません";
+                            this.progressBar.Value = 0;
+                            this.setGUI(true);
+                            string origVideoId = listViewList.Items[0].SubItems[8].Text;
+
+                            this.listViewList.BeginUpdate();
+                            this.listViewList.Items[0].Remove();
+                            this.listViewList.EndUpdate();
+                            AddLog(origVideoId, URL, "失敗");
+
+                            //キューイングを続ける
+                            if (this.listViewList.Items.Count >= 1)
+                            {
+                                doConvertDelegate doConvert = new doConvertDelegate(this.doConvert);
+                                doConvert.BeginInvoke(null, null);
+                            }
+                        });
                         
                         return;
                     }
-                    this.Focus();
+                    this.Invoke((MethodInvoker)delegate { this.Focus(); });
                     break;
                 //②ExtTube-动画//
                 case 8:
@@ -796,21 +883,24 @@ namespace iTube
                         //ドライブが無かった時はエラー終了
                         if (MtpCheck == 1)
                         {
-                            this.lblStatus.Text = m_ResourceManager.GetString("ErrorNotExistsDrive");
-                            this.progressBar.Value = 0;
-                            string origVideoId = listViewList.Items[0].SubItems[8].Text;
-
-                            this.listViewList.BeginUpdate();
-                            this.listViewList.Items[0].Remove();
-                            this.listViewList.EndUpdate();
-                            AddLog(origVideoId, URL, "失敗");
-
-                            //キューイングを続ける
-                            if (this.listViewList.Items.Count >= 1)
+                            this.Invoke((MethodInvoker)delegate
                             {
-                                doConvertDelegate doConvert = new doConvertDelegate(this.doConvert);
-                                doConvert.BeginInvoke(null, null);
-                            }
+                                this.lblStatus.Text = m_ResourceManager.GetString("ErrorNotExistsDrive");
+                                this.progressBar.Value = 0;
+                                string origVideoId = listViewList.Items[0].SubItems[8].Text;
+
+                                this.listViewList.BeginUpdate();
+                                this.listViewList.Items[0].Remove();
+                                this.listViewList.EndUpdate();
+                                AddLog(origVideoId, URL, "失敗");
+
+                                //キューイングを続ける
+                                if (this.listViewList.Items.Count >= 1)
+                                {
+                                    doConvertDelegate doConvert = new doConvertDelegate(this.doConvert);
+                                    doConvert.BeginInvoke(null, null);
+                                }
+                            });
                             return;
                         }
                     }
@@ -829,7 +919,7 @@ namespace iTube
                     {
                         File.Move(this.FLVPath, this.DocPath + name + exrt);
                         process_mtpTra.StartInfo.Arguments = "0 " + this.DocPath + name + exrt;
-                        this.lblStatus.Text = m_ResourceManager.GetString("MTP転送中");
+                        this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = m_ResourceManager.GetString("MTP転送中"); });
                         process_mtpTra.Start();
                         process_mtpTra.WaitForExit();
                         File.Delete(this.DocPath + name + exrt);
@@ -847,8 +937,11 @@ namespace iTube
                         }
                         File.Move(this.FLVPath, flvdir + name + exrt);
                     }
-                    this.lblStatus.Text = m_ResourceManager.GetString("Done");
-                    this.Focus();
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        this.lblStatus.Text = m_ResourceManager.GetString("Done");
+                        this.Focus();
+                    });
                     break;
                 //ダイレクトダウンロード
                 case 4:
@@ -875,129 +968,147 @@ namespace iTube
                     // A declined overwrite is still logged as a success and shows Done.
                     if (File.Exists(saveFlvPath) && DelFile(saveFlvPath).Equals("NG"))
                     {
-                        this.lblStatus.Text = m_ResourceManager.GetString("Done");
-                        this.progressBar.Value = 0;
-                        this.setGUI(true);
-                        string origVideoId = listViewList.Items[0].SubItems[8].Text;
-
-                        this.listViewList.BeginUpdate();
-                        this.listViewList.Items[0].Remove();
-                        this.listViewList.EndUpdate();
-                        AddLog(origVideoId, URL, "成功");
-
-                        //キューイングを続ける
-                        if (this.listViewList.Items.Count >= 1)
+                        this.Invoke((MethodInvoker)delegate
                         {
-                            doConvertDelegate doConvert = new doConvertDelegate(this.doConvert);
-                            doConvert.BeginInvoke(null, null);
-                        }
+                            this.lblStatus.Text = m_ResourceManager.GetString("Done");
+                            this.progressBar.Value = 0;
+                            this.setGUI(true);
+                            string origVideoId = listViewList.Items[0].SubItems[8].Text;
+
+                            this.listViewList.BeginUpdate();
+                            this.listViewList.Items[0].Remove();
+                            this.listViewList.EndUpdate();
+                            AddLog(origVideoId, URL, "成功");
+
+                            //キューイングを続ける
+                            if (this.listViewList.Items.Count >= 1)
+                            {
+                                doConvertDelegate doConvert = new doConvertDelegate(this.doConvert);
+                                doConvert.BeginInvoke(null, null);
+                            }
+                        });
                         return;
                     }
 
                     // The raw download is moved without conversion, so FLVPath has no added
                     // extension here.
                     File.Move(this.FLVPath, saveFlvPath);
-                    this.lblStatus.Text = m_ResourceManager.GetString("Done");
+                    this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = m_ResourceManager.GetString("Done"); });
                     break; 
                 //Quicktime
                 case 3:
                 case 16:
                     if (File.Exists(listViewList.Items[0].SubItems[4].Text) && DelFile(listViewList.Items[0].SubItems[4].Text).Equals("NG"))
                     {
-                        this.lblStatus.Text = m_ResourceManager.GetString("Done");
-                        this.progressBar.Value = 0;
-                        this.setGUI(true);
-                        this.listViewList.BeginUpdate();
-                        this.listViewList.Items[0].Remove();
-                        this.listViewList.EndUpdate();
-                        if (this.listViewList.Items.Count >= 1)
+                        this.Invoke((MethodInvoker)delegate
                         {
-                            doConvertDelegate doConvert = new doConvertDelegate(this.doConvert);
-                            doConvert.BeginInvoke(null, null);
-                        }
+                            this.lblStatus.Text = m_ResourceManager.GetString("Done");
+                            this.progressBar.Value = 0;
+                            this.setGUI(true);
+                            this.listViewList.BeginUpdate();
+                            this.listViewList.Items[0].Remove();
+                            this.listViewList.EndUpdate();
+                            if (this.listViewList.Items.Count >= 1)
+                            {
+                                doConvertDelegate doConvert = new doConvertDelegate(this.doConvert);
+                                doConvert.BeginInvoke(null, null);
+                            }
+                        });
                         return;
                     }
                     // The converted .mov replaces the chosen save path; the existing-file check
                     // above asks first.
                     File.Move(this.FLVPath + ".mov", listViewList.Items[0].SubItems[4].Text);
-                    this.lblStatus.Text = m_ResourceManager.GetString("Done");
+                    this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = m_ResourceManager.GetString("Done"); });
                     break;
                 //MPEG
                 case 2:
                 case 15:
                     if (File.Exists(listViewList.Items[0].SubItems[4].Text) && DelFile(listViewList.Items[0].SubItems[4].Text).Equals("NG"))
                     {
-                        this.lblStatus.Text = m_ResourceManager.GetString("Done");
-                        this.progressBar.Value = 0;
-                        this.setGUI(true);
-                        this.listViewList.BeginUpdate();
-                        this.listViewList.Items[0].Remove();
-                        this.listViewList.EndUpdate();
-                        if (this.listViewList.Items.Count >= 1)
+                        this.Invoke((MethodInvoker)delegate
                         {
-                            doConvertDelegate doConvert = new doConvertDelegate(this.doConvert);
-                            doConvert.BeginInvoke(null, null);
-                        }
+                            this.lblStatus.Text = m_ResourceManager.GetString("Done");
+                            this.progressBar.Value = 0;
+                            this.setGUI(true);
+                            this.listViewList.BeginUpdate();
+                            this.listViewList.Items[0].Remove();
+                            this.listViewList.EndUpdate();
+                            if (this.listViewList.Items.Count >= 1)
+                            {
+                                doConvertDelegate doConvert = new doConvertDelegate(this.doConvert);
+                                doConvert.BeginInvoke(null, null);
+                            }
+                        });
                         return;
                     }
                     File.Move(this.FLVPath + ".mpg", listViewList.Items[0].SubItems[4].Text);
-                    this.lblStatus.Text = m_ResourceManager.GetString("Done");
+                    this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = m_ResourceManager.GetString("Done"); });
                     break;
                 //i-Tunes(mp3)
                 case 11:
                     if (File.Exists(listViewList.Items[0].SubItems[4].Text) && DelFile(listViewList.Items[0].SubItems[4].Text).Equals("NG"))
                     {
-                        this.lblStatus.Text = m_ResourceManager.GetString("Done");
-                        this.progressBar.Value = 0;
-                        this.setGUI(true);
-                        this.listViewList.BeginUpdate();
-                        this.listViewList.Items[0].Remove();
-                        this.listViewList.EndUpdate();
-                        if (this.listViewList.Items.Count >= 1)
+                        this.Invoke((MethodInvoker)delegate
                         {
-                            doConvertDelegate doConvert = new doConvertDelegate(this.doConvert);
-                            doConvert.BeginInvoke(null, null);
-                        }
+                            this.lblStatus.Text = m_ResourceManager.GetString("Done");
+                            this.progressBar.Value = 0;
+                            this.setGUI(true);
+                            this.listViewList.BeginUpdate();
+                            this.listViewList.Items[0].Remove();
+                            this.listViewList.EndUpdate();
+                            if (this.listViewList.Items.Count >= 1)
+                            {
+                                doConvertDelegate doConvert = new doConvertDelegate(this.doConvert);
+                                doConvert.BeginInvoke(null, null);
+                            }
+                        });
                         return;
                     }
                     File.Move(this.FLVPath + ".mp3", listViewList.Items[0].SubItems[4].Text);
-                    this.lblStatus.Text = m_ResourceManager.GetString("Done");
+                    this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = m_ResourceManager.GetString("Done"); });
                     break;
                 case 1:
                 case 14:
                     if (File.Exists(listViewList.Items[0].SubItems[4].Text) && DelFile(listViewList.Items[0].SubItems[4].Text).Equals("NG"))
                     {
-                        this.lblStatus.Text = m_ResourceManager.GetString("Done");
-                        this.progressBar.Value = 0;
-                        this.setGUI(true);
-                        this.listViewList.BeginUpdate();
-                        this.listViewList.Items[0].Remove();
-                        this.listViewList.EndUpdate();
-                        if (this.listViewList.Items.Count >= 1)
+                        this.Invoke((MethodInvoker)delegate
                         {
-                            doConvertDelegate doConvert = new doConvertDelegate(this.doConvert);
-                            doConvert.BeginInvoke(null, null);
-                        }
+                            this.lblStatus.Text = m_ResourceManager.GetString("Done");
+                            this.progressBar.Value = 0;
+                            this.setGUI(true);
+                            this.listViewList.BeginUpdate();
+                            this.listViewList.Items[0].Remove();
+                            this.listViewList.EndUpdate();
+                            if (this.listViewList.Items.Count >= 1)
+                            {
+                                doConvertDelegate doConvert = new doConvertDelegate(this.doConvert);
+                                doConvert.BeginInvoke(null, null);
+                            }
+                        });
                         return;
                     }
                     File.Move(this.FLVPath + ".mp4", listViewList.Items[0].SubItems[4].Text);
-                    this.lblStatus.Text = m_ResourceManager.GetString("Done");
+                    this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = m_ResourceManager.GetString("Done"); });
                     break;
             }
             // Common end for a finished item: reset the GUI, drop the row, log it under the final
             // name with any underscores added, then continue the queue.
-            this.progressBar.Value = 0;
-            this.setGUI(true);
-            this.listViewList.BeginUpdate();
-            this.listViewList.Items[0].Remove();
-            this.listViewList.EndUpdate();
-            AddLog(name, URL);
-
-            if (this.listViewList.Items.Count >= 1)
+            this.Invoke((MethodInvoker)delegate
             {
-                doConvertDelegate doConvert = new doConvertDelegate(this.doConvert);
-                doConvert.BeginInvoke(null, null);
-            }
+                this.progressBar.Value = 0;
+                this.setGUI(true);
+                this.listViewList.BeginUpdate();
+                this.listViewList.Items[0].Remove();
+                this.listViewList.EndUpdate();
+                AddLog(name, URL);
+
+                if (this.listViewList.Items.Count >= 1)
+                {
+                    doConvertDelegate doConvert = new doConvertDelegate(this.doConvert);
+                    doConvert.BeginInvoke(null, null);
+                }
+            });
         }
 
 	}

@@ -341,7 +341,7 @@ namespace iTube
             catch (System.Exception ex)
             {
                 Ret = "NG";
-                if (MessageBox.Show(this, "ファイルが使用中のため、保存できません。\n" + "ファイルを使用しているプログラムを終了し、再度保存を行いますか？", "ファイルが使用中です", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
+                if ((DialogResult)this.Invoke((Func<DialogResult>)delegate { return MessageBox.Show(this, "ファイルが使用中のため、保存できません。\n" + "ファイルを使用しているプログラムを終了し、再度保存を行いますか？", "ファイルが使用中です", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation); }) == DialogResult.Yes)
                 {
                     // Each Yes retries the delete recursively, so this repeats until the delete
                     // succeeds or the user answers No.

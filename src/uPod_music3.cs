@@ -844,7 +844,7 @@ namespace iTube
                 }
                 if (value >= 0)
                 {
-                    this.progressBar.Value = Math.Min(this.progressBar.Maximum, value);
+                    this.Invoke((MethodInvoker)delegate { this.progressBar.Value = Math.Min(this.progressBar.Maximum, value); });
                 }
             }
             this.process.WaitForExit();

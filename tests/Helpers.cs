@@ -86,6 +86,9 @@ namespace iTube.Tests
             // The same connection limit that src/App.config gives VideoGetter.exe: FormMain leaves
             // its responses open, and Mono holds a response's connection until it is closed.
             System.Net.ServicePointManager.DefaultConnectionLimit = 1000;
+            // Mono throws on a control handle touched from another thread: the queue's worker
+            // must reach the window only through its thread.
+            Control.CheckForIllegalCrossThreadCalls = true;
             Modal.StartJanitor();
         }
 
