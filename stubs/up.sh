@@ -10,7 +10,7 @@ export SITES_ACCOUNTS=${SITES_ACCOUNTS:-$STANDIN/accounts.json}
 export UPDATE_VERSION=${UPDATE_VERSION:-1.0.0.0}
 mkdir -p "$SITES_MEDIA" "$SITES_STATE"
 
-missing=$(for p in mono-complete ffmpeg xvfb gcc openssl; do dpkg -s "$p" >/dev/null 2>&1 || echo "$p"; done)
+missing=$(for p in mono-complete ffmpeg xvfb gcc openssl fonts-ipafont-gothic; do dpkg -s "$p" >/dev/null 2>&1 || echo "$p"; done)
 if [ -n "$missing" ]; then
   apt-get update -qq && DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $missing >/dev/null
 fi

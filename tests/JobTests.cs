@@ -123,6 +123,23 @@ namespace iTube.Tests
                 }
                 Assert.Contains("FC2動画", ((DispHTMLDocument)b.Document).body.innerHTML);
 
+                // A niconico page logs in and opens itself again: 戻る still leaves it, past the login page.
+                FormMain.n_id = "user@example.com";
+                FormMain.n_pw = "nicopass";
+                string nico = "https://www.nicovideo.jp/watch/sm1001";
+                w.Browse(YouTube1);
+                w.Browse(nico);
+                for (int i = 0; i < 2 && b.LocationURL != YouTube1; i++)
+                {
+                    w.Click("BtnPrev");
+                }
+                Assert.Equal(YouTube1, b.LocationURL);
+                for (int i = 0; i < 2 && b.LocationURL != nico; i++)
+                {
+                    w.Click("BtnNext");
+                }
+                Assert.Equal(nico, b.LocationURL);
+
                 var popup = new DWebBrowserEvents2_NewWindow3Event(null, false, 0, b.LocationURL, YouTube1);
                 w.Call("axWebBrowser1_NewWindow3", b, popup);
                 Assert.True(popup.cancel);
