@@ -1,5 +1,6 @@
 // One test a job of shared/JOBS.md, each through the main window as InitializeComponent builds it.
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -289,6 +290,33 @@ namespace iTube.Tests
                 w.Call("listViewList_MouseDoubleClick", w.Queue, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
                 Assert.Equal("http://video.google.com/videoplay?docid=so1002", w.Browser.LocationURL);
                 Assert.Equal(0, w.Get<TabControl>("tabControl1").SelectedIndex);
+            }
+        }
+
+        [Fact]
+        public void Job10_WhileAnItemRunsWaitingRowsMoveAndTheRunningOneIsCancelled()
+        {
+            WriteSettings();
+            string google = "http://video.google.com/videoplay?docid=so1002", ustream = "http://www.ustream.tv/recorded/nm1003";
+            using (var w = new Window())
+            {
+                var statuses = new List<string>();
+                w.Get<Label>("lblStatus").TextChanged += (s, e) => statuses.Add(w.Status);
+                w.Call("AddList", YouTube1, 0, 0, "", 0, 0, 0);
+                w.Call("AddList", google, 1, 0, "", 0, 0, 0);
+                w.Call("AddList", ustream, 5, 0, "", 0, 0, 0);
+                w.Start();
+                // The worker waits on the window's thread, so it goes on only while this thread pumps.
+                Assert.True(Ref.WaitFor(() => w.Queue.Items[0].ImageIndex == 3, 30));
+                w.Click("BtnTabChange");
+                w.Queue.Items[2].Selected = true;
+                w.Click("BtnUpItem");
+                w.Click("BtnDownItem");
+                w.Click("BtnUpItem");
+                w.Click("BtnCancel");
+                w.WaitQueue(2);
+                Assert.Contains("中止しました", statuses);
+                Assert.Equal(new[] { ustream, google }, w.Log.Items.Cast<ListViewItem>().Select(r => r.SubItems[2].Text));
             }
         }
 
