@@ -87,7 +87,17 @@ namespace AxSHDocVw
             }
             string file = FilePath;
             Directory.CreateDirectory(System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(file)));
-            File.WriteAllText(file, text.ToString(), new UTF8Encoding(false));
+            // Written aside and renamed into place, so that InternetGetCookieEx, which the program
+            // also calls from its download thread, never reads a half-written jar.
+            File.WriteAllText(file + ".new", text.ToString(), new UTF8Encoding(false));
+            if (File.Exists(file))
+            {
+                File.Replace(file + ".new", file, null);
+            }
+            else
+            {
+                File.Move(file + ".new", file);
+            }
         }
 
         private static List<string[]> Read()

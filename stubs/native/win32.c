@@ -276,7 +276,8 @@ EXPORT int InternetGetCookieEx(const char *url, const char *name, char *data, un
     char *text = slurp(jar);
     char *out = calloc(1, (text ? strlen(text) : 0) + 16);
     size_t len = 0;
-    for (char *line = text ? strtok(text, "\n") : NULL; line; line = strtok(NULL, "\n")) {
+    char *rest = NULL;  /* strtok_r: the program calls this from its download thread too */
+    for (char *line = text ? strtok_r(text, "\n", &rest) : NULL; line; line = strtok_r(NULL, "\n", &rest)) {
         line[strcspn(line, "\r")] = 0;
         char *f[4], *q = line;
         int n = 0;
