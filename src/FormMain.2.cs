@@ -116,7 +116,7 @@ namespace iTube {
 			//check authflg before cookie CookieContainer hit
 			string[] values = headers.GetValues("x-niconico-authflag");
 			//authflg = 0 is login fail. 
-			if(values[0] == "0") {
+			if(values == null || values[0] == "0") {
 				this.Invoke((MethodInvoker)delegate { MessageBox.Show ("ログインできませんでした。\nユーザーIDの設定が間違っているか、メンテナンス中の可能性があります。"); });
 				cntned = false;
 				return "error";
@@ -159,10 +159,12 @@ namespace iTube {
 						request = (HttpWebRequest)WebRequest.Create(urlOfGetKeyArray[0].ToString());
 						request.CookieContainer = cookie;
 					} catch (Exception) {
+						throw;
 					}
 					try {
 						response = (HttpWebResponse)request.GetResponse();
 					} catch (Exception) {
+						throw;
 					}
 					Stream st= response.GetResponseStream();
 					this.Invoke((MethodInvoker)delegate { progressBar.Maximum = 1000; });
@@ -180,13 +182,16 @@ namespace iTube {
 						}
 						num = st.Read(data, 0, data.Length);
 						totalRead = totalRead + (decimal)num;
-						this.Invoke((MethodInvoker)delegate { progressBar.Value = Math.Min(progressBar.Maximum, (int)Math.Truncate((totalRead / contentLength) * 1000)); });
+						if (contentLength > 0) {
+							this.Invoke((MethodInvoker)delegate { progressBar.Value = Math.Min(progressBar.Maximum, (int)Math.Truncate((totalRead / contentLength) * 1000)); });
+						}
 
 						if (num > 0) {
 							outStream.Write(data, 0, num);
 							timeOutFlg = false;
 
 						} else if (totalRead < contentLength && !timeOutFlg) {
+							st.Close();
 							request = (HttpWebRequest)WebRequest.Create(urlOfGetKeyArray[0].ToString());
 							request.CookieContainer = cookie;
 							request.AddRange((int)totalRead);
@@ -218,12 +223,12 @@ namespace iTube {
 								request = (HttpWebRequest)WebRequest.Create(urlOfGetKeyArray[i].ToString());
 								request.CookieContainer = cookie;
 							} catch (Exception) {
-								break;
+								throw;
 							}
 							try {
 								response = (HttpWebResponse)request.GetResponse();
 							} catch (Exception) {
-								break;
+								throw;
 							}
 							Stream st= response.GetResponseStream();
 							byte[] data = new byte[INTERNET_COOKIE_HTTPONLY];
@@ -313,10 +318,12 @@ namespace iTube {
 							request = (HttpWebRequest)WebRequest.Create (flvURL);
 							request.CookieContainer = normalCookie;
 						} catch (Exception) {
+							throw;
 						}
 						try {
 							response = (HttpWebResponse)request.GetResponse();
 						} catch (Exception) {
+							throw;
 						}
 					}
 
@@ -331,7 +338,7 @@ namespace iTube {
 							break;
 						}
 						int num = st.Read(data, 0, data.Length);
-						this.Invoke((MethodInvoker)delegate { progressBar.Value += (int) Math.Truncate ((decimal)(num / 1000)); });
+						this.Invoke((MethodInvoker)delegate { progressBar.Value = Math.Min(progressBar.Maximum, progressBar.Value + (int) Math.Truncate ((decimal)(num / 1000))); });
 
 						if (num <= 0) {
 							break;
@@ -403,10 +410,12 @@ namespace iTube {
 			{
 				request = (HttpWebRequest)WebRequest.Create (flvURL);
 			} catch (Exception) {
+				throw;
 			}
 			try {
 				response = (HttpWebResponse)request.GetResponse ();
 			} catch (Exception) {
+				throw;
 			}
 			
 			Stream st = response.GetResponseStream();
@@ -423,7 +432,7 @@ namespace iTube {
 					break;
 				}
 				int num = st.Read(data, 0, data.Length);
-				this.Invoke((MethodInvoker)delegate { progressBar.Value += (int) Math.Truncate ((decimal)(num / 1000)); });
+				this.Invoke((MethodInvoker)delegate { progressBar.Value = Math.Min(progressBar.Maximum, progressBar.Value + (int) Math.Truncate ((decimal)(num / 1000))); });
 	
 				if( num <= 0 )
 				{

@@ -105,7 +105,8 @@ namespace iTube
 
                         // Progress is counted in thousands of bytes. For example, a 5,000,000 byte
                         // stream gives a Maximum of 5000, and each full 8192 byte read adds 8. A
-                        // ContentLength of -1 (unknown length) truncates to 0.
+                        // ContentLength of -1 (unknown length) truncates to 0, and the bar stays at
+                        // its Maximum.
                         decimal contentKb = response.ContentLength / 1000L;
                         this.Invoke((MethodInvoker)delegate { this.progressBar.Maximum = (int)Math.Truncate(contentKb); });
                         byte[] buffer = new byte[8192];
@@ -123,7 +124,7 @@ namespace iTube
                             // bytes add nothing and the bar usually ends a little short of
                             // Maximum.
                             int readKb = count / 1000;
-                            this.Invoke((MethodInvoker)delegate { this.progressBar.Value += (int)Math.Truncate((decimal)readKb); });
+                            this.Invoke((MethodInvoker)delegate { this.progressBar.Value = Math.Min(this.progressBar.Maximum, this.progressBar.Value + (int)Math.Truncate((decimal)readKb)); });
                             if (count <= 0)
                             {
                                 break;
@@ -155,7 +156,7 @@ namespace iTube
                             int count;
                             count = responseStream.Read(buffer, 0, buffer.Length);
                             int readKb = count / 1000;
-                            this.Invoke((MethodInvoker)delegate { this.progressBar.Value += (int)Math.Truncate((decimal)readKb); });
+                            this.Invoke((MethodInvoker)delegate { this.progressBar.Value = Math.Min(this.progressBar.Maximum, this.progressBar.Value + (int)Math.Truncate((decimal)readKb)); });
                             if (count <= 0)
                             {
                                 break;
@@ -679,9 +680,8 @@ namespace iTube
                 }
                 catch (Exception)
                 {
-                    // If any segment fails, the loop stops and keeps what was written so far. The
-                    // title is still returned as if the download succeeded.
-                    break;
+                    // If any segment fails, the download fails: the queue reports it and goes on.
+                    throw;
                 }
                 try
                 {
@@ -689,7 +689,7 @@ namespace iTube
                 }
                 catch (Exception)
                 {
-                    break;
+                    throw;
                 }
                 Stream responseStream = response.GetResponseStream();
                 byte[] buffer = new byte[8192];
@@ -824,7 +824,7 @@ namespace iTube
                 if (!this.pdflg)
                 {
                     // "error" is returned when the stream cannot be opened. Any other exception
-                    // returns whatever title was read by then, which may be empty.
+                    // goes on to the caller as a failed download.
                     return "error";
                 }
                 this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = this.m_ResourceManager.GetString("Downloading"); });
@@ -844,7 +844,7 @@ namespace iTube
                     int count;
                     count = responseStream.Read(buffer, 0, buffer.Length);
                     int readKb = count / 1000;
-                    this.Invoke((MethodInvoker)delegate { this.progressBar.Value += (int)Math.Truncate((decimal)readKb); });
+                    this.Invoke((MethodInvoker)delegate { this.progressBar.Value = Math.Min(this.progressBar.Maximum, this.progressBar.Value + (int)Math.Truncate((decimal)readKb)); });
                     if (count <= 0)
                     {
                         break;
@@ -857,6 +857,7 @@ namespace iTube
             }
             catch (Exception)
             {
+                throw;
             }
 
             return vTitle;

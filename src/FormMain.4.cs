@@ -666,13 +666,21 @@ namespace iTube
                         //ドライブが無かった時はエラー終了
                         if (MtpCheck == 1)
                         {
+                            // The row is dropped and the queue goes on, as after a failed download.
                             this.Invoke((MethodInvoker)delegate
                             {
                                 this.lblStatus.Text = m_ResourceManager.GetString("ErrorNotExistsDrive");
                                 this.progressBar.Value = 0;
+                                this.setGUI(true);
+                                this.listViewList.BeginUpdate();
+                                this.listViewList.Items[0].Remove();
+                                this.listViewList.EndUpdate();
+                                if (this.listViewList.Items.Count >= 1)
+                                {
+                                    doConvertDelegate doConvert = new doConvertDelegate(this.doConvert);
+                                    doConvert.BeginInvoke(null, null);
+                                }
                             });
-                            // This error path leaves the row and the GUI disabled and does not
-                            // continue the queue.
                             return;
                         }
                     }
@@ -680,14 +688,17 @@ namespace iTube
                     //MTP転送するとき
                     if (MtpCheck == 0)
                     {
-                        // Staged under DocPath, sent by the transfer helper (argument "0 path"),
-                        // then deleted, whatever the transfer result.
+                        // Staged under DocPath, sent by the transfer helper (arguments 0 and the
+                        // quoted path), then deleted once the transfer has succeeded.
                         File.Move(this.FLVPath + ".mp4", this.DocPath + name + ".mp4");
-                        process_mtpTra.StartInfo.Arguments = "0 " + this.DocPath + name + ".mp4";
+                        process_mtpTra.StartInfo.Arguments = "0 \"" + this.DocPath + name + ".mp4\"";
                         this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = m_ResourceManager.GetString("MTP転送中"); });
                         process_mtpTra.Start();
                         process_mtpTra.WaitForExit();
-                        File.Delete(this.DocPath + name + ".mp4");
+                        if (process_mtpTra.ExitCode == 0)
+                        {
+                            File.Delete(this.DocPath + name + ".mp4");
+                        }
                     }
                     else
                     {
@@ -727,6 +738,15 @@ namespace iTube
                             {
                                 this.lblStatus.Text = m_ResourceManager.GetString("ErrorNotExistsDrive");
                                 this.progressBar.Value = 0;
+                                this.setGUI(true);
+                                this.listViewList.BeginUpdate();
+                                this.listViewList.Items[0].Remove();
+                                this.listViewList.EndUpdate();
+                                if (this.listViewList.Items.Count >= 1)
+                                {
+                                    doConvertDelegate doConvert = new doConvertDelegate(this.doConvert);
+                                    doConvert.BeginInvoke(null, null);
+                                }
                             });
                             return;
                         }
@@ -736,11 +756,14 @@ namespace iTube
                     if (MtpCheck == 0)
                     {
                         File.Move(this.FLVPath + ".mp3", this.DocPath + name + ".mp3");
-                        process_mtpTra.StartInfo.Arguments = "0 " + this.DocPath + name + ".mp3";
+                        process_mtpTra.StartInfo.Arguments = "0 \"" + this.DocPath + name + ".mp3\"";
                         this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = m_ResourceManager.GetString("MTP転送中"); });
                         process_mtpTra.Start();
                         process_mtpTra.WaitForExit();
-                        File.Delete(this.DocPath + name + ".mp3");
+                        if (process_mtpTra.ExitCode == 0)
+                        {
+                            File.Delete(this.DocPath + name + ".mp3");
+                        }
                     }
                     else
                     {

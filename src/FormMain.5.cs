@@ -408,10 +408,10 @@ namespace iTube
         /// <returns>例外処理を行った変換後のセルの値</returns>
         private string MakeCell(string s)
         {
-            // Doubles each quote and then wraps the cell in quotes only when it contains one. For
-            // example, a"b becomes "a""b" with surrounding quotes, while a,b is left as it is.
+            // Doubles each quote and then wraps the cell in quotes when it contains a quote, a comma
+            // or a line break. For example, a"b becomes "a""b" and a,b becomes "a,b".
             s = s.Replace("\"", "\"\"");
-            if (Regex.IsMatch(s, "\""))
+            if (Regex.IsMatch(s, "[\",\r\n]"))
             {
                 s = "\"" + s + "\"";
             }

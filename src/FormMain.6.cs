@@ -49,6 +49,7 @@ namespace iTube
             {
                 MessageBox.Show("既に起動しています。");
                 Application.Exit();
+                return;
             }
 
             //カルチャ設定
@@ -290,7 +291,7 @@ namespace iTube
         private void UpdateConnection()
         {
 
-            string uri = "http://www.melvovex.com/liveupdate/movie_soft_info/movInfo.php?no=DE-315";
+            string uri = "https://www.melvovex.com/liveupdate/movie_soft_info/movInfo.php?no=DE-315";
             HttpWebRequest rq = (HttpWebRequest)WebRequest.Create(uri);
 
             rq.Method = "GET";          //POST or GET
@@ -302,6 +303,8 @@ namespace iTube
                 StreamReader sr = new StreamReader(hrs.GetResponseStream());
 
                 string html = sr.ReadToEnd();
+                sr.Close();
+                hrs.Close();
 
                 DataArrayYt(html);
             }
@@ -332,7 +335,8 @@ namespace iTube
                     string exe = Environment.GetCommandLineArgs()[0];
                     exe = System.IO.Path.GetFileName(exe);
 
-                    Process.Start(proc, VersionInfo[1] + ",upod_music4," + exe);
+                    // One quoted argument, its own quotes escaped, so the server's value stays whole.
+                    Process.Start(proc, "\"" + (VersionInfo[1] + ",upod_music4," + exe).Replace("\"", "\\\"") + "\"");
                 }
             }
         }
@@ -866,7 +870,7 @@ namespace iTube
 
 
                 // FC2へアスセス
-                if ((f_id != f_iold) && (f_pw != f_pold))
+                if ((f_id != f_iold) || (f_pw != f_pold))
                 {
 
                     if ((f_id != "") && (f_pw != ""))
@@ -939,7 +943,7 @@ namespace iTube
                     }
 
                     fc2Login(f_id, f_pw);
-                    axWebBrowser1.Navigate("https://secure.id.fc2.com/?done=video&amp;switch_language=ja");
+                    axWebBrowser1.Navigate("https://secure.id.fc2.com/?done=video&switch_language=ja");
 
                     dtStart = System.DateTime.Now;
                     while (axWebBrowser1.Busy == true || axWebBrowser1.ReadyState != tagREADYSTATE.READYSTATE_COMPLETE)

@@ -46,6 +46,12 @@ namespace iTube
             // A null cookie name asks for every cookie on the URL rather than one by name. The
             // last argument is reserved and has to be IntPtr.Zero.
             bool success = InternetGetCookieEx(uri, null, cookieData, ref datasize, INTERNET_COOKIE_HTTPONLY, IntPtr.Zero);
+            if (!success && datasize > cookieData.Capacity)
+            {
+                // The buffer was too small: ask once more with the length the call reported.
+                cookieData = new StringBuilder((int)datasize);
+                success = InternetGetCookieEx(uri, null, cookieData, ref datasize, INTERNET_COOKIE_HTTPONLY, IntPtr.Zero);
+            }
             if (success && cookieData.Length > 0) return cookieData.ToString();
 
             // Null here covers both "no cookies" and any failure of the native call.

@@ -290,7 +290,7 @@ namespace iTube
             
             #region FC2,niconicoオフィシャルページにアクセスしログインをする //PC連携サービス
 
-            string targetData = "mode=login&email=" + mail + "&password=" + password + "&Submit= 送 信 ";
+            string targetData = "mode=login&email=" + HttpUtility.UrlEncode(mail) + "&password=" + HttpUtility.UrlEncode(password) + "&Submit= 送 信 ";
             object post_data = System.Text.Encoding.UTF8.GetBytes(targetData);
 
             object header = "Content-Type: application/x-www-form-urlencoded\n\r";
@@ -343,7 +343,7 @@ namespace iTube
             {
                 isLogin = true;
 
-                string targetData = "site=niconico&mail=" + mail + "&password=" + password;
+                string targetData = "site=niconico&mail=" + HttpUtility.UrlEncode(mail) + "&password=" + HttpUtility.UrlEncode(password);
                 object post_data = System.Text.Encoding.UTF8.GetBytes(targetData);
 
                 object header = "Content-Type: application/x-www-form-urlencoded\n\r";
@@ -704,6 +704,7 @@ namespace iTube
             HttpWebResponse response = (HttpWebResponse)request.GetResponse();
             StreamReader sr = new StreamReader(response.GetResponseStream());
             string txt = sr.ReadToEnd();
+            response.Close();
             #endregion
 
 
@@ -740,6 +741,7 @@ namespace iTube
                 response = (HttpWebResponse)request.GetResponse();
                 sr = new StreamReader(response.GetResponseStream());
                 txt = sr.ReadToEnd();
+                response.Close();
 
                 // The query string after master.m3u8 is kept. For example, .../master.m3u8?x=1
                 // becomes .../1/ts/playlist.m3u8?x=1.
@@ -755,6 +757,7 @@ namespace iTube
                 response = (HttpWebResponse)request.GetResponse();
                 sr = new StreamReader(response.GetResponseStream());
                 txt = sr.ReadToEnd();
+                response.Close();
 
 
                 // This drops everything from master.m3u8 on, including the query, so each segment
@@ -813,7 +816,8 @@ namespace iTube
             HttpWebResponse response = (HttpWebResponse)request.GetResponse();
             StreamReader sr = new StreamReader(response.GetResponseStream());
             string txt = sr.ReadToEnd();
-            
+            sr.Close();
+            response.Close();
         }
 
         private delegate void readStdOutDelegate();

@@ -167,6 +167,30 @@ namespace iTube.Tests
         }
 
         [Fact]
+        public void Job04_LoginFormsCarryReservedCharactersOfMailAndPassword()
+        {
+            string accounts = Environment.GetEnvironmentVariable("SITES_ACCOUNTS");
+            string saved = File.ReadAllText(accounts);
+            File.WriteAllText(accounts, "{\"niconico\": {\"a+b@example.com\": \"p&ss=1%+\"},"
+                + " \"fc2\": {\"a+b@example.com\": {\"password\": \"p&ss=1%+\", \"paid\": false}}}");
+            try
+            {
+                WriteSettings();
+                using (var w = new Window())
+                {
+                    w.Call("niconicoLogin", "a+b@example.com", "p&ss=1%+", "");
+                    Assert.True((bool)w.Call("isNiconicoLogined"));
+                    w.Call("fc2Login", "a+b@example.com", "p&ss=1%+");
+                    Assert.Contains("fcu=", FormMain.GetCookies("http://video.fc2.com/"));
+                }
+            }
+            finally
+            {
+                File.WriteAllText(accounts, saved);
+            }
+        }
+
+        [Fact]
         public void Job05_YouTubeHighQualityToITunesIsMergedConvertedMovedImportedAndLogged()
         {
             WriteSettings();
@@ -223,6 +247,21 @@ namespace iTube.Tests
                 w.WaitQueue();
                 Assert.Equal("audio video,480,320", Streams(Path.Combine(device, Title1 + ".mp4")));
                 Assert.False(File.Exists(Path.Combine(Doc, Title1 + ".mp4")));
+            }
+        }
+
+        [Fact]
+        public void Job07_WithNoAndroidDriveNorMtpDeviceTheItemIsDroppedAndTheQueueGoesOn()
+        {
+            WriteSettings();
+            string path = Path.Combine(Tmp, "movie.mp4");
+            using (var w = new Window())
+            {
+                w.Get(YouTube1, "toolStripMenuItem5");
+                w.Call("AddList", "https://www.youtube.com/watch?v=so1002", 0, 4, path, 2, 0, 0);
+                w.WaitQueue();
+                Assert.True(File.Exists(Path.Combine(Tmp, "movie.flv")));
+                Assert.True(w.Get<Button>("btnGetMovie").Enabled);
             }
         }
 

@@ -188,10 +188,20 @@ namespace iTube.Tests
         [Theory]
         [InlineData("plain", "plain")]
         [InlineData("a\"b", "\"a\"\"b\"")]
-        [InlineData("a,b", "a,b")]
-        public void LogCellsQuoteOnlyQuotes(string cell, string expected)
+        [InlineData("a,b", "\"a,b\"")]
+        [InlineData("a\nb", "\"a\nb\"")]
+        public void LogCellsAreQuotedWhenTheyHoldAQuoteACommaOrALineBreak(string cell, string expected)
         {
             Assert.Equal(expected, Call("MakeCell", cell));
+        }
+
+        [Fact]
+        public void CookiesLongerThanTheFirstBufferAreAllRead()
+        {
+            string value = new string('x', 3000);
+            Directory.CreateDirectory(Path.Combine(Home, ".wininet"));
+            File.WriteAllText(Path.Combine(Home, ".wininet", "cookies.txt"), ".fc2.com\t/\tfcu\t" + value + "\n");
+            Assert.Equal("fcu=" + value, FormMain.GetCookies("http://video.fc2.com/"));
         }
 
         [Theory]

@@ -12,8 +12,8 @@ namespace UpdateProcess
     {
         private static int Main(string[] args)
         {
-            // One comma-separated argument, which may arrive split at spaces.
-            string[] parts = string.Join(" ", args).Split(',');
+            // One comma-separated argument.
+            string[] parts = (args.Length > 0 ? args[0] : "").Split(',');
             try
             {
                 Uri url = new Uri(parts[0].Trim());

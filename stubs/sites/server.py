@@ -697,7 +697,8 @@ class Handler(BaseHTTPRequestHandler):
             self.wfile.write(body)
 
     def send_file(self, path, ctype):
-        """Sends a file, or the byte range the request asks for."""
+        """Sends a byte range the request asks for, or the whole file chunked: with no
+        Content-Length, as many video servers do."""
         size, code = os.path.getsize(path), 200
         start, end = 0, size - 1
         r = re.fullmatch(r'bytes=(\d*)-(\d*)', self.headers.get('Range', '').strip())
@@ -708,10 +709,12 @@ class Handler(BaseHTTPRequestHandler):
                 return self.reply(416, b'', TEXT, [('Content-Range', 'bytes */%d' % size)])
         self.send_response(code)
         self.send_header('Content-Type', ctype)
-        self.send_header('Content-Length', str(end - start + 1))
         self.send_header('Accept-Ranges', 'bytes')
         if code == 206:
+            self.send_header('Content-Length', str(end - start + 1))
             self.send_header('Content-Range', 'bytes %d-%d/%d' % (start, end, size))
+        else:
+            self.send_header('Transfer-Encoding', 'chunked')
         self.end_headers()
         if self.command == 'HEAD':
             return
@@ -722,8 +725,10 @@ class Handler(BaseHTTPRequestHandler):
                 chunk = f.read(min(65536, left))
                 if not chunk:
                     break
-                self.wfile.write(chunk)
+                self.wfile.write(chunk if code == 206 else b'%x\r\n%s\r\n' % (len(chunk), chunk))
                 left -= len(chunk)
+        if code != 206:
+            self.wfile.write(b'0\r\n\r\n')
 
 
 class Server(ThreadingHTTPServer):
