@@ -1,3 +1,4 @@
+// FormMain: the device folders, free file names, the log, and the get-movie menus that add items to the queue.
 using System;
 using System.Web;
 using System.Text;

@@ -1,3 +1,4 @@
+// FormMain: doConvert, which downloads, converts and delivers the first item of the queue.
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,3 +1,4 @@
+// FormMain: the entry point, the file-name and settings-encryption helpers, the niconico and Google Video downloaders and the choice of YouTube streams.
 using System;
 using System.IO;
 using System.Collections.Generic;

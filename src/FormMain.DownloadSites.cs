@@ -1,3 +1,4 @@
+// FormMain: the YouTube downloader (title, signature, stream URLs) and the Dailymotion, USTREAM and FC2 downloaders.
 namespace iTube
 {
     using System;

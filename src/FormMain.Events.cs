@@ -1,3 +1,4 @@
+// FormMain: start-up and settings, the update check, the browser's buttons and events, the queue and log lists, the site logins on navigation and the get-music menu.
 using System;
 using System.Collections.Generic;
 using System.Net;
