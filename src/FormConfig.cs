@@ -18,7 +18,7 @@ namespace iTube
         private void FormConfig_Load(object sender, EventArgs e)
         {
             // 初回起動では未設定(null)のことがある
-            textBoxItunes.Text = FormMain.itunes_pass ?? "";
+            textBoxItunes.Text = FormMain.itunes_path ?? "";
             textBoxNicoId.Text = FormMain.n_id ?? "";
             textBoxNicoPw.Text = FormMain.n_pw ?? "";
             textBoxFc2Id.Text = FormMain.f_id ?? "";
@@ -74,12 +74,12 @@ namespace iTube
         // OK：設定を書き戻す
         private void buttonOK_Click(object sender, EventArgs e)
         {
-            string pass = textBoxItunes.Text;
+            string path = textBoxItunes.Text;
 
             //パスの後ろに「\」がついていないときは、付ける（FormMain_Load と同じ）
-            if (pass.Length != 0 && !pass.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
-                pass += System.IO.Path.DirectorySeparatorChar;
-            FormMain.itunes_pass = pass;
+            if (path.Length != 0 && !path.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
+                path += System.IO.Path.DirectorySeparatorChar;
+            FormMain.itunes_path = path;
 
             FormMain.n_id = textBoxNicoId.Text;
             FormMain.n_pw = textBoxNicoPw.Text;

@@ -30,7 +30,7 @@ namespace iTube
             string URL = this.listViewList.Items[0].Text;
             // Quality flag from sub-item 7; 1 doubles the video bitrate further down and is also
             // passed to the downloaders.
-            int itypecon = Int32.Parse(this.listViewList.Items[0].SubItems[7].Text);
+            int quality = Int32.Parse(this.listViewList.Items[0].SubItems[7].Text);
             string geo = "";
             string hanten;
 
@@ -39,33 +39,33 @@ namespace iTube
             // encoder keeps the source size.
             switch (Int32.Parse(this.listViewList.Items[0].SubItems[5].Text))
             {
-                case 0://ＨＱ４：３
-                    if (Int32.Parse(this.listViewList.Items[0].SubItems[6].Text) == 0)
+                case MOV_FOR_IPOD:
+                    if (Int32.Parse(this.listViewList.Items[0].SubItems[6].Text) == ASSPECT_4_3)
                     {
                         geo = " -s 320x240 ";
                     }
-                    else if (Int32.Parse(this.listViewList.Items[0].SubItems[6].Text) == 1)
+                    else if (Int32.Parse(this.listViewList.Items[0].SubItems[6].Text) == ASSPECT_16_9)
                     {
                         geo = " -s 320x180 ";
                     }
                     break;
-                case 1://ＨＱ１６：９
-                // Profile 4 shares the 16:9 sizes of profile 1, e.g. aspect 0 gives 480x320.
-                case 4://ｉＰｈｏｎｅ３Ｇ
-                    if (Int32.Parse(this.listViewList.Items[0].SubItems[6].Text) == 0)
+                case MOV_FOR_IPHONE:
+                // Android smartphones share the iPhone sizes, e.g. 4:3 gives 480x320.
+                case MOV_FOR_ANDROID_S:
+                    if (Int32.Parse(this.listViewList.Items[0].SubItems[6].Text) == ASSPECT_4_3)
                     {
                         geo = " -s 480x320 ";
                     }
-                    else if (Int32.Parse(this.listViewList.Items[0].SubItems[6].Text) == 1)
+                    else if (Int32.Parse(this.listViewList.Items[0].SubItems[6].Text) == ASSPECT_16_9)
                     {
                         geo = " -s 480x270 ";
                     }
                     break;
-                case 3://５：近未来継続（ｉＰｏｄ標準のＨｉ８＋スマートフォン（ＨＴＣ　ＨＤ２））
-                case 5://付属③：近未来継続（ｉＰｏｄ標準のＨｉ８＋スマートフォン（ＨＴＣ　ＨＤ２））
+                case MOV_FOR_IPAD:
+                case MOV_FOR_ANDROID_T:
                     // With vcodec_check "0" the small size is used; any other value selects the
                     // larger frame, e.g. 1024x768 instead of 480x320.
-                    if (Int32.Parse(this.listViewList.Items[0].SubItems[6].Text) == 0)
+                    if (Int32.Parse(this.listViewList.Items[0].SubItems[6].Text) == ASSPECT_4_3)
                     {
                         if (vcodec_check == "0")
                         {
@@ -76,7 +76,7 @@ namespace iTube
                             geo = " -s 1024x768 ";
                         }
                     }
-                    else if (Int32.Parse(this.listViewList.Items[0].SubItems[6].Text) == 1)
+                    else if (Int32.Parse(this.listViewList.Items[0].SubItems[6].Text) == ASSPECT_16_9)
                     {
                         if (vcodec_check == "0")
                         {
@@ -88,39 +88,39 @@ namespace iTube
                         }
                     }
                     break;
-                case 6://ソニー
-                    if (Int32.Parse(this.listViewList.Items[0].SubItems[6].Text) == 0)
+                case MOV_FOR_PSP:
+                    if (Int32.Parse(this.listViewList.Items[0].SubItems[6].Text) == ASSPECT_4_3)
                     {
                         // Aspect 0 forces a 4:3 display ratio on a 368x272 frame, which is not
                         // exactly 4:3 itself.
                         geo = " -s 368x272 -aspect 4:3 ";
                     }
-                    else if (Int32.Parse(this.listViewList.Items[0].SubItems[6].Text) == 1)
+                    else if (Int32.Parse(this.listViewList.Items[0].SubItems[6].Text) == ASSPECT_16_9)
                     {
                         geo = " -s 480x270 ";
                     }
                     break;
-                case 7://ソニー PSP go
-                    if (Int32.Parse(this.listViewList.Items[0].SubItems[6].Text) == 0)
+                case MOV_FOR_VITA:
+                    if (Int32.Parse(this.listViewList.Items[0].SubItems[6].Text) == ASSPECT_4_3)
                     {
                         geo = " -s 720x544 -aspect 4:3 ";
                     }
-                    else if (Int32.Parse(this.listViewList.Items[0].SubItems[6].Text) == 1)
+                    else if (Int32.Parse(this.listViewList.Items[0].SubItems[6].Text) == ASSPECT_16_9)
                     {
                         geo = " -s 960x544 ";
                     }
                     break;
-                case 8://５：Zune, Xbox 360
-                    if (Int32.Parse(this.listViewList.Items[0].SubItems[6].Text) == 0)
+                case MOV_FOR_WALKMAN:
+                    if (Int32.Parse(this.listViewList.Items[0].SubItems[6].Text) == ASSPECT_4_3)
                     {
                         geo = " -s 320x240 -aspect 4:3 ";
                     }
-                    else if (Int32.Parse(this.listViewList.Items[0].SubItems[6].Text) == 1)
+                    else if (Int32.Parse(this.listViewList.Items[0].SubItems[6].Text) == ASSPECT_16_9)
                     {
                         geo = " -s 320x180 ";
                     }
                     break;
-                case 2://動画の場合
+                case MOV_FOR_PC:
                     // A single space still separates the neighbouring arguments when no size is
                     // forced.
                     geo = " ";
@@ -139,64 +139,64 @@ namespace iTube
 
 
             // Maps volume step 0 to 10 onto the encoder -vol value, where 256 is step 5. An
-            // unlisted step leaves this.vnum as set by the previous item.
+            // unlisted step leaves this.volumeArg as set by the previous item.
             if (VolumeCnt == "0")
             {
-                this.vnum = " -vol 76 ";
+                this.volumeArg = " -vol 76 ";
             }
             else if (VolumeCnt == "1")
             {
-                this.vnum = " -vol 106 ";
+                this.volumeArg = " -vol 106 ";
             }
             else if (VolumeCnt == "2")
             {
-                this.vnum = " -vol 141 ";
+                this.volumeArg = " -vol 141 ";
             }
             else if (VolumeCnt == "3")
             {
-                this.vnum = " -vol 176 ";
+                this.volumeArg = " -vol 176 ";
             }
             else if (VolumeCnt == "4")
             {
-                this.vnum = " -vol 211 ";
+                this.volumeArg = " -vol 211 ";
             }
             else if (VolumeCnt == "5")
             {
-                this.vnum = " -vol 256 ";
+                this.volumeArg = " -vol 256 ";
             }
             else if (VolumeCnt == "6")
             {
-                this.vnum = " -vol 356 ";
+                this.volumeArg = " -vol 356 ";
             }
             else if (VolumeCnt == "7")
             {
-                this.vnum = " -vol 456 ";
+                this.volumeArg = " -vol 456 ";
             }
             else if (VolumeCnt == "8")
             {
-                this.vnum = " -vol 556 ";
+                this.volumeArg = " -vol 556 ";
             }
             else if (VolumeCnt == "9")
             {
-                this.vnum = " -vol 656 ";
+                this.volumeArg = " -vol 656 ";
             }
             else if (VolumeCnt == "10")
             {
-                this.vnum = " -vol 758 ";
+                this.volumeArg = " -vol 758 ";
             }
 
 
             // Video bitrate for the converted targets; quality 1 raises 1500k to 3000k. The
             // default target below always uses 1500k.
             string bitrate = " -b 1500k ";
-            if (itypecon == 1)
+            if (quality == MOV_QUALITY_HIGH)
             {
                 bitrate = " -b 3000k ";
             }
 
             // Cleared elsewhere to cancel. It is checked after the download and after the
             // conversion.
-            this.cntned = true;
+            this.continued = true;
 
             this.Invoke((MethodInvoker)delegate
             {
@@ -219,39 +219,39 @@ namespace iTube
                 switch (Int32.Parse(this.listViewList.Items[0].SubItems[2].Text))
                 { 
                     //YouTube
-                    case 0:
+                    case (int)PageType.YoutubeDL:
                         string[] urls = URL.Split('/');
 						// The downloader is given only the last URL segment, with a slash in
 						// front.
-						name = getFLVRequest("/" + urls[urls.Length - 1], itypecon, MOV_CONVERT_TYPE_MP3_TO_ITUNES, 0, !containWebm);
+						name = getYoutubeFLVRequest("/" + urls[urls.Length - 1], quality, 10, 0, !containWebm);
                         break;
                     //Google
-                    case 1:
-                        name = this.getGFLVRequest(URL);
+                    case (int)PageType.GoogleDL:
+                        name = this.getGoogleFLVRequest(URL);
                         break;
                     //SmartVideo(NicoNico)
-                    case 2:
-                        name = this.getSFLVRequest(URL);
+                    case (int)PageType.NicoNico:
+                        name = this.getNiconicoFLVRequest(URL);
                         break;
-                    //FC2動画
-                    case 4:
-                        name = this.getDFLVRequest(URL,itypecon);
+                    //Dailymotion
+                    case (int)PageType.DailyDL:
+                        name = this.getDailymotionFLVRequest(URL,quality);
                         break;
                     //USTREAM
-                    case 5:
-                        name = this.getUFLVRequest(URL);
+                    case (int)PageType.UstreamDL:
+                        name = this.getUstreamFLVRequest(URL);
                         break;
-                    //niconico
-                    case 6:
-                        name = this.getFFLVRequest(URL, itypecon);
+                    //FC2動画
+                    case (int)PageType.FC2DL:
+                        name = this.getFC2FLVRequest(URL, quality);
                         break;
                     default:
 						// Unknown site codes are handled like YouTube.
-						name = getFLVRequest("/" + URL.Split('/')[URL.Split('/').Length - 1], itypecon, MOV_CONVERT_TYPE_MP3_TO_ITUNES, 0, !containWebm);
+						name = getYoutubeFLVRequest("/" + URL.Split('/')[URL.Split('/').Length - 1], quality, 10, 0, !containWebm);
                         break;
                 }
                 // Cancelled during the download: drop the row and move on to the next one.
-                if (!this.cntned){
+                if (!this.continued){
                     this.Invoke((MethodInvoker)delegate
                     {
                         this.progressBar.Value = 0;
@@ -313,7 +313,7 @@ namespace iTube
                     this.lblStatus.Text = m_ResourceManager.GetString("StartingConversion");
                     // The progress maximum is the downloaded size in kilobytes. Integer division runs
                     // before the cast, so a 2,500,999-byte file gives 2500.
-                    this.progressBar.Maximum = (int)Math.Truncate((Decimal)(new FileInfo(this.FLVPath).Length / 1000));
+                    this.progressBar.Maximum = (int)(new FileInfo(this.FLVPath).Length / 1000);
                     this.progressBar.Value = 0;
                 });
                 // Builds encoder arguments for the output target (sub-item 3). Each output keeps
@@ -321,75 +321,75 @@ namespace iTube
                 // post-processing below relies on.
                 switch (Int32.Parse(this.listViewList.Items[0].SubItems[3].Text))
                 {
-                    //ipod, PSP, wii
-                    case 0: case 1: case 6: case 7: case 9:
+                    //mp4(ipod形式)
+                    case MOV_CONVERT_TYPE_MP4_TO_ITUNES: case MOV_CONVERT_TYPE_MP4_TO_FILE: case MOV_CONVERT_TYPE_MP4_TO_ANDROID: case MOV_CONVERT_TYPE_MP4_TO_PSP: case MOV_CONVERT_TYPE_MP4_TO_WALKMAN:
                         //①ｉＴｕｎｅｓ登録
                         if (vcodec_check == "0")
                         {
-							this.process.StartInfo.Arguments = " -y -i \"" + this.FLVPath + "\" -vcodec mpeg4 " + geo + this.vnum + hanten + bitrate + " -r 30 -acodec aac -strict experimental -ac 2 -ar 48000 -ab 256k -vlevel 13 -coder 0 -f ipod \"" + this.FLVPath + ".mp4\"";
+							this.process.StartInfo.Arguments = " -y -i \"" + this.FLVPath + "\" -vcodec mpeg4 " + geo + this.volumeArg + hanten + bitrate + " -r 30 -acodec aac -strict experimental -ac 2 -ar 48000 -ab 256k -vlevel 13 -coder 0 -f ipod \"" + this.FLVPath + ".mp4\"";
                         }
                         else
                         {
-							this.process.StartInfo.Arguments = " -y -i \"" + this.FLVPath + "\" -vcodec libx264 " + geo + this.vnum + hanten + bitrate + " -r 30 -acodec aac -strict experimental -ac 2 -ar 48000 -ab 256k -vlevel 13 -coder 0 -f ipod \"" + this.FLVPath + ".mp4\"";
+							this.process.StartInfo.Arguments = " -y -i \"" + this.FLVPath + "\" -vcodec libx264 " + geo + this.volumeArg + hanten + bitrate + " -r 30 -acodec aac -strict experimental -ac 2 -ar 48000 -ab 256k -vlevel 13 -coder 0 -f ipod \"" + this.FLVPath + ".mp4\"";
                         }
 						break;
                     //mpeg(mpg)
-                    case 2:
-						this.process.StartInfo.Arguments = " -y -i \"" + this.FLVPath + "\" -r 30 -acodec libmp3lame " + geo + this.vnum + hanten + bitrate + " \"" + this.FLVPath + ".mpg\"";
+                    case MOV_CONVERT_TYPE_MP1:
+						this.process.StartInfo.Arguments = " -y -i \"" + this.FLVPath + "\" -r 30 -acodec libmp3lame " + geo + this.volumeArg + hanten + bitrate + " \"" + this.FLVPath + ".mpg\"";
 						break;
                     //quicktime(mov)
-                    case 3:
-						this.process.StartInfo.Arguments = " -y -i \"" + this.FLVPath + "\" -r 30 -acodec aac -strict experimental " + geo + this.vnum + hanten + bitrate + " \"" + this.FLVPath + ".mov\"";
+                    case MOV_CONVERT_TYPE_MOV:
+						this.process.StartInfo.Arguments = " -y -i \"" + this.FLVPath + "\" -r 30 -acodec aac -strict experimental " + geo + this.volumeArg + hanten + bitrate + " \"" + this.FLVPath + ".mov\"";
 						break;
-                    //５：Zune, Xbox 360
-                    case 14:
+                    //mp4(サイズ変更なし)
+                    case MOV_CONVERT_TYPE_MP4_CONVERT:
                         //①ｉＴｕｎｅｓ登録
                         if (vcodec_check == "0")
                         {
 							// Targets 14 to 16 match 1 to 3 but omit geo, so the source frame size
 							// is kept.
-							this.process.StartInfo.Arguments = " -y -i \"" + this.FLVPath + "\" -vcodec mpeg4 " + this.vnum + hanten + bitrate + " -r 30 -acodec aac -strict experimental -ac 2 -ar 48000 -ab 256k -vlevel 13 -coder 0 -f ipod \"" + this.FLVPath + ".mp4\"";
+							this.process.StartInfo.Arguments = " -y -i \"" + this.FLVPath + "\" -vcodec mpeg4 " + this.volumeArg + hanten + bitrate + " -r 30 -acodec aac -strict experimental -ac 2 -ar 48000 -ab 256k -vlevel 13 -coder 0 -f ipod \"" + this.FLVPath + ".mp4\"";
                         }
                         else
                         {
-							this.process.StartInfo.Arguments = " -y -i \"" + this.FLVPath + "\" -vcodec libx264 " + this.vnum + hanten + bitrate + " -r 30 -acodec aac -strict experimental -ac 2 -ar 48000 -ab 256k -vlevel 13 -coder 0 -f ipod \"" + this.FLVPath + ".mp4\"";
+							this.process.StartInfo.Arguments = " -y -i \"" + this.FLVPath + "\" -vcodec libx264 " + this.volumeArg + hanten + bitrate + " -r 30 -acodec aac -strict experimental -ac 2 -ar 48000 -ab 256k -vlevel 13 -coder 0 -f ipod \"" + this.FLVPath + ".mp4\"";
                         }
 						break;
                     //mpeg(mpg)
-                    case 15:
-						this.process.StartInfo.Arguments = " -y -i \"" + this.FLVPath + "\" -r 30 -acodec libmp3lame " + this.vnum + hanten + bitrate + " \"" + this.FLVPath + ".mpg\"";
+                    case MOV_CONVERT_TYPE_MP1_CONVERT:
+						this.process.StartInfo.Arguments = " -y -i \"" + this.FLVPath + "\" -r 30 -acodec libmp3lame " + this.volumeArg + hanten + bitrate + " \"" + this.FLVPath + ".mpg\"";
 						break;
                     //quicktime(mov)
-                    case 16:
-						this.process.StartInfo.Arguments = " -y -i \"" + this.FLVPath + "\" -r 30 -acodec aac -strict experimental " + this.vnum + hanten + bitrate + " \"" + this.FLVPath + ".mov\"";
+                    case MOV_CONVERT_TYPE_MOV_CONVERT:
+						this.process.StartInfo.Arguments = " -y -i \"" + this.FLVPath + "\" -r 30 -acodec aac -strict experimental " + this.volumeArg + hanten + bitrate + " \"" + this.FLVPath + ".mov\"";
 						break;
                     //i-Tunes(mp3)
-                    case 10: case 11: case 12: case 13:
+                    case MOV_CONVERT_TYPE_MP3_TO_ITUNES: case MOV_CONVERT_TYPE_MP3_TO_FILE: case MOV_CONVERT_TYPE_MP3_TO_ANDROID: case MOV_CONVERT_TYPE_MP3_TO_PSP:
 						// Audio-only targets: 128k MP3 at 44.1 kHz. Bitrate and frame size do not
 						// apply.
-						this.process.StartInfo.Arguments = " -y -i \"" + this.FLVPath + "\" -ab 128k " + this.vnum + hanten + " -ar 44100 -f mp3 \"" + this.FLVPath + ".mp3\"";
+						this.process.StartInfo.Arguments = " -y -i \"" + this.FLVPath + "\" -ab 128k " + this.volumeArg + hanten + " -ar 44100 -f mp3 \"" + this.FLVPath + ".mp3\"";
 						break;
-                    //ダイレクトダウンロード/魁!!動画工房
-                    case 4:case 5:
+                    //無変換
+                    case MOV_CONVERT_TYPE_NO_CONVERT: case MOV_NOCONVERT_TO_ITUNES:
                         // Targets 4, 5 and 8 keep the downloaded file as is, so no encoder run is
                         // set up.
                         break;
-                    //②ExtTube-动画
-                    case 8:
+                    //Android(無変換)
+                    case MOV_NOCONVERT_TO_ANDROID:
                         break;
                     default:
-						this.process.StartInfo.Arguments = " -y -i \"" + this.FLVPath + "\" -vcodec mpeg4 " + geo + this.vnum + hanten + " -r 30 -acodec aac -strict experimental -b 1500k -ac 2 -ar 48000 -ab 256k -vlevel 13 -coder 0 -f ipod \"" + this.FLVPath + ".mp4\"";
+						this.process.StartInfo.Arguments = " -y -i \"" + this.FLVPath + "\" -vcodec mpeg4 " + geo + this.volumeArg + hanten + " -r 30 -acodec aac -strict experimental -b 1500k -ac 2 -ar 48000 -ab 256k -vlevel 13 -coder 0 -f ipod \"" + this.FLVPath + ".mp4\"";
 						break;
                 }
                 // The encoder is skipped for targets 4 and 5. Target 8 has no arguments of its own
                 // and still starts the process with whatever arguments were set last.
-                if (Int32.Parse(this.listViewList.Items[0].SubItems[3].Text) != 4 && Int32.Parse(this.listViewList.Items[0].SubItems[3].Text) != 5)
+                if (Int32.Parse(this.listViewList.Items[0].SubItems[3].Text) != MOV_CONVERT_TYPE_NO_CONVERT && Int32.Parse(this.listViewList.Items[0].SubItems[3].Text) != MOV_NOCONVERT_TO_ITUNES)
                 {
                     this.process.Start();
                     // Blocks while reading encoder output. Cancelling can only be noticed after it
                     // returns.
                     this.readStdOut();
-                    if (!this.cntned)
+                    if (!this.continued)
                     {
                         // Kill only a process that is still running; killing an exited process
                         // throws.
@@ -427,26 +427,26 @@ namespace iTube
             }
 //--------------------------------------ポストプロセス---------------------------------------------//
 
-            string flvdir;
+            string destDir;
             // Moves the output to its destination by target. Targets not listed here leave the
             // output where it is.
             switch (Int32.Parse(this.listViewList.Items[0].SubItems[3].Text))
             {
-                //ipod, PSP
-                case 0:
+                //iTunes
+                case MOV_CONVERT_TYPE_MP4_TO_ITUNES:
                     // Appends underscores until the name is free, e.g. song, song_, song__, so an
                     // existing library file is never overwritten.
                     while (true)
                     {
-                        if (!File.Exists(itunes_pass + name + ".mp4"))
+                        if (!File.Exists(itunes_path + name + ".mp4"))
                         {
                             break;
                         }
                         name = name + "_";
                     }
-                    File.Move(this.FLVPath + ".mp4", itunes_pass + name + ".mp4");
+                    File.Move(this.FLVPath + ".mp4", itunes_path + name + ".mp4");
                     this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = m_ResourceManager.GetString("Importing"); });
-                    this.import.StartInfo.Arguments = '"' + itunes_pass + name + ".mp4" + '"';
+                    this.import.StartInfo.Arguments = '"' + itunes_path + name + ".mp4" + '"';
                     this.import.Start();
                     // The import helper's whole standard output must be exactly "ok"; anything
                     // else, trailing newline included, counts as failure.
@@ -463,10 +463,10 @@ namespace iTube
                     this.Invoke((MethodInvoker)delegate { this.Focus(); });
                     break;
                 //PSP(Move)
-                case 7:
-                    flvdir = this.getPspMovDirPath();
+                case MOV_CONVERT_TYPE_MP4_TO_PSP:
+                    destDir = this.getPspMovDirPath();
                     // An empty path means the device is not connected.
-                    if (flvdir == "")
+                    if (destDir == "")
                     {
                         this.Invoke((MethodInvoker)delegate
                         {
@@ -478,7 +478,7 @@ namespace iTube
                     }
                     // Returns an empty string when no file name can be made, which is reported as
                     // a full drive.
-                    string thumbFileName = this.makeFileName(flvdir + name);
+                    string thumbFileName = this.makeFileName(destDir + name);
                     if (thumbFileName == "")
                     {
                         this.Invoke((MethodInvoker)delegate
@@ -495,7 +495,7 @@ namespace iTube
                                 this.lblStatus.Text = m_ResourceManager.GetString("StartingMakeThumnail");
                                 // The maximum is reset for the thumbnail run from the source
                                 // download's size.
-                                this.progressBar.Maximum = (int)Math.Truncate((Decimal)(new FileInfo(this.FLVPath).Length / 1000));
+                                this.progressBar.Maximum = (int)(new FileInfo(this.FLVPath).Length / 1000);
                                 this.progressBar.Value = 0;
                             });
                             // Grabs one 160x120 frame at one second as the device thumbnail,
@@ -538,10 +538,10 @@ namespace iTube
                         this.Focus();
                     });
                     break;
-                //WII
-                case 9:
-                    flvdir = this.getWmMovDirPath();
-                    if (flvdir == "")
+                //WALKMAN
+                case MOV_CONVERT_TYPE_MP4_TO_WALKMAN:
+                    destDir = this.getWmMovDirPath();
+                    if (destDir == "")
                     {
                         this.Invoke((MethodInvoker)delegate
                         {
@@ -551,7 +551,7 @@ namespace iTube
                         });
                         return;
                     }
-                    thumbFileName = this.makeFileName(flvdir + name);
+                    thumbFileName = this.makeFileName(destDir + name);
                     if (thumbFileName == "")
                     {
                         this.Invoke((MethodInvoker)delegate
@@ -567,7 +567,7 @@ namespace iTube
                         this.Invoke((MethodInvoker)delegate
                         {
                             this.lblStatus.Text = m_ResourceManager.GetString("StartingMakeThumnail");
-                            this.progressBar.Maximum = (int)Math.Truncate((Decimal)(new FileInfo(this.FLVPath).Length / 1000));
+                            this.progressBar.Maximum = (int)(new FileInfo(this.FLVPath).Length / 1000);
                             this.progressBar.Value = 0;
                         });
                         this.process.StartInfo.Arguments = " -y -i \"" + this.FLVPath + ".mp4\" -f image2 -s 160x120 -ss 00:00:01 -vframes 1 \"" + thumbFileName + ".jpg\"";
@@ -606,9 +606,9 @@ namespace iTube
                     });
                     break;
                 //PSP(Music)
-                case 13:
-                    flvdir = this.getPspMusicDirPath();
-                    if (flvdir == "")
+                case MOV_CONVERT_TYPE_MP3_TO_PSP:
+                    destDir = this.getPspMusicDirPath();
+                    if (destDir == "")
                     {
                         this.Invoke((MethodInvoker)delegate
                         {
@@ -618,7 +618,7 @@ namespace iTube
                         });
                         return;
                     }
-                    thumbFileName = this.makeFileName(flvdir + name);
+                    thumbFileName = this.makeFileName(destDir + name);
                     if (thumbFileName == "")
                     {
                         this.Invoke((MethodInvoker)delegate
@@ -652,7 +652,7 @@ namespace iTube
                     });
                     break;
                 //　Android (mp4)
-                case 6:
+                case MOV_CONVERT_TYPE_MP4_TO_ANDROID:
                     // 1 means no MTP device. It stays 1 when a mounted Android folder exists, so
                     // the plain file copy below is used.
                     MtpCheck = 1;
@@ -705,16 +705,16 @@ namespace iTube
                     {
                         // Without MTP, the mounted folder path is used. MTP exit codes other than
                         // 0 and 1 also reach this branch.
-                        flvdir = this.getAndMovDirPath();
+                        destDir = this.getAndMovDirPath();
                         while (true)
                         {
-                            if (!File.Exists(flvdir + name + ".mp4"))
+                            if (!File.Exists(destDir + name + ".mp4"))
                             {
                                 break;
                             }
                             name = name + "_";
                         }
-                        File.Move(this.FLVPath + ".mp4", flvdir + name + ".mp4");
+                        File.Move(this.FLVPath + ".mp4", destDir + name + ".mp4");
                     }
 
                     this.Invoke((MethodInvoker)delegate
@@ -724,7 +724,7 @@ namespace iTube
                     });
                     break;
                 //Android (mp3)
-                case 12:
+                case MOV_CONVERT_TYPE_MP3_TO_ANDROID:
                     MtpCheck = 1;
                     if (getAndMovDirPath() == "" && getAndMusicDirPath() == "")
                     {
@@ -770,16 +770,16 @@ namespace iTube
                     {
                         // Even though the MP3 may have been found only through the movie folder,
                         // it goes to the music folder.
-                        flvdir = this.getAndMusicDirPath();
+                        destDir = this.getAndMusicDirPath();
                         while (true)
                         {
-                            if (!File.Exists(flvdir + name + ".mp3"))
+                            if (!File.Exists(destDir + name + ".mp3"))
                             {
                                 break;
                             }
                             name = name + "_";
                         }
-                        File.Move(this.FLVPath + ".mp3", flvdir + name + ".mp3");
+                        File.Move(this.FLVPath + ".mp3", destDir + name + ".mp3");
                     }
 
                     this.Invoke((MethodInvoker)delegate
@@ -789,19 +789,19 @@ namespace iTube
                     });
                     break;
                 //i-Tunes
-                case 10:
+                case MOV_CONVERT_TYPE_MP3_TO_ITUNES:
                     {
                         while (true)
                         {
-                            if (!File.Exists(itunes_pass + name + ".mp3"))
+                            if (!File.Exists(itunes_path + name + ".mp3"))
                             {
                                 break;
                             }
                             name = name + "_";
                         }
-                        File.Move(this.FLVPath + ".mp3", itunes_pass + name + ".mp3");
+                        File.Move(this.FLVPath + ".mp3", itunes_path + name + ".mp3");
                         this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = m_ResourceManager.GetString("Importing"); });
-                        this.import.StartInfo.Arguments = '"' + itunes_pass + name + ".mp3" + '"';
+                        this.import.StartInfo.Arguments = '"' + itunes_path + name + ".mp3" + '"';
                         this.import.Start();
                         if (this.import.StandardOutput.ReadToEnd().Equals("ok"))
                         {
@@ -816,8 +816,8 @@ namespace iTube
                         this.Invoke((MethodInvoker)delegate { this.Focus(); });
                         break;
                 }
-                //魁!!動画工房
-                case 5:
+                //iTunes(無変換)
+                case MOV_NOCONVERT_TO_ITUNES:
                     //ファイル存在チェック
                     if (File.Exists(listViewList.Items[0].SubItems[4].Text) && DelFile(listViewList.Items[0].SubItems[4].Text).Equals("NG"))
                     {
@@ -843,15 +843,15 @@ namespace iTube
                     {
                         while (true)
                         {
-                            if (!File.Exists(itunes_pass + name + ".mp4"))
+                            if (!File.Exists(itunes_path + name + ".mp4"))
                             {
                                 break;
                             }
                             name = name + "_";
                         }
-                        File.Move(this.FLVPath, itunes_pass + name + ".mp4");
+                        File.Move(this.FLVPath, itunes_path + name + ".mp4");
                         this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = m_ResourceManager.GetString("Importing"); });
-                        this.import.StartInfo.Arguments = '"' + itunes_pass + name + ".mp4" + '"';
+                        this.import.StartInfo.Arguments = '"' + itunes_path + name + ".mp4" + '"';
                         this.import.Start();
                         if (this.import.StandardOutput.ReadToEnd().Equals("ok"))
                         {
@@ -893,8 +893,8 @@ namespace iTube
                     }
                     this.Invoke((MethodInvoker)delegate { this.Focus(); });
                     break;
-                //②ExtTube-动画//
-                case 8:
+                //Android(無変換)
+                case MOV_NOCONVERT_TO_ANDROID:
 
                     //MTPの場合
                     MtpCheck = 1;
@@ -932,34 +932,34 @@ namespace iTube
 
                     // The file is stored unconverted, so the extension follows the downloaded
                     // container.
-                    string exrt = ".mp4";
+                    string extension = ".mp4";
                     if(isWebM)
                     {
-                        exrt = ".webm";
+                        extension = ".webm";
                     }
 
                     //MTP転送するとき
                     if (MtpCheck == 0)
                     {
-                        File.Move(this.FLVPath, this.DocPath + name + exrt);
-                        process_mtpTra.StartInfo.Arguments = "0 " + this.DocPath + name + exrt;
+                        File.Move(this.FLVPath, this.DocPath + name + extension);
+                        process_mtpTra.StartInfo.Arguments = "0 " + this.DocPath + name + extension;
                         this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = m_ResourceManager.GetString("MTP転送中"); });
                         process_mtpTra.Start();
                         process_mtpTra.WaitForExit();
-                        File.Delete(this.DocPath + name + exrt);
+                        File.Delete(this.DocPath + name + extension);
                     }
                     else
                     {
-                        flvdir = this.getAndMovDirPath();
+                        destDir = this.getAndMovDirPath();
                         while (true)
                         {
-                            if (!File.Exists(flvdir + name + exrt))
+                            if (!File.Exists(destDir + name + extension))
                             {
                                 break;
                             }
                             name = name + "_";
                         }
-                        File.Move(this.FLVPath, flvdir + name + exrt);
+                        File.Move(this.FLVPath, destDir + name + extension);
                     }
                     this.Invoke((MethodInvoker)delegate
                     {
@@ -968,7 +968,7 @@ namespace iTube
                     });
                     break;
                 //ダイレクトダウンロード
-                case 4:
+                case MOV_CONVERT_TYPE_NO_CONVERT:
                     string saveFlvPath = "";
                     // The save extension follows the downloaded kind, checked in this order:
                     // DownloadNMFlg gives .swf, then WebM, then format 22 as .mp4, otherwise .flv.
@@ -1020,8 +1020,8 @@ namespace iTube
                     this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = m_ResourceManager.GetString("Done"); });
                     break; 
                 //Quicktime
-                case 3:
-                case 16:
+                case MOV_CONVERT_TYPE_MOV:
+                case MOV_CONVERT_TYPE_MOV_CONVERT:
                     if (File.Exists(listViewList.Items[0].SubItems[4].Text) && DelFile(listViewList.Items[0].SubItems[4].Text).Equals("NG"))
                     {
                         this.Invoke((MethodInvoker)delegate
@@ -1046,8 +1046,8 @@ namespace iTube
                     this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = m_ResourceManager.GetString("Done"); });
                     break;
                 //MPEG
-                case 2:
-                case 15:
+                case MOV_CONVERT_TYPE_MP1:
+                case MOV_CONVERT_TYPE_MP1_CONVERT:
                     if (File.Exists(listViewList.Items[0].SubItems[4].Text) && DelFile(listViewList.Items[0].SubItems[4].Text).Equals("NG"))
                     {
                         this.Invoke((MethodInvoker)delegate
@@ -1070,7 +1070,7 @@ namespace iTube
                     this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = m_ResourceManager.GetString("Done"); });
                     break;
                 //i-Tunes(mp3)
-                case 11:
+                case MOV_CONVERT_TYPE_MP3_TO_FILE:
                     if (File.Exists(listViewList.Items[0].SubItems[4].Text) && DelFile(listViewList.Items[0].SubItems[4].Text).Equals("NG"))
                     {
                         this.Invoke((MethodInvoker)delegate
@@ -1092,8 +1092,8 @@ namespace iTube
                     File.Move(this.FLVPath + ".mp3", listViewList.Items[0].SubItems[4].Text);
                     this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = m_ResourceManager.GetString("Done"); });
                     break;
-                case 1:
-                case 14:
+                case MOV_CONVERT_TYPE_MP4_TO_FILE:
+                case MOV_CONVERT_TYPE_MP4_CONVERT:
                     if (File.Exists(listViewList.Items[0].SubItems[4].Text) && DelFile(listViewList.Items[0].SubItems[4].Text).Equals("NG"))
                     {
                         this.Invoke((MethodInvoker)delegate

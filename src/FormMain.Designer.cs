@@ -71,8 +71,8 @@ namespace iTube
             this.ファイルFToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.設定ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.終了XToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
+            this.youTubeのTOPToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.googleVideoのTOPToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ニコニコ動画のTOPToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.dailymotionのTOPToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.uSTREAMのTOPToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -96,27 +96,27 @@ namespace iTube
             this.ForIPadNoConvertToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.androidスマートフォン用ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.スマートフォンサイズToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem3 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem4 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem5 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem6 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem7 = new System.Windows.Forms.ToolStripMenuItem();
+            this.ForAndroidSmartphoneHighQualitySizeNomalToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ForAndroidSmartphoneHighQualitySizeWideToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ForAndroidSmartphoneStandardSizeNomalToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ForAndroidSmartphoneStandardSizeWideToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ForAndroidSmartphoneNoConvertToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.タブレットサイズToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem8 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem9 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem10 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem11 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem12 = new System.Windows.Forms.ToolStripMenuItem();
+            this.ForAndroidTabletHighQualitySizeNomalToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ForAndroidTabletHighQualitySizeWideToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ForAndroidTabletStandardSizeNomalToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ForAndroidTabletStandardSizeWideToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ForAndroidTabletNoConvertToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.pSP用ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem13 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem14 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem15 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem16 = new System.Windows.Forms.ToolStripMenuItem();
+            this.ForPspHighQualitySizeNomalToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ForPspHighQualitySizeWideToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ForPspStandardSizeNomalToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ForPspStandardSizeWideToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.wALKMAN用ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem33 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem34 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem35 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem36 = new System.Windows.Forms.ToolStripMenuItem();
+            this.ForWalkmanHighQualitySizeNomalToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ForWalkmanHighQualitySizeWideToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ForWalkmanStandardSizeNomalToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ForWalkmanStandardSizeWideToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ToFileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ToFileSizeiPodToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ToFileSizeiPodHighQualitySizeStandardToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -134,20 +134,20 @@ namespace iTube
             this.ToFileSizeiPadNomalQualitySizeStandardToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ToFileSizeiPadNomalQualitySizeWideToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.pSPサイズToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem25 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem26 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem27 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem28 = new System.Windows.Forms.ToolStripMenuItem();
+            this.ToFileSizePspHighQualitySizeStandardToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ToFileSizePspHighQualitySizeWideToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ToFileSizePspNomalQualitySizeStandardToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ToFileSizePspNomalQualitySizeWideToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.pSVITAサイズToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem17 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem22 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem23 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem24 = new System.Windows.Forms.ToolStripMenuItem();
+            this.ToFileSizeVitaHighQualitySizeStandardToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ToFileSizeVitaHighQualitySizeWideToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ToFileSizeVitaNomalQualitySizeStandardToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ToFileSizeVitaNomalQualitySizeWideToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.wALKMANサイズToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem29 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem30 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem31 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem32 = new System.Windows.Forms.ToolStripMenuItem();
+            this.ToFileSizeWalkmanHighQualitySizeStandardToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ToFileSizeWalkmanHighQualitySizeWideToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ToFileSizeWalkmanNomalQualitySizeStandardToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ToFileSizeWalkmanNomalQualitySizeWideToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ToFileNoChangeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ToFileNoChangeHighQualityToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ToFileNoChangeStandardQualityToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -158,11 +158,11 @@ namespace iTube
             this.ToFileHighQualityToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ToFileStandardQualityToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.androidへ転送ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem18 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem19 = new System.Windows.Forms.ToolStripMenuItem();
+            this.ToAndroidHighQualityToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ToAndroidStandardQualityToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.pSPへ転送ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem20 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem21 = new System.Windows.Forms.ToolStripMenuItem();
+            this.ToPspHighQualityToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ToPspStandardQualityToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.UpItemToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.DownItemToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.DelItemToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -293,7 +293,7 @@ namespace iTube
             this.btnGetMovie.TabIndex = 0;
             this.btnGetMovie.Text = "動画を取得";
             this.btnGetMovie.UseVisualStyleBackColor = true;
-            this.btnGetMovie.Click += new System.EventHandler(this.button1_Click);
+            this.btnGetMovie.Click += new System.EventHandler(this.btnGetMovie_Click);
             // 
             // btnGetMusic
             // 
@@ -682,7 +682,7 @@ namespace iTube
             this.webBrowserFc2.Size = new System.Drawing.Size(20, 20);
             this.webBrowserFc2.TabIndex = 7;
             this.webBrowserFc2.Visible = false;
-            this.webBrowserFc2.DocumentCompleted += new System.Windows.Forms.WebBrowserDocumentCompletedEventHandler(this.webBrowser1_DocumentCompleted);
+            this.webBrowserFc2.DocumentCompleted += new System.Windows.Forms.WebBrowserDocumentCompletedEventHandler(this.webBrowserFc2_DocumentCompleted);
             // 
             // timer
             // 
@@ -701,25 +701,25 @@ namespace iTube
             // contextMenuStripHome
             // 
             this.contextMenuStripHome.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem1,
-            this.toolStripMenuItem2,
+            this.youTubeのTOPToolStripMenuItem,
+            this.googleVideoのTOPToolStripMenuItem,
             this.ニコニコ動画のTOPToolStripMenuItem,
             this.dailymotionのTOPToolStripMenuItem,
             this.uSTREAMのTOPToolStripMenuItem,
             this.fC2動画のTOPToolStripMenuItem});
             this.contextMenuStripHome.Name = "contextMenuStripHome";
             // 
-            // toolStripMenuItem1
+            // youTubeのTOPToolStripMenuItem
             // 
-            this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-            this.toolStripMenuItem1.Text = "YouTubeのTOP";
-            this.toolStripMenuItem1.Click += new System.EventHandler(this.toolStripMenuItem1_Click);
+            this.youTubeのTOPToolStripMenuItem.Name = "youTubeのTOPToolStripMenuItem";
+            this.youTubeのTOPToolStripMenuItem.Text = "YouTubeのTOP";
+            this.youTubeのTOPToolStripMenuItem.Click += new System.EventHandler(this.youTubeのTOPToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem2
+            // googleVideoのTOPToolStripMenuItem
             // 
-            this.toolStripMenuItem2.Name = "toolStripMenuItem2";
-            this.toolStripMenuItem2.Text = "Google VideoのTOP";
-            this.toolStripMenuItem2.Click += new System.EventHandler(this.toolStripMenuItem2_Click);
+            this.googleVideoのTOPToolStripMenuItem.Name = "googleVideoのTOPToolStripMenuItem";
+            this.googleVideoのTOPToolStripMenuItem.Text = "Google VideoのTOP";
+            this.googleVideoのTOPToolStripMenuItem.Click += new System.EventHandler(this.googleVideoのTOPToolStripMenuItem_Click);
             // 
             // ニコニコ動画のTOPToolStripMenuItem
             // 
@@ -898,170 +898,170 @@ namespace iTube
             // スマートフォンサイズToolStripMenuItem
             // 
             this.スマートフォンサイズToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem3,
-            this.toolStripMenuItem4,
-            this.toolStripMenuItem5,
-            this.toolStripMenuItem6,
-            this.toolStripMenuItem7});
+            this.ForAndroidSmartphoneHighQualitySizeNomalToolStripMenuItem,
+            this.ForAndroidSmartphoneHighQualitySizeWideToolStripMenuItem,
+            this.ForAndroidSmartphoneStandardSizeNomalToolStripMenuItem,
+            this.ForAndroidSmartphoneStandardSizeWideToolStripMenuItem,
+            this.ForAndroidSmartphoneNoConvertToolStripMenuItem});
             this.スマートフォンサイズToolStripMenuItem.Name = "スマートフォンサイズToolStripMenuItem";
             this.スマートフォンサイズToolStripMenuItem.Text = "スマートフォンサイズ";
             // 
-            // toolStripMenuItem3
+            // ForAndroidSmartphoneHighQualitySizeNomalToolStripMenuItem
             // 
-            this.toolStripMenuItem3.Name = "toolStripMenuItem3";
-            this.toolStripMenuItem3.Tag = "160";
-            this.toolStripMenuItem3.Text = "高画質 (4:3)";
-            this.toolStripMenuItem3.Click += new System.EventHandler(this.ToiTunesToolStripMenuItem_Click);
+            this.ForAndroidSmartphoneHighQualitySizeNomalToolStripMenuItem.Name = "ForAndroidSmartphoneHighQualitySizeNomalToolStripMenuItem";
+            this.ForAndroidSmartphoneHighQualitySizeNomalToolStripMenuItem.Tag = "160";
+            this.ForAndroidSmartphoneHighQualitySizeNomalToolStripMenuItem.Text = "高画質 (4:3)";
+            this.ForAndroidSmartphoneHighQualitySizeNomalToolStripMenuItem.Click += new System.EventHandler(this.ToiTunesToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem4
+            // ForAndroidSmartphoneHighQualitySizeWideToolStripMenuItem
             // 
-            this.toolStripMenuItem4.Name = "toolStripMenuItem4";
-            this.toolStripMenuItem4.Tag = "161";
-            this.toolStripMenuItem4.Text = "高画質 (16:9)";
-            this.toolStripMenuItem4.Click += new System.EventHandler(this.ToiTunesToolStripMenuItem_Click);
+            this.ForAndroidSmartphoneHighQualitySizeWideToolStripMenuItem.Name = "ForAndroidSmartphoneHighQualitySizeWideToolStripMenuItem";
+            this.ForAndroidSmartphoneHighQualitySizeWideToolStripMenuItem.Tag = "161";
+            this.ForAndroidSmartphoneHighQualitySizeWideToolStripMenuItem.Text = "高画質 (16:9)";
+            this.ForAndroidSmartphoneHighQualitySizeWideToolStripMenuItem.Click += new System.EventHandler(this.ToiTunesToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem5
+            // ForAndroidSmartphoneStandardSizeNomalToolStripMenuItem
             // 
-            this.toolStripMenuItem5.Name = "toolStripMenuItem5";
-            this.toolStripMenuItem5.Tag = "150";
-            this.toolStripMenuItem5.Text = "標準画質 (4:3)";
-            this.toolStripMenuItem5.Click += new System.EventHandler(this.ToiTunesToolStripMenuItem_Click);
+            this.ForAndroidSmartphoneStandardSizeNomalToolStripMenuItem.Name = "ForAndroidSmartphoneStandardSizeNomalToolStripMenuItem";
+            this.ForAndroidSmartphoneStandardSizeNomalToolStripMenuItem.Tag = "150";
+            this.ForAndroidSmartphoneStandardSizeNomalToolStripMenuItem.Text = "標準画質 (4:3)";
+            this.ForAndroidSmartphoneStandardSizeNomalToolStripMenuItem.Click += new System.EventHandler(this.ToiTunesToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem6
+            // ForAndroidSmartphoneStandardSizeWideToolStripMenuItem
             // 
-            this.toolStripMenuItem6.Name = "toolStripMenuItem6";
-            this.toolStripMenuItem6.Tag = "151";
-            this.toolStripMenuItem6.Text = "標準画質 (16:9)";
-            this.toolStripMenuItem6.Click += new System.EventHandler(this.ToiTunesToolStripMenuItem_Click);
+            this.ForAndroidSmartphoneStandardSizeWideToolStripMenuItem.Name = "ForAndroidSmartphoneStandardSizeWideToolStripMenuItem";
+            this.ForAndroidSmartphoneStandardSizeWideToolStripMenuItem.Tag = "151";
+            this.ForAndroidSmartphoneStandardSizeWideToolStripMenuItem.Text = "標準画質 (16:9)";
+            this.ForAndroidSmartphoneStandardSizeWideToolStripMenuItem.Click += new System.EventHandler(this.ToiTunesToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem7
+            // ForAndroidSmartphoneNoConvertToolStripMenuItem
             // 
-            this.toolStripMenuItem7.Name = "toolStripMenuItem7";
-            this.toolStripMenuItem7.Tag = "170";
-            this.toolStripMenuItem7.Text = "無変換";
-            this.toolStripMenuItem7.Click += new System.EventHandler(this.ToiTunesToolStripMenuItem_Click);
+            this.ForAndroidSmartphoneNoConvertToolStripMenuItem.Name = "ForAndroidSmartphoneNoConvertToolStripMenuItem";
+            this.ForAndroidSmartphoneNoConvertToolStripMenuItem.Tag = "170";
+            this.ForAndroidSmartphoneNoConvertToolStripMenuItem.Text = "無変換";
+            this.ForAndroidSmartphoneNoConvertToolStripMenuItem.Click += new System.EventHandler(this.ToiTunesToolStripMenuItem_Click);
             // 
             // タブレットサイズToolStripMenuItem
             // 
             this.タブレットサイズToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem8,
-            this.toolStripMenuItem9,
-            this.toolStripMenuItem10,
-            this.toolStripMenuItem11,
-            this.toolStripMenuItem12});
+            this.ForAndroidTabletHighQualitySizeNomalToolStripMenuItem,
+            this.ForAndroidTabletHighQualitySizeWideToolStripMenuItem,
+            this.ForAndroidTabletStandardSizeNomalToolStripMenuItem,
+            this.ForAndroidTabletStandardSizeWideToolStripMenuItem,
+            this.ForAndroidTabletNoConvertToolStripMenuItem});
             this.タブレットサイズToolStripMenuItem.Name = "タブレットサイズToolStripMenuItem";
             this.タブレットサイズToolStripMenuItem.Text = "タブレットサイズ";
             // 
-            // toolStripMenuItem8
+            // ForAndroidTabletHighQualitySizeNomalToolStripMenuItem
             // 
-            this.toolStripMenuItem8.Name = "toolStripMenuItem8";
-            this.toolStripMenuItem8.Tag = "190";
-            this.toolStripMenuItem8.Text = "高画質 (4:3)";
-            this.toolStripMenuItem8.Click += new System.EventHandler(this.ToiTunesToolStripMenuItem_Click);
+            this.ForAndroidTabletHighQualitySizeNomalToolStripMenuItem.Name = "ForAndroidTabletHighQualitySizeNomalToolStripMenuItem";
+            this.ForAndroidTabletHighQualitySizeNomalToolStripMenuItem.Tag = "190";
+            this.ForAndroidTabletHighQualitySizeNomalToolStripMenuItem.Text = "高画質 (4:3)";
+            this.ForAndroidTabletHighQualitySizeNomalToolStripMenuItem.Click += new System.EventHandler(this.ToiTunesToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem9
+            // ForAndroidTabletHighQualitySizeWideToolStripMenuItem
             // 
-            this.toolStripMenuItem9.Name = "toolStripMenuItem9";
-            this.toolStripMenuItem9.Tag = "191";
-            this.toolStripMenuItem9.Text = "高画質 (16:9)";
-            this.toolStripMenuItem9.Click += new System.EventHandler(this.ToiTunesToolStripMenuItem_Click);
+            this.ForAndroidTabletHighQualitySizeWideToolStripMenuItem.Name = "ForAndroidTabletHighQualitySizeWideToolStripMenuItem";
+            this.ForAndroidTabletHighQualitySizeWideToolStripMenuItem.Tag = "191";
+            this.ForAndroidTabletHighQualitySizeWideToolStripMenuItem.Text = "高画質 (16:9)";
+            this.ForAndroidTabletHighQualitySizeWideToolStripMenuItem.Click += new System.EventHandler(this.ToiTunesToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem10
+            // ForAndroidTabletStandardSizeNomalToolStripMenuItem
             // 
-            this.toolStripMenuItem10.Name = "toolStripMenuItem10";
-            this.toolStripMenuItem10.Tag = "180";
-            this.toolStripMenuItem10.Text = "標準画質 (4:3)";
-            this.toolStripMenuItem10.Click += new System.EventHandler(this.ToiTunesToolStripMenuItem_Click);
+            this.ForAndroidTabletStandardSizeNomalToolStripMenuItem.Name = "ForAndroidTabletStandardSizeNomalToolStripMenuItem";
+            this.ForAndroidTabletStandardSizeNomalToolStripMenuItem.Tag = "180";
+            this.ForAndroidTabletStandardSizeNomalToolStripMenuItem.Text = "標準画質 (4:3)";
+            this.ForAndroidTabletStandardSizeNomalToolStripMenuItem.Click += new System.EventHandler(this.ToiTunesToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem11
+            // ForAndroidTabletStandardSizeWideToolStripMenuItem
             // 
-            this.toolStripMenuItem11.Name = "toolStripMenuItem11";
-            this.toolStripMenuItem11.Tag = "181";
-            this.toolStripMenuItem11.Text = "標準画質 (16:9)";
-            this.toolStripMenuItem11.Click += new System.EventHandler(this.ToiTunesToolStripMenuItem_Click);
+            this.ForAndroidTabletStandardSizeWideToolStripMenuItem.Name = "ForAndroidTabletStandardSizeWideToolStripMenuItem";
+            this.ForAndroidTabletStandardSizeWideToolStripMenuItem.Tag = "181";
+            this.ForAndroidTabletStandardSizeWideToolStripMenuItem.Text = "標準画質 (16:9)";
+            this.ForAndroidTabletStandardSizeWideToolStripMenuItem.Click += new System.EventHandler(this.ToiTunesToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem12
+            // ForAndroidTabletNoConvertToolStripMenuItem
             // 
-            this.toolStripMenuItem12.Name = "toolStripMenuItem12";
-            this.toolStripMenuItem12.Tag = "200";
-            this.toolStripMenuItem12.Text = "無変換";
-            this.toolStripMenuItem12.Click += new System.EventHandler(this.ToiTunesToolStripMenuItem_Click);
+            this.ForAndroidTabletNoConvertToolStripMenuItem.Name = "ForAndroidTabletNoConvertToolStripMenuItem";
+            this.ForAndroidTabletNoConvertToolStripMenuItem.Tag = "200";
+            this.ForAndroidTabletNoConvertToolStripMenuItem.Text = "無変換";
+            this.ForAndroidTabletNoConvertToolStripMenuItem.Click += new System.EventHandler(this.ToiTunesToolStripMenuItem_Click);
             // 
             // pSP用ToolStripMenuItem
             // 
             this.pSP用ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem13,
-            this.toolStripMenuItem14,
-            this.toolStripMenuItem15,
-            this.toolStripMenuItem16});
+            this.ForPspHighQualitySizeNomalToolStripMenuItem,
+            this.ForPspHighQualitySizeWideToolStripMenuItem,
+            this.ForPspStandardSizeNomalToolStripMenuItem,
+            this.ForPspStandardSizeWideToolStripMenuItem});
             this.pSP用ToolStripMenuItem.Name = "pSP用ToolStripMenuItem";
             this.pSP用ToolStripMenuItem.Text = "PSP用";
             // 
-            // toolStripMenuItem13
+            // ForPspHighQualitySizeNomalToolStripMenuItem
             // 
-            this.toolStripMenuItem13.Name = "toolStripMenuItem13";
-            this.toolStripMenuItem13.Tag = "220";
-            this.toolStripMenuItem13.Text = "高画質 (4:3)";
-            this.toolStripMenuItem13.Click += new System.EventHandler(this.ToiTunesToolStripMenuItem_Click);
+            this.ForPspHighQualitySizeNomalToolStripMenuItem.Name = "ForPspHighQualitySizeNomalToolStripMenuItem";
+            this.ForPspHighQualitySizeNomalToolStripMenuItem.Tag = "220";
+            this.ForPspHighQualitySizeNomalToolStripMenuItem.Text = "高画質 (4:3)";
+            this.ForPspHighQualitySizeNomalToolStripMenuItem.Click += new System.EventHandler(this.ToiTunesToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem14
+            // ForPspHighQualitySizeWideToolStripMenuItem
             // 
-            this.toolStripMenuItem14.Name = "toolStripMenuItem14";
-            this.toolStripMenuItem14.Tag = "221";
-            this.toolStripMenuItem14.Text = "高画質 (16:9)";
-            this.toolStripMenuItem14.Click += new System.EventHandler(this.ToiTunesToolStripMenuItem_Click);
+            this.ForPspHighQualitySizeWideToolStripMenuItem.Name = "ForPspHighQualitySizeWideToolStripMenuItem";
+            this.ForPspHighQualitySizeWideToolStripMenuItem.Tag = "221";
+            this.ForPspHighQualitySizeWideToolStripMenuItem.Text = "高画質 (16:9)";
+            this.ForPspHighQualitySizeWideToolStripMenuItem.Click += new System.EventHandler(this.ToiTunesToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem15
+            // ForPspStandardSizeNomalToolStripMenuItem
             // 
-            this.toolStripMenuItem15.Name = "toolStripMenuItem15";
-            this.toolStripMenuItem15.Tag = "210";
-            this.toolStripMenuItem15.Text = "標準画質 (4:3)";
-            this.toolStripMenuItem15.Click += new System.EventHandler(this.ToiTunesToolStripMenuItem_Click);
+            this.ForPspStandardSizeNomalToolStripMenuItem.Name = "ForPspStandardSizeNomalToolStripMenuItem";
+            this.ForPspStandardSizeNomalToolStripMenuItem.Tag = "210";
+            this.ForPspStandardSizeNomalToolStripMenuItem.Text = "標準画質 (4:3)";
+            this.ForPspStandardSizeNomalToolStripMenuItem.Click += new System.EventHandler(this.ToiTunesToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem16
+            // ForPspStandardSizeWideToolStripMenuItem
             // 
-            this.toolStripMenuItem16.Name = "toolStripMenuItem16";
-            this.toolStripMenuItem16.Tag = "211";
-            this.toolStripMenuItem16.Text = "標準画質 (16:9)";
-            this.toolStripMenuItem16.Click += new System.EventHandler(this.ToiTunesToolStripMenuItem_Click);
+            this.ForPspStandardSizeWideToolStripMenuItem.Name = "ForPspStandardSizeWideToolStripMenuItem";
+            this.ForPspStandardSizeWideToolStripMenuItem.Tag = "211";
+            this.ForPspStandardSizeWideToolStripMenuItem.Text = "標準画質 (16:9)";
+            this.ForPspStandardSizeWideToolStripMenuItem.Click += new System.EventHandler(this.ToiTunesToolStripMenuItem_Click);
             // 
             // wALKMAN用ToolStripMenuItem
             // 
             this.wALKMAN用ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem33,
-            this.toolStripMenuItem34,
-            this.toolStripMenuItem35,
-            this.toolStripMenuItem36});
+            this.ForWalkmanHighQualitySizeNomalToolStripMenuItem,
+            this.ForWalkmanHighQualitySizeWideToolStripMenuItem,
+            this.ForWalkmanStandardSizeNomalToolStripMenuItem,
+            this.ForWalkmanStandardSizeWideToolStripMenuItem});
             this.wALKMAN用ToolStripMenuItem.Name = "wALKMAN用ToolStripMenuItem";
             this.wALKMAN用ToolStripMenuItem.Text = "WALKMAN用";
             // 
-            // toolStripMenuItem33
+            // ForWalkmanHighQualitySizeNomalToolStripMenuItem
             // 
-            this.toolStripMenuItem33.Name = "toolStripMenuItem33";
-            this.toolStripMenuItem33.Tag = "270";
-            this.toolStripMenuItem33.Text = "高画質 (4:3)";
-            this.toolStripMenuItem33.Click += new System.EventHandler(this.ToiTunesToolStripMenuItem_Click);
+            this.ForWalkmanHighQualitySizeNomalToolStripMenuItem.Name = "ForWalkmanHighQualitySizeNomalToolStripMenuItem";
+            this.ForWalkmanHighQualitySizeNomalToolStripMenuItem.Tag = "270";
+            this.ForWalkmanHighQualitySizeNomalToolStripMenuItem.Text = "高画質 (4:3)";
+            this.ForWalkmanHighQualitySizeNomalToolStripMenuItem.Click += new System.EventHandler(this.ToiTunesToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem34
+            // ForWalkmanHighQualitySizeWideToolStripMenuItem
             // 
-            this.toolStripMenuItem34.Name = "toolStripMenuItem34";
-            this.toolStripMenuItem34.Tag = "271";
-            this.toolStripMenuItem34.Text = "高画質 (16:9)";
-            this.toolStripMenuItem34.Click += new System.EventHandler(this.ToiTunesToolStripMenuItem_Click);
+            this.ForWalkmanHighQualitySizeWideToolStripMenuItem.Name = "ForWalkmanHighQualitySizeWideToolStripMenuItem";
+            this.ForWalkmanHighQualitySizeWideToolStripMenuItem.Tag = "271";
+            this.ForWalkmanHighQualitySizeWideToolStripMenuItem.Text = "高画質 (16:9)";
+            this.ForWalkmanHighQualitySizeWideToolStripMenuItem.Click += new System.EventHandler(this.ToiTunesToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem35
+            // ForWalkmanStandardSizeNomalToolStripMenuItem
             // 
-            this.toolStripMenuItem35.Name = "toolStripMenuItem35";
-            this.toolStripMenuItem35.Tag = "280";
-            this.toolStripMenuItem35.Text = "標準画質 (4:3)";
-            this.toolStripMenuItem35.Click += new System.EventHandler(this.ToiTunesToolStripMenuItem_Click);
+            this.ForWalkmanStandardSizeNomalToolStripMenuItem.Name = "ForWalkmanStandardSizeNomalToolStripMenuItem";
+            this.ForWalkmanStandardSizeNomalToolStripMenuItem.Tag = "280";
+            this.ForWalkmanStandardSizeNomalToolStripMenuItem.Text = "標準画質 (4:3)";
+            this.ForWalkmanStandardSizeNomalToolStripMenuItem.Click += new System.EventHandler(this.ToiTunesToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem36
+            // ForWalkmanStandardSizeWideToolStripMenuItem
             // 
-            this.toolStripMenuItem36.Name = "toolStripMenuItem36";
-            this.toolStripMenuItem36.Tag = "281";
-            this.toolStripMenuItem36.Text = "標準画質 (16:9)";
-            this.toolStripMenuItem36.Click += new System.EventHandler(this.ToiTunesToolStripMenuItem_Click);
+            this.ForWalkmanStandardSizeWideToolStripMenuItem.Name = "ForWalkmanStandardSizeWideToolStripMenuItem";
+            this.ForWalkmanStandardSizeWideToolStripMenuItem.Tag = "281";
+            this.ForWalkmanStandardSizeWideToolStripMenuItem.Text = "標準画質 (16:9)";
+            this.ForWalkmanStandardSizeWideToolStripMenuItem.Click += new System.EventHandler(this.ToiTunesToolStripMenuItem_Click);
             // 
             // ToFileToolStripMenuItem
             // 
@@ -1193,116 +1193,116 @@ namespace iTube
             // pSPサイズToolStripMenuItem
             // 
             this.pSPサイズToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem25,
-            this.toolStripMenuItem26,
-            this.toolStripMenuItem27,
-            this.toolStripMenuItem28});
+            this.ToFileSizePspHighQualitySizeStandardToolStripMenuItem,
+            this.ToFileSizePspHighQualitySizeWideToolStripMenuItem,
+            this.ToFileSizePspNomalQualitySizeStandardToolStripMenuItem,
+            this.ToFileSizePspNomalQualitySizeWideToolStripMenuItem});
             this.pSPサイズToolStripMenuItem.Name = "pSPサイズToolStripMenuItem";
             this.pSPサイズToolStripMenuItem.Text = "PSPサイズ";
             // 
-            // toolStripMenuItem25
+            // ToFileSizePspHighQualitySizeStandardToolStripMenuItem
             // 
-            this.toolStripMenuItem25.Name = "toolStripMenuItem25";
-            this.toolStripMenuItem25.Tag = "220";
-            this.toolStripMenuItem25.Text = "高画質 (4:3)";
-            this.toolStripMenuItem25.Click += new System.EventHandler(this.ToFileToolStripMenuItem_Click);
+            this.ToFileSizePspHighQualitySizeStandardToolStripMenuItem.Name = "ToFileSizePspHighQualitySizeStandardToolStripMenuItem";
+            this.ToFileSizePspHighQualitySizeStandardToolStripMenuItem.Tag = "220";
+            this.ToFileSizePspHighQualitySizeStandardToolStripMenuItem.Text = "高画質 (4:3)";
+            this.ToFileSizePspHighQualitySizeStandardToolStripMenuItem.Click += new System.EventHandler(this.ToFileToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem26
+            // ToFileSizePspHighQualitySizeWideToolStripMenuItem
             // 
-            this.toolStripMenuItem26.Name = "toolStripMenuItem26";
-            this.toolStripMenuItem26.Tag = "221";
-            this.toolStripMenuItem26.Text = "高画質 (16:9)";
-            this.toolStripMenuItem26.Click += new System.EventHandler(this.ToFileToolStripMenuItem_Click);
+            this.ToFileSizePspHighQualitySizeWideToolStripMenuItem.Name = "ToFileSizePspHighQualitySizeWideToolStripMenuItem";
+            this.ToFileSizePspHighQualitySizeWideToolStripMenuItem.Tag = "221";
+            this.ToFileSizePspHighQualitySizeWideToolStripMenuItem.Text = "高画質 (16:9)";
+            this.ToFileSizePspHighQualitySizeWideToolStripMenuItem.Click += new System.EventHandler(this.ToFileToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem27
+            // ToFileSizePspNomalQualitySizeStandardToolStripMenuItem
             // 
-            this.toolStripMenuItem27.Name = "toolStripMenuItem27";
-            this.toolStripMenuItem27.Tag = "210";
-            this.toolStripMenuItem27.Text = "標準画質 (4:3)";
-            this.toolStripMenuItem27.Click += new System.EventHandler(this.ToFileToolStripMenuItem_Click);
+            this.ToFileSizePspNomalQualitySizeStandardToolStripMenuItem.Name = "ToFileSizePspNomalQualitySizeStandardToolStripMenuItem";
+            this.ToFileSizePspNomalQualitySizeStandardToolStripMenuItem.Tag = "210";
+            this.ToFileSizePspNomalQualitySizeStandardToolStripMenuItem.Text = "標準画質 (4:3)";
+            this.ToFileSizePspNomalQualitySizeStandardToolStripMenuItem.Click += new System.EventHandler(this.ToFileToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem28
+            // ToFileSizePspNomalQualitySizeWideToolStripMenuItem
             // 
-            this.toolStripMenuItem28.Name = "toolStripMenuItem28";
-            this.toolStripMenuItem28.Tag = "211";
-            this.toolStripMenuItem28.Text = "標準画質 (16:9)";
-            this.toolStripMenuItem28.Click += new System.EventHandler(this.ToFileToolStripMenuItem_Click);
+            this.ToFileSizePspNomalQualitySizeWideToolStripMenuItem.Name = "ToFileSizePspNomalQualitySizeWideToolStripMenuItem";
+            this.ToFileSizePspNomalQualitySizeWideToolStripMenuItem.Tag = "211";
+            this.ToFileSizePspNomalQualitySizeWideToolStripMenuItem.Text = "標準画質 (16:9)";
+            this.ToFileSizePspNomalQualitySizeWideToolStripMenuItem.Click += new System.EventHandler(this.ToFileToolStripMenuItem_Click);
             // 
             // pSVITAサイズToolStripMenuItem
             // 
             this.pSVITAサイズToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem17,
-            this.toolStripMenuItem22,
-            this.toolStripMenuItem23,
-            this.toolStripMenuItem24});
+            this.ToFileSizeVitaHighQualitySizeStandardToolStripMenuItem,
+            this.ToFileSizeVitaHighQualitySizeWideToolStripMenuItem,
+            this.ToFileSizeVitaNomalQualitySizeStandardToolStripMenuItem,
+            this.ToFileSizeVitaNomalQualitySizeWideToolStripMenuItem});
             this.pSVITAサイズToolStripMenuItem.Name = "pSVITAサイズToolStripMenuItem";
             this.pSVITAサイズToolStripMenuItem.Text = "PSVITAサイズ";
             // 
-            // toolStripMenuItem17
+            // ToFileSizeVitaHighQualitySizeStandardToolStripMenuItem
             // 
-            this.toolStripMenuItem17.Name = "toolStripMenuItem17";
-            this.toolStripMenuItem17.Tag = "240";
-            this.toolStripMenuItem17.Text = "高画質 (4:3)";
-            this.toolStripMenuItem17.Click += new System.EventHandler(this.ToFileToolStripMenuItem_Click);
+            this.ToFileSizeVitaHighQualitySizeStandardToolStripMenuItem.Name = "ToFileSizeVitaHighQualitySizeStandardToolStripMenuItem";
+            this.ToFileSizeVitaHighQualitySizeStandardToolStripMenuItem.Tag = "240";
+            this.ToFileSizeVitaHighQualitySizeStandardToolStripMenuItem.Text = "高画質 (4:3)";
+            this.ToFileSizeVitaHighQualitySizeStandardToolStripMenuItem.Click += new System.EventHandler(this.ToFileToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem22
+            // ToFileSizeVitaHighQualitySizeWideToolStripMenuItem
             // 
-            this.toolStripMenuItem22.Name = "toolStripMenuItem22";
-            this.toolStripMenuItem22.Tag = "241";
-            this.toolStripMenuItem22.Text = "高画質 (16:9)";
-            this.toolStripMenuItem22.Click += new System.EventHandler(this.ToFileToolStripMenuItem_Click);
+            this.ToFileSizeVitaHighQualitySizeWideToolStripMenuItem.Name = "ToFileSizeVitaHighQualitySizeWideToolStripMenuItem";
+            this.ToFileSizeVitaHighQualitySizeWideToolStripMenuItem.Tag = "241";
+            this.ToFileSizeVitaHighQualitySizeWideToolStripMenuItem.Text = "高画質 (16:9)";
+            this.ToFileSizeVitaHighQualitySizeWideToolStripMenuItem.Click += new System.EventHandler(this.ToFileToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem23
+            // ToFileSizeVitaNomalQualitySizeStandardToolStripMenuItem
             // 
-            this.toolStripMenuItem23.Name = "toolStripMenuItem23";
-            this.toolStripMenuItem23.Tag = "230";
-            this.toolStripMenuItem23.Text = "標準画質 (4:3)";
-            this.toolStripMenuItem23.Click += new System.EventHandler(this.ToFileToolStripMenuItem_Click);
+            this.ToFileSizeVitaNomalQualitySizeStandardToolStripMenuItem.Name = "ToFileSizeVitaNomalQualitySizeStandardToolStripMenuItem";
+            this.ToFileSizeVitaNomalQualitySizeStandardToolStripMenuItem.Tag = "230";
+            this.ToFileSizeVitaNomalQualitySizeStandardToolStripMenuItem.Text = "標準画質 (4:3)";
+            this.ToFileSizeVitaNomalQualitySizeStandardToolStripMenuItem.Click += new System.EventHandler(this.ToFileToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem24
+            // ToFileSizeVitaNomalQualitySizeWideToolStripMenuItem
             // 
-            this.toolStripMenuItem24.Name = "toolStripMenuItem24";
-            this.toolStripMenuItem24.Tag = "231";
-            this.toolStripMenuItem24.Text = "標準画質 (16:9)";
-            this.toolStripMenuItem24.Click += new System.EventHandler(this.ToFileToolStripMenuItem_Click);
+            this.ToFileSizeVitaNomalQualitySizeWideToolStripMenuItem.Name = "ToFileSizeVitaNomalQualitySizeWideToolStripMenuItem";
+            this.ToFileSizeVitaNomalQualitySizeWideToolStripMenuItem.Tag = "231";
+            this.ToFileSizeVitaNomalQualitySizeWideToolStripMenuItem.Text = "標準画質 (16:9)";
+            this.ToFileSizeVitaNomalQualitySizeWideToolStripMenuItem.Click += new System.EventHandler(this.ToFileToolStripMenuItem_Click);
             // 
             // wALKMANサイズToolStripMenuItem
             // 
             this.wALKMANサイズToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem29,
-            this.toolStripMenuItem30,
-            this.toolStripMenuItem31,
-            this.toolStripMenuItem32});
+            this.ToFileSizeWalkmanHighQualitySizeStandardToolStripMenuItem,
+            this.ToFileSizeWalkmanHighQualitySizeWideToolStripMenuItem,
+            this.ToFileSizeWalkmanNomalQualitySizeStandardToolStripMenuItem,
+            this.ToFileSizeWalkmanNomalQualitySizeWideToolStripMenuItem});
             this.wALKMANサイズToolStripMenuItem.Name = "wALKMANサイズToolStripMenuItem";
             this.wALKMANサイズToolStripMenuItem.Text = "WALKMANサイズ";
             // 
-            // toolStripMenuItem29
+            // ToFileSizeWalkmanHighQualitySizeStandardToolStripMenuItem
             // 
-            this.toolStripMenuItem29.Name = "toolStripMenuItem29";
-            this.toolStripMenuItem29.Tag = "270";
-            this.toolStripMenuItem29.Text = "高画質 (4:3)";
-            this.toolStripMenuItem29.Click += new System.EventHandler(this.ToFileToolStripMenuItem_Click);
+            this.ToFileSizeWalkmanHighQualitySizeStandardToolStripMenuItem.Name = "ToFileSizeWalkmanHighQualitySizeStandardToolStripMenuItem";
+            this.ToFileSizeWalkmanHighQualitySizeStandardToolStripMenuItem.Tag = "270";
+            this.ToFileSizeWalkmanHighQualitySizeStandardToolStripMenuItem.Text = "高画質 (4:3)";
+            this.ToFileSizeWalkmanHighQualitySizeStandardToolStripMenuItem.Click += new System.EventHandler(this.ToFileToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem30
+            // ToFileSizeWalkmanHighQualitySizeWideToolStripMenuItem
             // 
-            this.toolStripMenuItem30.Name = "toolStripMenuItem30";
-            this.toolStripMenuItem30.Tag = "271";
-            this.toolStripMenuItem30.Text = "高画質 (16:9)";
-            this.toolStripMenuItem30.Click += new System.EventHandler(this.ToFileToolStripMenuItem_Click);
+            this.ToFileSizeWalkmanHighQualitySizeWideToolStripMenuItem.Name = "ToFileSizeWalkmanHighQualitySizeWideToolStripMenuItem";
+            this.ToFileSizeWalkmanHighQualitySizeWideToolStripMenuItem.Tag = "271";
+            this.ToFileSizeWalkmanHighQualitySizeWideToolStripMenuItem.Text = "高画質 (16:9)";
+            this.ToFileSizeWalkmanHighQualitySizeWideToolStripMenuItem.Click += new System.EventHandler(this.ToFileToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem31
+            // ToFileSizeWalkmanNomalQualitySizeStandardToolStripMenuItem
             // 
-            this.toolStripMenuItem31.Name = "toolStripMenuItem31";
-            this.toolStripMenuItem31.Tag = "280";
-            this.toolStripMenuItem31.Text = "標準画質 (4:3)";
-            this.toolStripMenuItem31.Click += new System.EventHandler(this.ToFileToolStripMenuItem_Click);
+            this.ToFileSizeWalkmanNomalQualitySizeStandardToolStripMenuItem.Name = "ToFileSizeWalkmanNomalQualitySizeStandardToolStripMenuItem";
+            this.ToFileSizeWalkmanNomalQualitySizeStandardToolStripMenuItem.Tag = "280";
+            this.ToFileSizeWalkmanNomalQualitySizeStandardToolStripMenuItem.Text = "標準画質 (4:3)";
+            this.ToFileSizeWalkmanNomalQualitySizeStandardToolStripMenuItem.Click += new System.EventHandler(this.ToFileToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem32
+            // ToFileSizeWalkmanNomalQualitySizeWideToolStripMenuItem
             // 
-            this.toolStripMenuItem32.Name = "toolStripMenuItem32";
-            this.toolStripMenuItem32.Tag = "281";
-            this.toolStripMenuItem32.Text = "標準画質 (16:9)";
-            this.toolStripMenuItem32.Click += new System.EventHandler(this.ToFileToolStripMenuItem_Click);
+            this.ToFileSizeWalkmanNomalQualitySizeWideToolStripMenuItem.Name = "ToFileSizeWalkmanNomalQualitySizeWideToolStripMenuItem";
+            this.ToFileSizeWalkmanNomalQualitySizeWideToolStripMenuItem.Tag = "281";
+            this.ToFileSizeWalkmanNomalQualitySizeWideToolStripMenuItem.Text = "標準画質 (16:9)";
+            this.ToFileSizeWalkmanNomalQualitySizeWideToolStripMenuItem.Click += new System.EventHandler(this.ToFileToolStripMenuItem_Click);
             // 
             // ToFileNoChangeToolStripMenuItem
             // 
@@ -1382,46 +1382,46 @@ namespace iTube
             // androidへ転送ToolStripMenuItem
             // 
             this.androidへ転送ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem18,
-            this.toolStripMenuItem19});
+            this.ToAndroidHighQualityToolStripMenuItem,
+            this.ToAndroidStandardQualityToolStripMenuItem});
             this.androidへ転送ToolStripMenuItem.Name = "androidへ転送ToolStripMenuItem";
             this.androidへ転送ToolStripMenuItem.Text = "Androidへ転送";
             // 
-            // toolStripMenuItem18
+            // ToAndroidHighQualityToolStripMenuItem
             // 
-            this.toolStripMenuItem18.Name = "toolStripMenuItem18";
-            this.toolStripMenuItem18.Tag = "251";
-            this.toolStripMenuItem18.Text = "高音質";
-            this.toolStripMenuItem18.Click += new System.EventHandler(this.ToiTunesToolStripMenuItem_Click);
+            this.ToAndroidHighQualityToolStripMenuItem.Name = "ToAndroidHighQualityToolStripMenuItem";
+            this.ToAndroidHighQualityToolStripMenuItem.Tag = "251";
+            this.ToAndroidHighQualityToolStripMenuItem.Text = "高音質";
+            this.ToAndroidHighQualityToolStripMenuItem.Click += new System.EventHandler(this.ToiTunesToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem19
+            // ToAndroidStandardQualityToolStripMenuItem
             // 
-            this.toolStripMenuItem19.Name = "toolStripMenuItem19";
-            this.toolStripMenuItem19.Tag = "250";
-            this.toolStripMenuItem19.Text = "標準音質";
-            this.toolStripMenuItem19.Click += new System.EventHandler(this.ToiTunesToolStripMenuItem_Click);
+            this.ToAndroidStandardQualityToolStripMenuItem.Name = "ToAndroidStandardQualityToolStripMenuItem";
+            this.ToAndroidStandardQualityToolStripMenuItem.Tag = "250";
+            this.ToAndroidStandardQualityToolStripMenuItem.Text = "標準音質";
+            this.ToAndroidStandardQualityToolStripMenuItem.Click += new System.EventHandler(this.ToiTunesToolStripMenuItem_Click);
             // 
             // pSPへ転送ToolStripMenuItem
             // 
             this.pSPへ転送ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem20,
-            this.toolStripMenuItem21});
+            this.ToPspHighQualityToolStripMenuItem,
+            this.ToPspStandardQualityToolStripMenuItem});
             this.pSPへ転送ToolStripMenuItem.Name = "pSPへ転送ToolStripMenuItem";
             this.pSPへ転送ToolStripMenuItem.Text = "PSPへ転送";
             // 
-            // toolStripMenuItem20
+            // ToPspHighQualityToolStripMenuItem
             // 
-            this.toolStripMenuItem20.Name = "toolStripMenuItem20";
-            this.toolStripMenuItem20.Tag = "261";
-            this.toolStripMenuItem20.Text = "高音質";
-            this.toolStripMenuItem20.Click += new System.EventHandler(this.ToiTunesToolStripMenuItem_Click);
+            this.ToPspHighQualityToolStripMenuItem.Name = "ToPspHighQualityToolStripMenuItem";
+            this.ToPspHighQualityToolStripMenuItem.Tag = "261";
+            this.ToPspHighQualityToolStripMenuItem.Text = "高音質";
+            this.ToPspHighQualityToolStripMenuItem.Click += new System.EventHandler(this.ToiTunesToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem21
+            // ToPspStandardQualityToolStripMenuItem
             // 
-            this.toolStripMenuItem21.Name = "toolStripMenuItem21";
-            this.toolStripMenuItem21.Tag = "260";
-            this.toolStripMenuItem21.Text = "標準音質";
-            this.toolStripMenuItem21.Click += new System.EventHandler(this.ToiTunesToolStripMenuItem_Click);
+            this.ToPspStandardQualityToolStripMenuItem.Name = "ToPspStandardQualityToolStripMenuItem";
+            this.ToPspStandardQualityToolStripMenuItem.Tag = "260";
+            this.ToPspStandardQualityToolStripMenuItem.Text = "標準音質";
+            this.ToPspStandardQualityToolStripMenuItem.Click += new System.EventHandler(this.ToiTunesToolStripMenuItem_Click);
             // 
             // contextMenuStripEditList
             // 

@@ -89,7 +89,7 @@ namespace iTube {
 		public void mydShowMessage(string str){
 		}
 
-		string getSFLVRequest(string pageURL) {
+		string getNiconicoFLVRequest(string pageURL) {
 			this.Invoke((MethodInvoker)delegate { lblStatus.Text = m_ResourceManager.GetString("GettingLink"); });
 
 			CookieContainer cookie = new CookieContainer();
@@ -119,7 +119,7 @@ namespace iTube {
 			//authflg = 0 is login fail. 
 			if(values == null || values[0] == "0") {
 				this.Invoke((MethodInvoker)delegate { MessageBox.Show ("ログインできませんでした。\nユーザーIDの設定が間違っているか、メンテナンス中の可能性があります。"); });
-				cntned = false;
+				continued = false;
 				return "error";
 			}
 			streamReader = new StreamReader(response.GetResponseStream());
@@ -171,20 +171,20 @@ namespace iTube {
 					this.Invoke((MethodInvoker)delegate { progressBar.Maximum = 1000; });
 
 					DateTime nowTime= DateTime.Now;
-					byte[] data = new byte[INTERNET_COOKIE_HTTPONLY];
+					byte[] data = new byte[8192];
 					int num;
 					bool timeOutFlg = false;
 					decimal totalRead = 0;
-					decimal contentLength = (decimal)response.ContentLength;
+					decimal contentLength = response.ContentLength;
 					while (true) {
 						Application.DoEvents();
-						if (cntned == false) {
+						if (continued == false) {
 							break;
 						}
 						num = st.Read(data, 0, data.Length);
-						totalRead = totalRead + (decimal)num;
+						totalRead = totalRead + num;
 						if (contentLength > 0) {
-							this.Invoke((MethodInvoker)delegate { progressBar.Value = Math.Min(progressBar.Maximum, (int)Math.Truncate((totalRead / contentLength) * 1000)); });
+							this.Invoke((MethodInvoker)delegate { progressBar.Value = Math.Min(progressBar.Maximum, (int)(totalRead / contentLength * 1000)); });
 						}
 
 						if (num > 0) {
@@ -202,9 +202,7 @@ namespace iTube {
 						} else {
 							break;
 						}
-						TimeSpan timeSpanTmp;
-						timeSpanTmp = (DateTime.Now - nowTime);
-						if (timeSpanTmp.TotalSeconds > 10)
+						if ((DateTime.Now - nowTime).TotalSeconds > 10)
 						{
 							nicoHeartBeat(
 								pageURL,
@@ -232,13 +230,11 @@ namespace iTube {
 								throw;
 							}
 							Stream st= response.GetResponseStream();
-							byte[] data = new byte[INTERNET_COOKIE_HTTPONLY];
+							byte[] data = new byte[8192];
 							while(true)
 							{
 
-								TimeSpan timeSpanTmp;
-								timeSpanTmp = (DateTime.Now - nowTime);
-								if (timeSpanTmp.TotalSeconds > 10)
+								if ((DateTime.Now - nowTime).TotalSeconds > 10)
 								{
 							        nicoHeartBeat(
 								        pageURL,
@@ -248,7 +244,7 @@ namespace iTube {
 									nowTime = DateTime.Now;
 								}
 
-								if (cntned == false) {
+								if (continued == false) {
 									break;
 								}
 								int num = st.Read(data, 0, data.Length);
@@ -292,20 +288,20 @@ namespace iTube {
 					{
 						flvURL = flvURL + "as3";
 					}
-					bool bIsWebMNormalCookie = false;
+					bool bUseNormalCookie = false;
 
 					try {
 						request = (HttpWebRequest)WebRequest.Create (flvURL);
 						request.CookieContainer = cookie;
 					} catch (Exception) {
-						bIsWebMNormalCookie = true;
+						bUseNormalCookie = true;
 					}
 					try {
 						response = (HttpWebResponse)request.GetResponse();
 					} catch (Exception) {
-						bIsWebMNormalCookie = true;
+						bUseNormalCookie = true;
 					}
-					if(bIsWebMNormalCookie)
+					if(bUseNormalCookie)
 					{
 						CookieContainer normalCookie = new CookieContainer();
 						request = (HttpWebRequest)WebRequest.Create (pageURL);
@@ -331,15 +327,15 @@ namespace iTube {
 					Stream st = response.GetResponseStream();
 					this.FLVPath = Path.GetTempFileName();
 					Stream outStream = File.OpenWrite(FLVPath);
-					this.Invoke((MethodInvoker)delegate { progressBar.Maximum = (int)Math.Truncate((decimal)(response.ContentLength / 1000)); });
+					this.Invoke((MethodInvoker)delegate { progressBar.Maximum = (int)(response.ContentLength / 1000); });
 
-					byte[] data = new byte[INTERNET_COOKIE_HTTPONLY];
+					byte[] data = new byte[8192];
 					while (true) {
-						if (cntned == false) {
+						if (continued == false) {
 							break;
 						}
 						int num = st.Read(data, 0, data.Length);
-						this.Invoke((MethodInvoker)delegate { progressBar.Value = Math.Min(progressBar.Maximum, progressBar.Value + (int) Math.Truncate ((decimal)(num / 1000))); });
+						this.Invoke((MethodInvoker)delegate { progressBar.Value = Math.Min(progressBar.Maximum, progressBar.Value + num / 1000); });
 
 						if (num <= 0) {
 							break;
@@ -354,7 +350,7 @@ namespace iTube {
 			return title;
 		}
 		
-		string getGFLVRequest(string pageURL) {
+		string getGoogleFLVRequest(string pageURL) {
 			pageURL = pageURL.Replace("videoplay", "videohosted");
 
 			this.Invoke((MethodInvoker)delegate { lblStatus.Text = m_ResourceManager.GetString("GettingLink"); });
@@ -403,7 +399,7 @@ namespace iTube {
 			if (!flvURL.StartsWith("http://"))
 			{
 				this.Invoke((MethodInvoker)delegate { MessageBox.Show ("動画の取得に失敗しました。\n\nダウンロードしようとしたページがGoogle Videoではない可能性があります。\n（Google Videoの検索結果にはGoogle Video以外の動画サイトも含まれています）\n\nまたはGoogle Videoの仕様変更があった可能性があります。"); });
-				cntned = false;
+				continued = false;
 				return "error";
 			}
 
@@ -423,17 +419,17 @@ namespace iTube {
 
 			this.FLVPath = Path.GetTempFileName();
 			Stream outStream = File.OpenWrite(FLVPath);
-			this.Invoke((MethodInvoker)delegate { progressBar.Maximum = (int)Math.Truncate((decimal)(response.ContentLength / 1000)); });
+			this.Invoke((MethodInvoker)delegate { progressBar.Maximum = (int)(response.ContentLength / 1000); });
 
-			byte[] data = new byte[INTERNET_COOKIE_HTTPONLY];
+			byte[] data = new byte[8192];
 			while (true)
 			{
-				if (cntned == false)
+				if (continued == false)
 				{
 					break;
 				}
 				int num = st.Read(data, 0, data.Length);
-				this.Invoke((MethodInvoker)delegate { progressBar.Value = Math.Min(progressBar.Maximum, progressBar.Value + (int) Math.Truncate ((decimal)(num / 1000))); });
+				this.Invoke((MethodInvoker)delegate { progressBar.Value = Math.Min(progressBar.Maximum, progressBar.Value + num / 1000); });
 	
 				if( num <= 0 )
 				{
@@ -590,7 +586,7 @@ namespace iTube {
 					case "240p":
 					case "small":
 						if (isMP4) {
-							if (itag240pFmt == ""||itag == "5")
+							if (itag240pFmt == "" || itag == CONTAIN_AUDIO_ITAG_240_FLV)
 								itag240pFmt = itag;
 						} else
 							itag240pWebMFmt = itag; 
@@ -791,9 +787,9 @@ namespace iTube {
 				count_stream_tmp --;
 			}
 			string reqMovieURL = "";
-			string reqMovieURLWebm = "";
+			string reqStreamMovieURL = "";
 			string reqAudioURL = "";
-			string reqAudioURLWebm = "";
+			string reqStreamAudioURL = "";
 
 			itagMc = Regex.Matches (ytPlayer, @"(https?://[0-9a-zA-Z_/:%#$&?\(\)~.=+-]+)");
 			foreach (Match itagTmp in itagMc) {
@@ -809,10 +805,10 @@ namespace iTube {
 					) {
 					reqMovieURL = itagURL;
 						} else if (
-						reqMovieURLWebm == "" &&
+						reqStreamMovieURL == "" &&
 						Regex.IsMatch(itagURL, "itag=" + secondMovieURLArg)
 					) {
-					reqMovieURLWebm = itagURL;
+					reqStreamMovieURL = itagURL;
 						}
 				if (!bIsWebMRet) {
 					if (Regex.IsMatch (itagURL, "itag=141") || Regex.IsMatch (itagURL, "itag=140")) {
@@ -823,8 +819,8 @@ namespace iTube {
 				}
 				if (!bIsWebMStreamRet) {
 					if(Regex.IsMatch (itagURL, "itag=141") || Regex.IsMatch (itagURL, "itag=140")) {
-						if ((reqAudioURLWebm == "" && Regex.IsMatch (itagURL, "itag=141")) || Regex.IsMatch (itagURL, "itag=140")) {
-							reqAudioURLWebm = itagURL;
+						if ((reqStreamAudioURL == "" && Regex.IsMatch (itagURL, "itag=141")) || Regex.IsMatch (itagURL, "itag=140")) {
+							reqStreamAudioURL = itagURL;
 						}
 					}
 				}
@@ -835,18 +831,18 @@ namespace iTube {
 						}
 					}
 				}
-				if (reqAudioURLWebm == "") {
+				if (reqStreamAudioURL == "") {
 					if (bIsWebMStreamRet) {
 						if (Regex.IsMatch (itagURL, "itag=250") || Regex.IsMatch (itagURL, "itag=249")) {
-							if ((reqAudioURLWebm == "" && Regex.IsMatch (itagURL, "itag=250")) || Regex.IsMatch (itagURL, "itag=249")) {
-								reqAudioURLWebm = itagURL;
+							if ((reqStreamAudioURL == "" && Regex.IsMatch (itagURL, "itag=250")) || Regex.IsMatch (itagURL, "itag=249")) {
+								reqStreamAudioURL = itagURL;
 							}
 						}
 					}
 				}
 			}
 			bDownloadFmt22 = false;
-			if (movQuality == 1) {
+			if (movQuality == MOV_QUALITY_HIGH) {
 				if(reqMovieURL != "") {
 					movieDownloadURL = reqMovieURL;
 					audioDownloadURL = reqAudioURL;
@@ -857,8 +853,8 @@ namespace iTube {
 				}
 			}
 			if (!bDownloadFmt22) {
-				movieDownloadURL = reqMovieURLWebm;
-				audioDownloadURL = reqAudioURLWebm;
+				movieDownloadURL = reqStreamMovieURL;
+				audioDownloadURL = reqStreamAudioURL;
 				isWebM = bIsWebMStreamRet;
 			}
 			movieDownloadURL = deleteDupulicateArg(movieDownloadURL);

@@ -18,7 +18,7 @@ namespace iTube
 
     public partial class FormMain : System.Windows.Forms.Form
     {
-        private string getFLVRequest(string pageURL, int movQuality, int retryCount, int rank, bool isMP4Only)
+        private string getYoutubeFLVRequest(string pageURL, int movQuality, int retryCount, int rank, bool isMP4Only)
         {
             // The count is lowered before it is checked, so a caller passing 3 gets at most three
             // attempts: 3→2, 2→1, 1→0 run, and 0→-1 throws. Each failed stream request below
@@ -30,7 +30,6 @@ namespace iTube
             }
             HttpWebRequest request;
             HttpWebResponse response;
-            bool downloadVideoAndAudioIndividually = true;
             this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = this.m_ResourceManager.GetString("GettingLink"); });
             // The page is fetched again on every attempt, so a retry also picks up fresh stream
             // URLs and signatures rather than reusing the ones that failed.
@@ -57,13 +56,13 @@ namespace iTube
 
             match = Regex.Match(sPage, "ytplayer\\.config(.+?)>", RegexOptions.Compiled);
             string result = match.Groups[0].ToString();
-            string vidonly_url = "";
+            string audioUrl = "";
             string url = "";
-            this.getYoutubeDownloadURL(sPage, result, movQuality, rank, isMP4Only, ref url, ref vidonly_url);
+            this.getYoutubeDownloadURL(sPage, result, movQuality, rank, isMP4Only, ref url, ref audioUrl);
             // This flag is true when the chosen itag is not one of the combined audio+video
-            // formats. In that case a second stream (vidonly_url) is downloaded and both files are
+            // formats. In that case a second stream (audioUrl) is downloaded and both files are
             // merged. When it is false, the loop stops after the first file.
-            bool containAudio = !this.isContainAudio(url);
+            bool separateAudio = !this.isContainAudio(url);
             try
             {
                 request = (HttpWebRequest)WebRequest.Create(url);
@@ -71,147 +70,142 @@ namespace iTube
             }
             catch (Exception)
             {
-                vTitle = this.getFLVRequest(pageURL, movQuality, retryCount, rank, isMP4Only);
-                return vTitle;
+                return this.getYoutubeFLVRequest(pageURL, movQuality, retryCount, rank, isMP4Only);
             }
 
             this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = this.m_ResourceManager.GetString("Downloading"); });
-            if (downloadVideoAndAudioIndividually)
+            string path = "";
+            string path2 = "";
+            for (int streamIndex = 0; streamIndex < 2; streamIndex++)
             {
-                string path = "";
-                string path2 = "";
-                for (int byteSize = 0; byteSize < 2; byteSize++)
+                if (streamIndex > 0)
                 {
-                    if (byteSize > 0)
-                    {
-                        this.Invoke((MethodInvoker)delegate { this.progressBar.Value = 0; });
-                        try
-                        {
-                            request = (HttpWebRequest)WebRequest.Create(vidonly_url);
-                            response = (HttpWebResponse)request.GetResponse();
-                        }
-                        catch (Exception)
-                        {
-                            vTitle = this.getFLVRequest(pageURL, movQuality, retryCount, rank, isMP4Only);
-                            return vTitle;
-                        }
-                        Stream responseStream = response.GetResponseStream();
-                        // GetTempFileName creates an empty file, so it is moved rather than
-                        // reused. The .mp4 extension lets the external merger recognise the
-                        // container from the name.
-                        path2 = Path.GetTempFileName();
-                        File.Move(path2, path2 + ".mp4");
-                        path2 += ".mp4";
-                        Stream outputStream = File.OpenWrite(path2);
-
-                        // Progress is counted in thousands of bytes. For example, a 5,000,000 byte
-                        // stream gives a Maximum of 5000, and each full 8192 byte read adds 8. A
-                        // ContentLength of -1 (unknown length) truncates to 0, and the bar stays at
-                        // its Maximum.
-                        decimal contentKb = response.ContentLength / 1000L;
-                        this.Invoke((MethodInvoker)delegate { this.progressBar.Maximum = (int)Math.Truncate(contentKb); });
-                        byte[] buffer = new byte[8192];
-                        while (true)
-                        {
-                            // The loop also stops as soon as cntned becomes false, which leaves a
-                            // partly written file.
-                            if (!this.cntned)
-                            {
-                                break;
-                            }
-
-                            int count = responseStream.Read(buffer, 0, buffer.Length);
-                            // Integer division drops the remainder, so reads shorter than 1000
-                            // bytes add nothing and the bar usually ends a little short of
-                            // Maximum.
-                            int readKb = count / 1000;
-                            this.Invoke((MethodInvoker)delegate { this.progressBar.Value = Math.Min(this.progressBar.Maximum, this.progressBar.Value + (int)Math.Truncate((decimal)readKb)); });
-                            if (count <= 0)
-                            {
-                                break;
-                            }
-                            outputStream.Write(buffer, 0, count);
-                        }
-                        outputStream.Close();
-                        responseStream.Close();
-                    }
-                    else
-                    {
-                        Stream responseStream = response.GetResponseStream();
-                        path = Path.GetTempFileName();
-
-                        File.Move(path, path + ".mp4");
-                        path += ".mp4";
-
-                        Stream outputStream = File.OpenWrite(path);
-
-                        decimal contentKb = response.ContentLength / 1000L;
-                        this.Invoke((MethodInvoker)delegate { this.progressBar.Maximum = (int)Math.Truncate(contentKb); });
-                        byte[] buffer = new byte[8192];
-                        while (true)
-                        {
-                            if (!this.cntned)
-                            {
-                                break;
-                            }
-                            int count;
-                            count = responseStream.Read(buffer, 0, buffer.Length);
-                            int readKb = count / 1000;
-                            this.Invoke((MethodInvoker)delegate { this.progressBar.Value = Math.Min(this.progressBar.Maximum, this.progressBar.Value + (int)Math.Truncate((decimal)readKb)); });
-                            if (count <= 0)
-                            {
-                                break;
-                            }
-                            outputStream.Write(buffer, 0, count);
-                        }
-                        outputStream.Close();
-                        responseStream.Close();
-                    }
-
-                    if (!containAudio)
-                    {
-                        this.FLVPath = path;
-                        break;
-                    }
-                }
-
-                if (containAudio)
-                {
-                    // The merge needs a fresh output name whose extension matches the container,
-                    // .webm or .mp4. The extensionless temp path is kept in tempPath2 so the
-                    // result can be moved back to it once the inputs are gone.
-                    this.FLVPath = Path.GetTempFileName();
-
-                    string tempPath2 = this.FLVPath;
-                    if (isWebM)
-                    {
-                        File.Move(this.FLVPath, this.FLVPath + ".webm");
-                        this.FLVPath += ".webm";
-                    }
-                    else
-                    {
-                        File.Move(this.FLVPath, this.FLVPath + ".mp4");
-                        this.FLVPath += ".mp4";
-                    }
-
                     this.Invoke((MethodInvoker)delegate { this.progressBar.Value = 0; });
-                    // -c:v copy and -c:a copy remux the two streams without re-encoding, and -y
-                    // lets the tool overwrite the output file that already exists.
-                    this.process.StartInfo.Arguments = " -y -i \"" + path + "\" -i \"" + path2 + "\" -c:v copy -c:a copy \"" + this.FLVPath + "\"";
-                    this.process.Start();
-                    // The temporary inputs are deleted only after readStdOut returns, so that call
-                    // has to block until the merge has finished with both files.
-                    readStdOut();
+                    try
+                    {
+                        request = (HttpWebRequest)WebRequest.Create(audioUrl);
+                        response = (HttpWebResponse)request.GetResponse();
+                    }
+                    catch (Exception)
+                    {
+                        return this.getYoutubeFLVRequest(pageURL, movQuality, retryCount, rank, isMP4Only);
+                    }
+                    Stream responseStream = response.GetResponseStream();
+                    // GetTempFileName creates an empty file, so it is moved rather than
+                    // reused. The .mp4 extension lets the external merger recognise the
+                    // container from the name.
+                    path2 = Path.GetTempFileName();
+                    File.Move(path2, path2 + ".mp4");
+                    path2 += ".mp4";
+                    Stream outputStream = File.OpenWrite(path2);
 
-                    File.Delete(path);
-                    File.Delete(path2);
-                    // After this move FLVPath again names the plain temp file created at the start
-                    // of this block. The move is allowed because the earlier move freed that name.
-                    File.Move(this.FLVPath, tempPath2);
-                    this.FLVPath = tempPath2;
+                    // Progress is counted in thousands of bytes. For example, a 5,000,000 byte
+                    // stream gives a Maximum of 5000, and each full 8192 byte read adds 8. A
+                    // ContentLength of -1 (unknown length) truncates to 0, and the bar stays at
+                    // its Maximum.
+                    int contentKb = (int)(response.ContentLength / 1000L);
+                    this.Invoke((MethodInvoker)delegate { this.progressBar.Maximum = contentKb; });
+                    byte[] buffer = new byte[8192];
+                    while (true)
+                    {
+                        // The loop also stops as soon as continued becomes false, which leaves a
+                        // partly written file.
+                        if (!this.continued)
+                        {
+                            break;
+                        }
+
+                        int count = responseStream.Read(buffer, 0, buffer.Length);
+                        // Integer division drops the remainder, so reads shorter than 1000
+                        // bytes add nothing and the bar usually ends a little short of
+                        // Maximum.
+                        int readKb = count / 1000;
+                        this.Invoke((MethodInvoker)delegate { this.progressBar.Value = Math.Min(this.progressBar.Maximum, this.progressBar.Value + readKb); });
+                        if (count <= 0)
+                        {
+                            break;
+                        }
+                        outputStream.Write(buffer, 0, count);
+                    }
+                    outputStream.Close();
+                    responseStream.Close();
                 }
-                this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = this.m_ResourceManager.GetString("Downloaded"); });
+                else
+                {
+                    Stream responseStream = response.GetResponseStream();
+                    path = Path.GetTempFileName();
+
+                    File.Move(path, path + ".mp4");
+                    path += ".mp4";
+
+                    Stream outputStream = File.OpenWrite(path);
+
+                    int contentKb = (int)(response.ContentLength / 1000L);
+                    this.Invoke((MethodInvoker)delegate { this.progressBar.Maximum = contentKb; });
+                    byte[] buffer = new byte[8192];
+                    while (true)
+                    {
+                        if (!this.continued)
+                        {
+                            break;
+                        }
+                        int count;
+                        count = responseStream.Read(buffer, 0, buffer.Length);
+                        int readKb = count / 1000;
+                        this.Invoke((MethodInvoker)delegate { this.progressBar.Value = Math.Min(this.progressBar.Maximum, this.progressBar.Value + readKb); });
+                        if (count <= 0)
+                        {
+                            break;
+                        }
+                        outputStream.Write(buffer, 0, count);
+                    }
+                    outputStream.Close();
+                    responseStream.Close();
+                }
+
+                if (!separateAudio)
+                {
+                    this.FLVPath = path;
+                    break;
+                }
             }
+
+            if (separateAudio)
+            {
+                // The merge needs a fresh output name whose extension matches the container,
+                // .webm or .mp4. The extensionless temp path is kept in tempPath2 so the
+                // result can be moved back to it once the inputs are gone.
+                this.FLVPath = Path.GetTempFileName();
+
+                string tempPath2 = this.FLVPath;
+                if (isWebM)
+                {
+                    File.Move(this.FLVPath, this.FLVPath + ".webm");
+                    this.FLVPath += ".webm";
+                }
+                else
+                {
+                    File.Move(this.FLVPath, this.FLVPath + ".mp4");
+                    this.FLVPath += ".mp4";
+                }
+
+                this.Invoke((MethodInvoker)delegate { this.progressBar.Value = 0; });
+                // -c:v copy and -c:a copy remux the two streams without re-encoding, and -y
+                // lets the tool overwrite the output file that already exists.
+                this.process.StartInfo.Arguments = " -y -i \"" + path + "\" -i \"" + path2 + "\" -c:v copy -c:a copy \"" + this.FLVPath + "\"";
+                this.process.Start();
+                // The temporary inputs are deleted only after readStdOut returns, so that call
+                // has to block until the merge has finished with both files.
+                readStdOut();
+
+                File.Delete(path);
+                File.Delete(path2);
+                // After this move FLVPath again names the plain temp file created at the start
+                // of this block. The move is allowed because the earlier move freed that name.
+                File.Move(this.FLVPath, tempPath2);
+                this.FLVPath = tempPath2;
+            }
+            this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = this.m_ResourceManager.GetString("Downloaded"); });
             return vTitle;
         }
 
@@ -237,7 +231,7 @@ namespace iTube
             else if (Regex.IsMatch(pageURL, "https?://(www\\.){0,1}dailymotion.com", RegexOptions.Compiled))
             {
                 match = Regex.Match(result, "<title>(.+?)</title>", RegexOptions.IgnoreCase | RegexOptions.Compiled);
-                text = match.Groups[1].Value.ToString().Trim();
+                text = match.Groups[1].Value.Trim();
                 text = text.Replace("&amp;", "&");
                 text = text.Replace("&#39;", "'");
                 text = text.Replace("&#039_", "'");
@@ -246,12 +240,12 @@ namespace iTube
             else if (Regex.IsMatch(pageURL, "http://www.ustream.tv", RegexOptions.Compiled))
             {
                 match = Regex.Match(result, "data-editorial-title=\"(.+?)\"", RegexOptions.IgnoreCase | RegexOptions.Compiled);
-                text = match.Groups[1].Value.ToString().Trim();
+                text = match.Groups[1].Value.Trim();
             }
             else if (Regex.IsMatch(pageURL, "https?://(video\\.){0,1}fc2.com", RegexOptions.Compiled))
             {
                 match = Regex.Match(result, "<title>(.+?)</title>", RegexOptions.IgnoreCase | RegexOptions.Compiled);
-                text = match.Groups[1].Value.ToString().Trim();
+                text = match.Groups[1].Value.Trim();
                 text = text.Replace(" ", "");
                 text = text.Replace("-FC2動画", "");
                 text = text.Replace("-エロ動画アダルト動画", "");
@@ -325,7 +319,7 @@ namespace iTube
 
         private bool isContainAudio(string url)
         {
-            return url.Contains("itag=22") || url.Contains("itag=35") || url.Contains("itag=34") || url.Contains("itag=18") || url.Contains("itag=5");
+            return url.Contains("itag=" + CONTAIN_AUDIO_ITAG_720_MP4) || url.Contains("itag=" + CONTAIN_AUDIO_ITAG_480_FLV) || url.Contains("itag=" + CONTAIN_AUDIO_ITAG_360_FLV) || url.Contains("itag=" + CONTAIN_AUDIO_ITAG_360_MP4) || url.Contains("itag=" + CONTAIN_AUDIO_ITAG_240_FLV);
         }
 
         private string decryptSignature(string page, string s)
@@ -369,22 +363,22 @@ namespace iTube
                 documentText = documentText + "<!--\n";
                 // The markers let the completion handler pick the result out of the page's body
                 // text, whatever surrounds it.
-                documentText = documentText + "document.write(\"#RESULT_START#\" + " + callExpression + " + \"#RESULT_FINISH#\");\n";
+                documentText = documentText + "document.write(\"" + JS_RESULT_START + "\" + " + callExpression + " + \"" + JS_RESULT_FINISH + "\");\n";
                 documentText = documentText + "-->\n";
                 documentText = documentText + "</script>\n";
                 documentText = documentText + "</body>\n";
                 documentText = documentText + "</html>\n";
-                // The DocumentCompleted handler only stores a result while fc2gk is empty, so it
+                // The DocumentCompleted handler only stores a result while jsResult is empty, so it
                 // has to be cleared before each run.
-                FormMain.fc2gk = "";
-                getFc2GKDelegate method = new getFc2GKDelegate(this.GetJSResult);
+                FormMain.jsResult = "";
+                getJSResultDelegate method = new getJSResultDelegate(this.GetJSResult);
                 IAsyncResult result = method.BeginInvoke(documentText, null, null);
                 method.EndInvoke(result);
                 // GetJSResult loads the page into the WebBrowser. The result arrives through
                 // DocumentCompleted, which runs on the UI thread, so DoEvents keeps messages
                 // pumping here. The wait gives up after 50 × 100 ms, about 5 seconds, and then
                 // returns the empty string.
-                for (int i = 0; (FormMain.fc2gk == "" || FormMain.fc2gk == null) && (i < 50); i++)
+                for (int i = 0; (FormMain.jsResult == "" || FormMain.jsResult == null) && (i < 50); i++)
                 {
                     System.Windows.Forms.Application.DoEvents();
                     System.Threading.Thread.Sleep(100);
@@ -392,9 +386,9 @@ namespace iTube
             }
             catch (Exception)
             {
-                FormMain.fc2gk = "";
+                FormMain.jsResult = "";
             }
-            return FormMain.fc2gk;
+            return FormMain.jsResult;
         }
 
         private string fixYtPlayerContent(string ytPlayer)
@@ -483,15 +477,15 @@ namespace iTube
 
         private void webBrowserJS_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
         {
-            if (FormMain.fc2gk == "")
+            if (FormMain.jsResult == "")
             {
                 string innerText = this.webBrowserJS.Document.Body.InnerText;
                 // The character class must match the one used to read s in addDecryptSignature, or
                 // a decoded signature would be cut short.
-                string pattern = "#RESULT_START#([0-9a-zA-Z.=\\-_]+)#RESULT_FINISH#";
+                string pattern = JS_RESULT_START + "([0-9a-zA-Z.=\\-_]+)" + JS_RESULT_FINISH;
                 Match match = Regex.Match(innerText, pattern, RegexOptions.Compiled);
-                FormMain.fc2gk = match.Groups[1].ToString();
-                // Clearing DocumentText triggers another load. The fc2gk check above keeps that
+                FormMain.jsResult = match.Groups[1].ToString();
+                // Clearing DocumentText triggers another load. The jsResult check above keeps that
                 // second completion from overwriting the stored result.
                 this.webBrowserJS.DocumentText = "";
             }
@@ -539,7 +533,7 @@ namespace iTube
             return BustString;
         }
         
-        private string getDFLVRequest(string pageURL, int movQuality)
+        private string getDailymotionFLVRequest(string pageURL, int movQuality)
         {
             HttpWebRequest request;
             HttpWebResponse response;
@@ -567,7 +561,7 @@ namespace iTube
             // Japanese text in the title comes out as characters.
             getString = System.Web.HttpUtility.UrlDecode(getString, sjis);
             Match match = Regex.Match(getString, "<title>(.+?)</title>", RegexOptions.IgnoreCase | RegexOptions.Compiled);
-            string vTitle = match.Groups[1].Value.ToString().Trim();
+            string vTitle = match.Groups[1].Value.Trim();
             vTitle = Regex.Replace(vTitle, @"[\\/:,;*?""<>|]", "_");
             vTitle = vTitle.Replace('\\', '-');
             vTitle = vTitle.Replace('¥', '-');
@@ -640,15 +634,15 @@ namespace iTube
             reader = new StreamReader(response.GetResponseStream());
             jsPage = reader.ReadToEnd();
 
-            ArrayList resArray = new ArrayList();
+            ArrayList playlistUrls = new ArrayList();
             MatchCollection matches = Regex.Matches(jsPage, "(https://.*)");
             foreach (Match lineMatch in matches)
             {
-                resArray.Add(lineMatch.Value.Replace("\n", ""));
+                playlistUrls.Add(lineMatch.Value.Replace("\n", ""));
             }
             // The last https line of the manifest is the one used. An empty manifest makes this
             // index -1 and throws.
-            authUrl = resArray[resArray.Count - 1].ToString();
+            authUrl = playlistUrls[playlistUrls.Count - 1].ToString();
             string baseUrl = GetRegexString(authUrl, "(https://.*\\.com)");
 
             request = (HttpWebRequest)WebRequest.Create(authUrl);
@@ -659,24 +653,24 @@ namespace iTube
             reader = new StreamReader(response.GetResponseStream());
             jsPage = reader.ReadToEnd();
 
-            ArrayList resArray2 = new ArrayList();
+            ArrayList segmentUrls = new ArrayList();
             // Each segment path is made absolute with the scheme and host of the chosen playlist,
             // then downloaded in playlist order into a single file.
             matches = Regex.Matches(jsPage, "(/.*.ts)");
             foreach (Match segmentMatch in matches)
             {
-                resArray2.Add(baseUrl + segmentMatch.Value.Replace("\n", ""));
+                segmentUrls.Add(baseUrl + segmentMatch.Value.Replace("\n", ""));
             }
             this.FLVPath = Path.GetTempFileName();
             Stream outputStream = File.OpenWrite(this.FLVPath);
             // Maximum is Count-1 because Value is set to the zero-based segment index after each
             // segment finishes.
-            this.Invoke((MethodInvoker)delegate { this.progressBar.Maximum = (int)resArray2.Count - 1; });
-            for (int i = 0; i <resArray2.Count; i++)
+            this.Invoke((MethodInvoker)delegate { this.progressBar.Maximum = segmentUrls.Count - 1; });
+            for (int i = 0; i <segmentUrls.Count; i++)
             {
                 try
                 {
-                    request = (HttpWebRequest)WebRequest.Create(resArray2[i].ToString());
+                    request = (HttpWebRequest)WebRequest.Create(segmentUrls[i].ToString());
                     request.CookieContainer = resCookie;
                 }
                 catch (Exception)
@@ -696,7 +690,7 @@ namespace iTube
                 byte[] buffer = new byte[8192];
                 while (true)
                 {
-                    if (!this.cntned)
+                    if (!this.continued)
                     {
                         break;
                     }
@@ -738,10 +732,10 @@ namespace iTube
             
             // The flag is set whether the download finished or was cancelled. Checking e.Cancelled
             // is what tells the two apart.
-            this.DailyCmpFlg = true;
+            this.DownloadCmpFlg = true;
         }
 
-        private string getUFLVRequest(string pageURL)
+        private string getUstreamFLVRequest(string pageURL)
         {
             pageURL = pageURL.Replace("videoplay", "videohosted");
             pageURL = pageURL.Replace("new", "");
@@ -793,10 +787,10 @@ namespace iTube
                 vTitle = ValidFileName(vTitle);
                 match = Regex.Match(getString, "video/picture/(.+?),", RegexOptions.Compiled);
                 string id = match.Groups[1].ToString();
-                id = id.Replace(@"\", "").ToString();
+                id = id.Replace(@"\", "");
 
                 string result = "";
-                this.pdflg = false;
+                this.streamOpened = false;
 
                 request = (HttpWebRequest)WebRequest.Create("https://api.ustream.tv/videos/" + videoId + ".json");
                 response = (HttpWebResponse)request.GetResponse();
@@ -816,13 +810,13 @@ namespace iTube
                 {
                     request = (HttpWebRequest)WebRequest.Create(result);
                     response = (HttpWebResponse)request.GetResponse();
-                    this.pdflg = true;
+                    this.streamOpened = true;
                 }
                 catch (Exception)
                 {
-                    this.pdflg = false;
+                    this.streamOpened = false;
                 }
-                if (!this.pdflg)
+                if (!this.streamOpened)
                 {
                     // "error" is returned when the stream cannot be opened. Any other exception
                     // goes on to the caller as a failed download.
@@ -832,12 +826,12 @@ namespace iTube
                 Stream responseStream = response.GetResponseStream();
                 this.FLVPath = Path.GetTempFileName();
                 Stream outputStream = File.OpenWrite(this.FLVPath);
-                decimal contentKb = response.ContentLength / 1000L;
-                this.Invoke((MethodInvoker)delegate { this.progressBar.Maximum = (int)Math.Truncate(contentKb); });
+                int contentKb = (int)(response.ContentLength / 1000L);
+                this.Invoke((MethodInvoker)delegate { this.progressBar.Maximum = contentKb; });
                 byte[] buffer = new byte[8192];
                 while (true)
                 {
-                    if (!this.cntned)
+                    if (!this.continued)
                     {
                         break;
                     }
@@ -845,7 +839,7 @@ namespace iTube
                     int count;
                     count = responseStream.Read(buffer, 0, buffer.Length);
                     int readKb = count / 1000;
-                    this.Invoke((MethodInvoker)delegate { this.progressBar.Value = Math.Min(this.progressBar.Maximum, this.progressBar.Value + (int)Math.Truncate((decimal)readKb)); });
+                    this.Invoke((MethodInvoker)delegate { this.progressBar.Value = Math.Min(this.progressBar.Maximum, this.progressBar.Value + readKb); });
                     if (count <= 0)
                     {
                         break;
@@ -864,7 +858,7 @@ namespace iTube
             return vTitle;
         }
 
-        private string getFFLVRequest(string pageURL, int movQuality)
+        private string getFC2FLVRequest(string pageURL, int movQuality)
         {
             this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = this.m_ResourceManager.GetString("GettingLink"); });
             // The browser's FC2 login travels with every request through Cookie_Fc2.
@@ -913,15 +907,15 @@ namespace iTube
 
             this.Invoke((MethodInvoker)delegate { this.lblStatus.Text = this.m_ResourceManager.GetString("Downloading"); });
             this.FLVPath = Path.GetTempFileName();
-            this.DailyCmpFlg = false;
+            this.DownloadCmpFlg = false;
             this.downloadClient = new WebClient();
             this.downloadClient.Headers.Add(HttpRequestHeader.UserAgent, USER_AGENT);
             this.downloadClient.Headers.Add(HttpRequestHeader.Cookie, this.Cookie_Fc2.GetCookieHeader(new Uri("http://video.fc2.com")));
             this.downloadClient.DownloadProgressChanged += new DownloadProgressChangedEventHandler(this.downloadClient_DownloadProgressChanged);
             this.downloadClient.DownloadFileCompleted += new AsyncCompletedEventHandler(this.downloadClient_DownloadFileCompleted);
             this.downloadClient.DownloadFileAsync(new Uri("http://video.fc2.com" + path.Replace("\\", "")), this.FLVPath);
-            // BtnCancel_Click cancels the client, which also sets DailyCmpFlg.
-            while (!this.DailyCmpFlg)
+            // BtnCancel_Click cancels the client, which also sets DownloadCmpFlg.
+            while (!this.DownloadCmpFlg)
             {
                 Thread.Sleep(100);
             }

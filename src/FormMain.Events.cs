@@ -69,7 +69,7 @@ namespace iTube
             //パスの後ろに「\」がついていないときは、付ける
             if (!DocPath.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
                 DocPath += System.IO.Path.DirectorySeparatorChar;
-            DocPath = DocPath + @"upod_music4\";
+            DocPath = DocPath + DOCUMENT_NAME + @"\";
 
             //パスの後ろに「\」がついていないときは、付ける
             if (!DestinationPath.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
@@ -86,7 +86,7 @@ namespace iTube
 
             IniFileHandler.GetPrivateProfileString("general", "itunes_pass", DocPath, temp, (uint)temp.Capacity, DocPath + "settings.ini");//という記述がiniファイルから文字列を返すメソッドです。
 
-            itunes_pass = temp.ToString();
+            itunes_path = temp.ToString();
 
             IniFileHandler.GetPrivateProfileString("general", "homepage", "0", temp, (uint)temp.Capacity, DocPath + "settings.ini");//という記述がiniファイルから文字列を返すメソッドです。
 
@@ -169,9 +169,9 @@ namespace iTube
 
 
             //iTunesフォルダーチェック
-            if (!System.IO.Directory.Exists(itunes_pass))
+            if (!System.IO.Directory.Exists(itunes_path))
             {
-                itunes_pass = DocPath;
+                itunes_path = DocPath;
             }
 
             StringBuilder temp2 = new StringBuilder(1024);
@@ -202,8 +202,8 @@ namespace iTube
             }
 
             //パスチェック
-            if (!itunes_pass.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
-                itunes_pass += System.IO.Path.DirectorySeparatorChar;
+            if (!itunes_path.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
+                itunes_path += System.IO.Path.DirectorySeparatorChar;
 
 
             //ソート
@@ -254,7 +254,7 @@ namespace iTube
                         }
                         adds = "https://secure.nicovideo.jp/secure/login?site=niconico&mail=" + n_id + "&password=" + n_pw;
                         niconicoLogin(n_id, n_pw, "");
-                        DLSite = 0;
+                        DLSite = (int)PageType.YoutubeDL;
                         return;
                     }
                     else
@@ -283,7 +283,7 @@ namespace iTube
             }
             axWebBrowser1.Navigate(adds);
 
-            DLSite = 0;
+            DLSite = (int)PageType.YoutubeDL;
 
 
         }
@@ -292,7 +292,7 @@ namespace iTube
         private void UpdateConnection()
         {
 
-            string uri = "https://www.melvovex.com/liveupdate/movie_soft_info/movInfo.php?no=DE-315";
+            string uri = "https://www.melvovex.com/liveupdate/movie_soft_info/movInfo.php?no=" + SOFT_ID;
             HttpWebRequest rq = (HttpWebRequest)WebRequest.Create(uri);
 
             rq.Method = "GET";          //POST or GET
@@ -307,7 +307,7 @@ namespace iTube
                 sr.Close();
                 hrs.Close();
 
-                DataArrayYt(html);
+                OfferUpdate(html);
             }
             catch
             {
@@ -317,7 +317,7 @@ namespace iTube
 
 
 
-        private void DataArrayYt(string page)
+        private void OfferUpdate(string page)
         {
             // ,で切った要素数を返します
             string[] VersionInfo = page.Split(',');
@@ -337,7 +337,7 @@ namespace iTube
                     exe = System.IO.Path.GetFileName(exe);
 
                     // One quoted argument, its own quotes escaped, so the server's value stays whole.
-                    Process.Start(proc, "\"" + (VersionInfo[1] + ",upod_music4," + exe).Replace("\"", "\\\"") + "\"");
+                    Process.Start(proc, "\"" + (VersionInfo[1] + "," + DOCUMENT_NAME + "," + exe).Replace("\"", "\\\"") + "\"");
                 }
             }
         }
@@ -351,9 +351,7 @@ namespace iTube
                 return;
             }
 
-            string locstr = axWebBrowser1.LocationURL;
-
-            txtURL.Text = locstr;
+            txtURL.Text = axWebBrowser1.LocationURL;
             return;
         }
 
@@ -522,7 +520,7 @@ namespace iTube
         }
 
         // YouTubeのTOPへ
-        private void toolStripMenuItem1_Click(object sender, EventArgs e)
+        private void youTubeのTOPToolStripMenuItem_Click(object sender, EventArgs e)
         {
             axWebBrowser1.Navigate("https://www.youtube.com/");
             if (tabControl1.SelectedIndex == 1)
@@ -532,7 +530,7 @@ namespace iTube
         }
 
         // Google videoのTOPへ
-        private void toolStripMenuItem2_Click(object sender, EventArgs e)
+        private void googleVideoのTOPToolStripMenuItem_Click(object sender, EventArgs e)
         {
             axWebBrowser1.Navigate("http://video.google.com/");
             if (tabControl1.SelectedIndex == 1)
@@ -547,9 +545,9 @@ namespace iTube
         {
 
             // ファイルの存在チェック
-            if (File.Exists(DocPath + "upod_music4.log") == false) return;
+            if (File.Exists(DocPath + DOCUMENT_NAME + ".log") == false) return;
 
-            TextFieldParser parser = new TextFieldParser(DocPath + "upod_music4.log", Encoding.GetEncoding("Shift_JIS"));
+            TextFieldParser parser = new TextFieldParser(DocPath + DOCUMENT_NAME + ".log", Encoding.GetEncoding("Shift_JIS"));
             parser.TextFieldType = FieldType.Delimited;
             parser.SetDelimiters(",");
 
@@ -577,7 +575,7 @@ namespace iTube
             {
                 downloadClient.CancelAsync();
             }
-            cntned = false;
+            continued = false;
 
         }
 
@@ -591,12 +589,12 @@ namespace iTube
             if (listViewList.SelectedItems[0].Index <= 1) { return; }
 
             int num = listViewList.SelectedItems[0].Index;
-            int vquf = listViewList.SelectedItems[0].ImageIndex;
-            string vqu = listViewList.SelectedItems[0].Text;
-            string vqu0 = listViewList.SelectedItems[0].SubItems[0].Text;
-            string vqu1 = listViewList.SelectedItems[0].SubItems[1].Text;
-            string vqu2 = listViewList.SelectedItems[0].SubItems[2].Text;
-            string vqu3 = listViewList.SelectedItems[0].SubItems[3].Text;
+            int imageIndex = listViewList.SelectedItems[0].ImageIndex;
+            string itemText = listViewList.SelectedItems[0].Text;
+            string subItemText0 = listViewList.SelectedItems[0].SubItems[0].Text;
+            string subItemText1 = listViewList.SelectedItems[0].SubItems[1].Text;
+            string subItemText2 = listViewList.SelectedItems[0].SubItems[2].Text;
+            string subItemText3 = listViewList.SelectedItems[0].SubItems[3].Text;
 
             listViewList.BeginUpdate();
 
@@ -607,12 +605,12 @@ namespace iTube
             listViewList.Items[listViewList.SelectedItems[0].Index].SubItems[2].Text = listViewList.Items[listViewList.SelectedItems[0].Index - 1].SubItems[2].Text;
             listViewList.Items[listViewList.SelectedItems[0].Index].SubItems[3].Text = listViewList.Items[listViewList.SelectedItems[0].Index - 1].SubItems[3].Text;
 
-            listViewList.Items[listViewList.SelectedItems[0].Index - 1].ImageIndex = vquf;
-            listViewList.Items[listViewList.SelectedItems[0].Index - 1].Text = vqu;
-            listViewList.Items[listViewList.SelectedItems[0].Index - 1].SubItems[0].Text = vqu0;
-            listViewList.Items[listViewList.SelectedItems[0].Index - 1].SubItems[1].Text = vqu1;
-            listViewList.Items[listViewList.SelectedItems[0].Index - 1].SubItems[2].Text = vqu2;
-            listViewList.Items[listViewList.SelectedItems[0].Index - 1].SubItems[3].Text = vqu3;
+            listViewList.Items[listViewList.SelectedItems[0].Index - 1].ImageIndex = imageIndex;
+            listViewList.Items[listViewList.SelectedItems[0].Index - 1].Text = itemText;
+            listViewList.Items[listViewList.SelectedItems[0].Index - 1].SubItems[0].Text = subItemText0;
+            listViewList.Items[listViewList.SelectedItems[0].Index - 1].SubItems[1].Text = subItemText1;
+            listViewList.Items[listViewList.SelectedItems[0].Index - 1].SubItems[2].Text = subItemText2;
+            listViewList.Items[listViewList.SelectedItems[0].Index - 1].SubItems[3].Text = subItemText3;
 
             // 保存先などの残りのサブアイテムも入れ替える
             for (int i = 4; i < listViewList.Items[num].SubItems.Count; i++)
@@ -636,12 +634,12 @@ namespace iTube
             if (listViewList.SelectedItems[0].Index >= listViewList.Items.Count - 1) { return; }
 
             int num = listViewList.SelectedItems[0].Index;
-            int vquf = listViewList.SelectedItems[0].ImageIndex;
-            string vqu = listViewList.SelectedItems[0].Text;
-            string vqu0 = listViewList.SelectedItems[0].SubItems[0].Text;
-            string vqu1 = listViewList.SelectedItems[0].SubItems[1].Text;
-            string vqu2 = listViewList.SelectedItems[0].SubItems[2].Text;
-            string vqu3 = listViewList.SelectedItems[0].SubItems[3].Text;
+            int imageIndex = listViewList.SelectedItems[0].ImageIndex;
+            string itemText = listViewList.SelectedItems[0].Text;
+            string subItemText0 = listViewList.SelectedItems[0].SubItems[0].Text;
+            string subItemText1 = listViewList.SelectedItems[0].SubItems[1].Text;
+            string subItemText2 = listViewList.SelectedItems[0].SubItems[2].Text;
+            string subItemText3 = listViewList.SelectedItems[0].SubItems[3].Text;
 
             listViewList.BeginUpdate();
             listViewList.Items[listViewList.SelectedItems[0].Index].ImageIndex = listViewList.Items[listViewList.SelectedItems[0].Index + 1].ImageIndex;
@@ -651,12 +649,12 @@ namespace iTube
             listViewList.Items[listViewList.SelectedItems[0].Index].SubItems[2].Text = listViewList.Items[listViewList.SelectedItems[0].Index + 1].SubItems[2].Text;
             listViewList.Items[listViewList.SelectedItems[0].Index].SubItems[3].Text = listViewList.Items[listViewList.SelectedItems[0].Index + 1].SubItems[3].Text;
 
-            listViewList.Items[listViewList.SelectedItems[0].Index + 1].ImageIndex = vquf;
-            listViewList.Items[listViewList.SelectedItems[0].Index + 1].Text = vqu;
-            listViewList.Items[listViewList.SelectedItems[0].Index + 1].SubItems[0].Text = vqu0;
-            listViewList.Items[listViewList.SelectedItems[0].Index + 1].SubItems[1].Text = vqu1;
-            listViewList.Items[listViewList.SelectedItems[0].Index + 1].SubItems[2].Text = vqu2;
-            listViewList.Items[listViewList.SelectedItems[0].Index + 1].SubItems[3].Text = vqu3;
+            listViewList.Items[listViewList.SelectedItems[0].Index + 1].ImageIndex = imageIndex;
+            listViewList.Items[listViewList.SelectedItems[0].Index + 1].Text = itemText;
+            listViewList.Items[listViewList.SelectedItems[0].Index + 1].SubItems[0].Text = subItemText0;
+            listViewList.Items[listViewList.SelectedItems[0].Index + 1].SubItems[1].Text = subItemText1;
+            listViewList.Items[listViewList.SelectedItems[0].Index + 1].SubItems[2].Text = subItemText2;
+            listViewList.Items[listViewList.SelectedItems[0].Index + 1].SubItems[3].Text = subItemText3;
 
             // 保存先などの残りのサブアイテムも入れ替える
             for (int i = 4; i < listViewList.Items[num].SubItems.Count; i++)
@@ -790,7 +788,7 @@ namespace iTube
             {
 
                 // iniファイル書き込み
-                IniFileHandler.WritePrivateProfileString("general", "itunes_pass", itunes_pass, DocPath + "settings.ini");
+                IniFileHandler.WritePrivateProfileString("general", "itunes_pass", itunes_path, DocPath + "settings.ini");
 
                 if (n_id.Length != 0)
                 {
@@ -1035,16 +1033,16 @@ namespace iTube
             {
                 ToiTunesHighQualityToolStripMenuItem.Enabled = true;
                 ToFileHighQualityToolStripMenuItem.Enabled = true;
-                toolStripMenuItem18.Enabled = true;
-                toolStripMenuItem20.Enabled = true;
+                ToAndroidHighQualityToolStripMenuItem.Enabled = true;
+                ToPspHighQualityToolStripMenuItem.Enabled = true;
 
             }
             else
             {
                 ToiTunesHighQualityToolStripMenuItem.Enabled = false;
                 ToFileHighQualityToolStripMenuItem.Enabled = false;
-                toolStripMenuItem18.Enabled = false;
-                toolStripMenuItem20.Enabled = false;
+                ToAndroidHighQualityToolStripMenuItem.Enabled = false;
+                ToPspHighQualityToolStripMenuItem.Enabled = false;
             }
 
             // 触れる場合
@@ -1054,15 +1052,15 @@ namespace iTube
                 {
                     ToiTunesHighQualityToolStripMenuItem.Enabled = false;
                     ToFileHighQualityToolStripMenuItem.Enabled = false;
-                    toolStripMenuItem18.Enabled = false;
-                    toolStripMenuItem20.Enabled = false;
+                    ToAndroidHighQualityToolStripMenuItem.Enabled = false;
+                    ToPspHighQualityToolStripMenuItem.Enabled = false;
                 }
                 else
                 {
                     ToiTunesHighQualityToolStripMenuItem.Enabled = true;
                     ToFileHighQualityToolStripMenuItem.Enabled = true;
-                    toolStripMenuItem18.Enabled = true;
-                    toolStripMenuItem20.Enabled = true;
+                    ToAndroidHighQualityToolStripMenuItem.Enabled = true;
+                    ToPspHighQualityToolStripMenuItem.Enabled = true;
 
                 }
             }

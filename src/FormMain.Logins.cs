@@ -177,7 +177,7 @@ namespace iTube
         {
             HTMLDocument html2 = (HTMLDocument)axWebBrowser1.Document;
 
-            string html = ((DispHTMLDocument)html2).body.innerHTML.ToString();
+            string html = ((DispHTMLDocument)html2).body.innerHTML;
 
             return Regex.IsMatch(html, "https://secure.nicovideo.jp/secure/logout", RegexOptions.Compiled);
         }
@@ -265,7 +265,7 @@ namespace iTube
             }
         }
 
-        private void webBrowser1_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
+        private void webBrowserFc2_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
         {
             if (e.Url.ToString().IndexOf("video.fc2.com") > 0)
             {
@@ -273,7 +273,7 @@ namespace iTube
                 // fc2mem holds the matched label, or "" when the page does not show it.
                 if (FC2PayFlg)
                 {
-                    string _strBuffer = webBrowserFc2.Document.Body.OuterHtml.ToString();
+                    string _strBuffer = webBrowserFc2.Document.Body.OuterHtml;
 
                     //有料か
                     Match mc = Regex.Match(_strBuffer, "<span class=\"c-label-103\">有料会員</span>", RegexOptions.Compiled);
@@ -281,7 +281,7 @@ namespace iTube
                     fc2mem = mc.Groups[0].ToString();
                 }
 
-                DownUrl_FC2 = webBrowserFc2.Document.Body.OuterHtml.ToString();
+                PageHtml_FC2 = webBrowserFc2.Document.Body.OuterHtml;
             }
 
             
@@ -342,7 +342,7 @@ namespace iTube
             txt = Regex.Replace(txt, @"\\u(?<code>[0-9a-fA-F]{4})",new MatchEvaluator(Replace));
             txt = HttpUtility.HtmlDecode(txt);
            
-            string flg = GetRegexString(txt, "\"isPremium\":(.*?)(,|})");
+            string isPremium = GetRegexString(txt, "\"isPremium\":(.*?)(,|})");
             string recipeId = GetRegexString(txt, "\"recipe_id\":(.*?)(,|})");
             // Quotes are escaped because this value goes inside the token, which is itself a JSON
             // string value. For example, "abc" becomes \"abc\".
@@ -597,9 +597,9 @@ namespace iTube
 
                 // The query string after master.m3u8 is kept. For example, .../master.m3u8?x=1
                 // becomes .../1/ts/playlist.m3u8?x=1.
-                string url2 = download_to.Replace("master.m3u8", "1/ts/playlist.m3u8");
+                string playlistUrl = download_to.Replace("master.m3u8", "1/ts/playlist.m3u8");
 
-                request = (HttpWebRequest)WebRequest.Create(url2);
+                request = (HttpWebRequest)WebRequest.Create(playlistUrl);
                 request.UserAgent = "Mozilla/5.0 (Windows NT 6.1; WOW64; Trident/7.0; NP06; rv:11.0) like Gecko";
                 request.Referer = pageURL;
                 request.CookieContainer = cookies;
@@ -614,13 +614,13 @@ namespace iTube
 
                 // This drops everything from master.m3u8 on, including the query, so each segment
                 // line below is appended to the bare ".../1/ts/" base.
-                String url3 = Regex.Replace(download_to, "master.m3u8.*", "1/ts/");
+                String segmentBaseUrl = Regex.Replace(download_to, "master.m3u8.*", "1/ts/");
                // A segment line counts only when it starts with digits, contains ".ts" and ends in
                // "\n". URLs are added in playlist order.
                MatchCollection mcTsList = Regex.Matches(txt, "([0-9]+.ts.*?)\\n");
                 foreach (Match mcTs in mcTsList)
                 {
-                    uriList.Add(url3 + mcTs.Value.Replace ("\n",""));
+                    uriList.Add(segmentBaseUrl + mcTs.Value.Replace ("\n",""));
                 }
 
 
@@ -715,10 +715,10 @@ namespace iTube
             this.btnGetMusic.Enabled = enabled;
         }
 
-        private delegate void getFc2GKDelegate(string html);
+        private delegate void getJSResultDelegate(string html);
 
         /// <summary>
-        /// html を画面のスレッドで webBrowserJS に読み込ませる。結果は webBrowserJS_DocumentCompleted が fc2gk に入れる。
+        /// html を画面のスレッドで webBrowserJS に読み込ませる。結果は webBrowserJS_DocumentCompleted が jsResult に入れる。
         /// </summary>
         private void GetJSResult(string html)
         {
@@ -761,9 +761,9 @@ namespace iTube
             // The log is rewritten from the remaining rows in list order, as three CSV cells per
             // line in Shift_JIS. Append mode creates a new file because the old one was just
             // deleted.
-            System.IO.File.Delete(DocPath + "upod_music4.log");
+            System.IO.File.Delete(DocPath + DOCUMENT_NAME + ".log");
 
-             StreamWriter sw = new StreamWriter(DocPath + "upod_music4.log",true, Encoding.GetEncoding("Shift_JIS"));
+             StreamWriter sw = new StreamWriter(DocPath + DOCUMENT_NAME + ".log",true, Encoding.GetEncoding("Shift_JIS"));
 
             for (int i = 0; i < listViewLog.Items.Count; i++)
             {
@@ -840,8 +840,7 @@ namespace iTube
 
              LUpExitTimer = new System.Windows.Forms.Timer();
              LUpExitTimer.Tick += new EventHandler(LUpExitTimer_Tick);
-             // The constant's value is used as the interval in milliseconds.
-             LUpExitTimer.Interval = MOV_CONVERT_TYPE_MP3_TO_ITUNES;
+             LUpExitTimer.Interval = 10;
              LUpExitTimer.Enabled = true;
              // The timer is turned off so each click triggers the key sequence only once.
              timer.Enabled = false ;
@@ -900,9 +899,9 @@ namespace iTube
             HTMLDocument html = (HTMLDocument)axWebBrowser1.Document;
 
             // Dailymotion pages update the address box on title changes.
-            if (Regex.IsMatch(((DispHTMLDocument)html).url.ToString(), @"https?://(www\.){0,1}dailymotion.com", RegexOptions.Compiled))
+            if (Regex.IsMatch(((DispHTMLDocument)html).url, @"https?://(www\.){0,1}dailymotion.com", RegexOptions.Compiled))
             {
-                txtURL.Text = ((DispHTMLDocument)html).url.ToString();
+                txtURL.Text = ((DispHTMLDocument)html).url;
             }
 
 

@@ -361,24 +361,24 @@ namespace iTube
         private void AddLog(string title, string url)
         {
             // Adds a log row timestamped now, then appends the same row to the log file.
-            System.Windows.Forms.ListViewItem sbdItem;
+            System.Windows.Forms.ListViewItem logItem;
 
             DateTime dt = DateTime.Now;
             // The timestamp uses DateTime's default ToString, so its format follows the current
             // culture and is stored as text.
-            sbdItem = new System.Windows.Forms.ListViewItem(dt.ToString());
-            sbdItem.SubItems.Add(title);
-            sbdItem.SubItems.Add(url);
+            logItem = new System.Windows.Forms.ListViewItem(dt.ToString());
+            logItem.SubItems.Add(title);
+            logItem.SubItems.Add(url);
 
             listViewLog.BeginUpdate();
             //リストに追加
-            listViewLog.Items.Add(sbdItem);
+            listViewLog.Items.Add(logItem);
             listViewLog.EndUpdate();
 
             //ファイルへに書きだす
-            StreamWriter writer = new StreamWriter(DocPath + "upod_music4.log", true, System.Text.Encoding.GetEncoding("Shift_JIS"));         //追加で開く
+            StreamWriter writer = new StreamWriter(DocPath + DOCUMENT_NAME + ".log", true, System.Text.Encoding.GetEncoding("Shift_JIS"));         //追加で開く
             // Each line holds three CSV cells: time, title and url.
-            writer.WriteLine(MakeCell(sbdItem.Text) + "," + MakeCell(title) + "," + MakeCell(url));     //ファイルに書き込み
+            writer.WriteLine(MakeCell(logItem.Text) + "," + MakeCell(title) + "," + MakeCell(url));     //ファイルに書き込み
             writer.Close();
         }
 
@@ -442,38 +442,38 @@ namespace iTube
         {
             // The site number is also used as the item's image index, so it must be a valid index
             // in the list's image list.
-            System.Windows.Forms.ListViewItem sbdItem = new System.Windows.Forms.ListViewItem(url, site);
+            System.Windows.Forms.ListViewItem listItem = new System.Windows.Forms.ListViewItem(url, site);
 
             // The mode decides the destination label shown in the list. Any mode not listed shows
             // an error, and the item is not added.
             switch (mode)
             {
-                case 0:
-                case 5:
-                case 10:
-                    sbdItem.SubItems.Add("iTunes へインポート");
+                case MOV_CONVERT_TYPE_MP4_TO_ITUNES:
+                case MOV_NOCONVERT_TO_ITUNES:
+                case MOV_CONVERT_TYPE_MP3_TO_ITUNES:
+                    listItem.SubItems.Add("iTunes へインポート");
                     break;
-                case 6:
-                case 8:
-                case 12:
-                    sbdItem.SubItems.Add("Android へ転送");
+                case MOV_CONVERT_TYPE_MP4_TO_ANDROID:
+                case MOV_NOCONVERT_TO_ANDROID:
+                case MOV_CONVERT_TYPE_MP3_TO_ANDROID:
+                    listItem.SubItems.Add("Android へ転送");
                     break;
-                case 7:
-                case 13:
-                    sbdItem.SubItems.Add("PSP へ転送");
+                case MOV_CONVERT_TYPE_MP4_TO_PSP:
+                case MOV_CONVERT_TYPE_MP3_TO_PSP:
+                    listItem.SubItems.Add("PSP へ転送");
                     break;
-                case 9:
-                    sbdItem.SubItems.Add("WALKMAN へ転送");
+                case MOV_CONVERT_TYPE_MP4_TO_WALKMAN:
+                    listItem.SubItems.Add("WALKMAN へ転送");
                     break;
-                case 1:
-                case 2:
-                case 3:
-                case 4:
-                case 11:
-                case 14:
-                case 15:
-                case 16:
-                    sbdItem.SubItems.Add("ファイルに保存");
+                case MOV_CONVERT_TYPE_MP4_TO_FILE:
+                case MOV_CONVERT_TYPE_MP1:
+                case MOV_CONVERT_TYPE_MOV:
+                case MOV_CONVERT_TYPE_NO_CONVERT:
+                case MOV_CONVERT_TYPE_MP3_TO_FILE:
+                case MOV_CONVERT_TYPE_MP4_CONVERT:
+                case MOV_CONVERT_TYPE_MP1_CONVERT:
+                case MOV_CONVERT_TYPE_MOV_CONVERT:
+                    listItem.SubItems.Add("ファイルに保存");
                     break;
                 default:
                     System.Windows.Forms.MessageBox.Show("リストの追加に失敗しました");
@@ -482,21 +482,21 @@ namespace iTube
 
             // The subitems are in a fixed order: destination label, site, mode, file path, usage,
             // aspect, quality, video id (the last URL segment).
-            sbdItem.SubItems.Add(site.ToString());
-            sbdItem.SubItems.Add(mode.ToString());
-            sbdItem.SubItems.Add(filepath);
-            sbdItem.SubItems.Add(usage.ToString());
-            sbdItem.SubItems.Add(asspect.ToString());
-            sbdItem.SubItems.Add(quality.ToString());
-            sbdItem.SubItems.Add(url.Split('/')[url.Split('/').Length - 1]);
+            listItem.SubItems.Add(site.ToString());
+            listItem.SubItems.Add(mode.ToString());
+            listItem.SubItems.Add(filepath);
+            listItem.SubItems.Add(usage.ToString());
+            listItem.SubItems.Add(asspect.ToString());
+            listItem.SubItems.Add(quality.ToString());
+            listItem.SubItems.Add(url.Split('/')[url.Split('/').Length - 1]);
 
             // BeginUpdate and EndUpdate stop the list from redrawing during the add.
             listViewList.BeginUpdate();
-            listViewList.Items.Add(sbdItem);
+            listViewList.Items.Add(listItem);
             listViewList.EndUpdate();
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnGetMovie_Click(object sender, EventArgs e)
         {
             // Moves focus to the browser control before the menu is shown.
             axWebBrowser1.Focus();
@@ -526,26 +526,26 @@ namespace iTube
 
                 ToFileNoChangeHighQualityToolStripMenuItem.Enabled = true;
 
-                toolStripMenuItem33.Enabled = true;
-                toolStripMenuItem34.Enabled = true;
+                ForWalkmanHighQualitySizeNomalToolStripMenuItem.Enabled = true;
+                ForWalkmanHighQualitySizeWideToolStripMenuItem.Enabled = true;
 
-                toolStripMenuItem3.Enabled = true;
-                toolStripMenuItem4.Enabled = true;
+                ForAndroidSmartphoneHighQualitySizeNomalToolStripMenuItem.Enabled = true;
+                ForAndroidSmartphoneHighQualitySizeWideToolStripMenuItem.Enabled = true;
 
-                toolStripMenuItem8.Enabled = true;
-                toolStripMenuItem9.Enabled = true;
+                ForAndroidTabletHighQualitySizeNomalToolStripMenuItem.Enabled = true;
+                ForAndroidTabletHighQualitySizeWideToolStripMenuItem.Enabled = true;
 
-                toolStripMenuItem13.Enabled = true;
-                toolStripMenuItem14.Enabled = true;
+                ForPspHighQualitySizeNomalToolStripMenuItem.Enabled = true;
+                ForPspHighQualitySizeWideToolStripMenuItem.Enabled = true;
 
-                toolStripMenuItem29.Enabled = true;
-                toolStripMenuItem30.Enabled = true;
+                ToFileSizeWalkmanHighQualitySizeStandardToolStripMenuItem.Enabled = true;
+                ToFileSizeWalkmanHighQualitySizeWideToolStripMenuItem.Enabled = true;
 
-                toolStripMenuItem25.Enabled = true;
-                toolStripMenuItem26.Enabled = true;
+                ToFileSizePspHighQualitySizeStandardToolStripMenuItem.Enabled = true;
+                ToFileSizePspHighQualitySizeWideToolStripMenuItem.Enabled = true;
 
-                toolStripMenuItem17.Enabled = true;
-                toolStripMenuItem22.Enabled = true;
+                ToFileSizeVitaHighQualitySizeStandardToolStripMenuItem.Enabled = true;
+                ToFileSizeVitaHighQualitySizeWideToolStripMenuItem.Enabled = true;
 
             }
             else   //youtube以外
@@ -570,26 +570,26 @@ namespace iTube
 
                 ToFileNoChangeHighQualityToolStripMenuItem.Enabled = false;
 
-                toolStripMenuItem33.Enabled = false;
-                toolStripMenuItem34.Enabled = false;
+                ForWalkmanHighQualitySizeNomalToolStripMenuItem.Enabled = false;
+                ForWalkmanHighQualitySizeWideToolStripMenuItem.Enabled = false;
 
-                toolStripMenuItem3.Enabled = false;
-                toolStripMenuItem4.Enabled = false;
+                ForAndroidSmartphoneHighQualitySizeNomalToolStripMenuItem.Enabled = false;
+                ForAndroidSmartphoneHighQualitySizeWideToolStripMenuItem.Enabled = false;
 
-                toolStripMenuItem8.Enabled = false;
-                toolStripMenuItem9.Enabled = false;
+                ForAndroidTabletHighQualitySizeNomalToolStripMenuItem.Enabled = false;
+                ForAndroidTabletHighQualitySizeWideToolStripMenuItem.Enabled = false;
 
-                toolStripMenuItem13.Enabled = false;
-                toolStripMenuItem14.Enabled = false;
+                ForPspHighQualitySizeNomalToolStripMenuItem.Enabled = false;
+                ForPspHighQualitySizeWideToolStripMenuItem.Enabled = false;
 
-                toolStripMenuItem29.Enabled = false;
-                toolStripMenuItem30.Enabled = false;
+                ToFileSizeWalkmanHighQualitySizeStandardToolStripMenuItem.Enabled = false;
+                ToFileSizeWalkmanHighQualitySizeWideToolStripMenuItem.Enabled = false;
 
-                toolStripMenuItem25.Enabled = false;
-                toolStripMenuItem26.Enabled = false;
+                ToFileSizePspHighQualitySizeStandardToolStripMenuItem.Enabled = false;
+                ToFileSizePspHighQualitySizeWideToolStripMenuItem.Enabled = false;
 
-                toolStripMenuItem17.Enabled = false;
-                toolStripMenuItem22.Enabled = false;
+                ToFileSizeVitaHighQualitySizeStandardToolStripMenuItem.Enabled = false;
+                ToFileSizeVitaHighQualitySizeWideToolStripMenuItem.Enabled = false;
             }
 
             //FC2
@@ -617,26 +617,26 @@ namespace iTube
                     ToFileSizeiPadHighQualitySizeStandardToolStripMenuItem.Enabled = false;
                     ToFileSizeiPadHighQualitySizeWideToolStripMenuItem.Enabled = false;
 
-                    toolStripMenuItem33.Enabled = false;
-                    toolStripMenuItem34.Enabled = false;
+                    ForWalkmanHighQualitySizeNomalToolStripMenuItem.Enabled = false;
+                    ForWalkmanHighQualitySizeWideToolStripMenuItem.Enabled = false;
 
-                    toolStripMenuItem3.Enabled = false;
-                    toolStripMenuItem4.Enabled = false;
+                    ForAndroidSmartphoneHighQualitySizeNomalToolStripMenuItem.Enabled = false;
+                    ForAndroidSmartphoneHighQualitySizeWideToolStripMenuItem.Enabled = false;
 
-                    toolStripMenuItem8.Enabled = false;
-                    toolStripMenuItem9.Enabled = false;
+                    ForAndroidTabletHighQualitySizeNomalToolStripMenuItem.Enabled = false;
+                    ForAndroidTabletHighQualitySizeWideToolStripMenuItem.Enabled = false;
 
-                    toolStripMenuItem13.Enabled = false;
-                    toolStripMenuItem14.Enabled = false;
+                    ForPspHighQualitySizeNomalToolStripMenuItem.Enabled = false;
+                    ForPspHighQualitySizeWideToolStripMenuItem.Enabled = false;
 
-                    toolStripMenuItem29.Enabled = false;
-                    toolStripMenuItem30.Enabled = false;
+                    ToFileSizeWalkmanHighQualitySizeStandardToolStripMenuItem.Enabled = false;
+                    ToFileSizeWalkmanHighQualitySizeWideToolStripMenuItem.Enabled = false;
 
-                    toolStripMenuItem25.Enabled = false;
-                    toolStripMenuItem26.Enabled = false;
+                    ToFileSizePspHighQualitySizeStandardToolStripMenuItem.Enabled = false;
+                    ToFileSizePspHighQualitySizeWideToolStripMenuItem.Enabled = false;
 
-                    toolStripMenuItem17.Enabled = false;
-                    toolStripMenuItem22.Enabled = false;
+                    ToFileSizeVitaHighQualitySizeStandardToolStripMenuItem.Enabled = false;
+                    ToFileSizeVitaHighQualitySizeWideToolStripMenuItem.Enabled = false;
                 }
                 else
                 {
@@ -660,26 +660,26 @@ namespace iTube
                     ToFileSizeiPadHighQualitySizeStandardToolStripMenuItem.Enabled = true;
                     ToFileSizeiPadHighQualitySizeWideToolStripMenuItem.Enabled = true;
 
-                    toolStripMenuItem33.Enabled = true;
-                    toolStripMenuItem34.Enabled = true;
+                    ForWalkmanHighQualitySizeNomalToolStripMenuItem.Enabled = true;
+                    ForWalkmanHighQualitySizeWideToolStripMenuItem.Enabled = true;
 
-                    toolStripMenuItem3.Enabled = true;
-                    toolStripMenuItem4.Enabled = true;
+                    ForAndroidSmartphoneHighQualitySizeNomalToolStripMenuItem.Enabled = true;
+                    ForAndroidSmartphoneHighQualitySizeWideToolStripMenuItem.Enabled = true;
 
-                    toolStripMenuItem8.Enabled = true;
-                    toolStripMenuItem9.Enabled = true;
+                    ForAndroidTabletHighQualitySizeNomalToolStripMenuItem.Enabled = true;
+                    ForAndroidTabletHighQualitySizeWideToolStripMenuItem.Enabled = true;
 
-                    toolStripMenuItem13.Enabled = true;
-                    toolStripMenuItem14.Enabled = true;
+                    ForPspHighQualitySizeNomalToolStripMenuItem.Enabled = true;
+                    ForPspHighQualitySizeWideToolStripMenuItem.Enabled = true;
 
-                    toolStripMenuItem29.Enabled = true;
-                    toolStripMenuItem30.Enabled = true;
+                    ToFileSizeWalkmanHighQualitySizeStandardToolStripMenuItem.Enabled = true;
+                    ToFileSizeWalkmanHighQualitySizeWideToolStripMenuItem.Enabled = true;
 
-                    toolStripMenuItem25.Enabled = true;
-                    toolStripMenuItem26.Enabled = true;
+                    ToFileSizePspHighQualitySizeStandardToolStripMenuItem.Enabled = true;
+                    ToFileSizePspHighQualitySizeWideToolStripMenuItem.Enabled = true;
 
-                    toolStripMenuItem17.Enabled = true;
-                    toolStripMenuItem22.Enabled = true;
+                    ToFileSizeVitaHighQualitySizeStandardToolStripMenuItem.Enabled = true;
+                    ToFileSizeVitaHighQualitySizeWideToolStripMenuItem.Enabled = true;
                 }
             }
 
@@ -794,7 +794,7 @@ namespace iTube
                     return;
                 }
 
-                fpath = saveFileDialog2.FileName.ToString();
+                fpath = saveFileDialog2.FileName;
                 // FilterIndex is 1-based and is passed on as the conversion type, so the filter
                 // order in this dialog decides the mode. Tags "80" and "81" later replace it in
                 // MakeID2ConvertType.
@@ -808,13 +808,13 @@ namespace iTube
                     return;
                 }
 
-                fpath = saveFileDialog3.FileName.ToString();
+                fpath = saveFileDialog3.FileName;
 
                 // The video dialog's filters map to fixed types: 1 gives 4, 2 and 3 give the MP4
                 // and MPEG1 constants, and any other index gives 16.
                 if (saveFileDialog3.FilterIndex == 1)
                 {
-                    convtype = 4;       //flv
+                    convtype = MOV_CONVERT_TYPE_NO_CONVERT;       //flv
                 }
                 else if (saveFileDialog3.FilterIndex == 2)
                 {
@@ -826,7 +826,7 @@ namespace iTube
                 }
                 else
                 {
-                    convtype = 16;       //swf
+                    convtype = MOV_CONVERT_TYPE_MOV_CONVERT;       //mov
                 }
             }
             else     //普通
@@ -837,7 +837,7 @@ namespace iTube
                     return;
                 }
 
-                fpath = saveFileDialog1.FileName.ToString();
+                fpath = saveFileDialog1.FileName;
                 // This index goes to AddList unchanged, so each filter position must be one of the
                 // modes AddList accepts. Otherwise AddList shows its error and nothing is queued.
                 convtype = saveFileDialog1.FilterIndex;        //ファイルフィルタの番号を取得
@@ -944,15 +944,15 @@ namespace iTube
         {
             if (makeid.Equals("20") || makeid.Equals("21") || makeid.Equals("40") || makeid.Equals("41") || makeid.Equals("60") || makeid.Equals("71") || makeid.Equals("81") || makeid.Equals("90") || makeid.Equals("91") || makeid.Equals("120") || makeid.Equals("140") || makeid.Equals("160") || makeid.Equals("161") || makeid.Equals("190") || makeid.Equals("191") || makeid.Equals("220") || makeid.Equals("221") || makeid.Equals("240") || makeid.Equals("241") || makeid.Equals("251") || makeid.Equals("261") || makeid.Equals("270") || makeid.Equals("271"))
             {
-                return 1;
+                return MOV_QUALITY_HIGH;
             }
             else if (makeid.Equals("10") || makeid.Equals("11") || makeid.Equals("30") || makeid.Equals("31") || makeid.Equals("50") || makeid.Equals("70") || makeid.Equals("80") || makeid.Equals("100") || makeid.Equals("101"))
             {
-                return 0;
+                return MOV_QUALITY_STANDARD;
             }
             else
             {
-                return 0;
+                return MOV_QUALITY_STANDARD;
             }
         }
 
@@ -965,11 +965,11 @@ namespace iTube
         {
             if (int.Parse(makeid) % 2 == 0)
             {
-                return 0;
+                return ASSPECT_4_3;
             }
             else
             {
-                return 1;
+                return ASSPECT_16_9;
             }
         }
 
@@ -981,50 +981,50 @@ namespace iTube
         {
             if (makeid.Equals("10") || makeid.Equals("11") || makeid.Equals("20") || makeid.Equals("21"))
             {
-                return 0;
+                return MOV_FOR_IPOD;
             }
 
             if (makeid.Equals("30") || makeid.Equals("31") || makeid.Equals("40") || makeid.Equals("41") || makeid.Equals("120"))
             {
-                return 1;
+                return MOV_FOR_IPHONE;
             }
 
             if (makeid.Equals("90") || makeid.Equals("91") || makeid.Equals("100") || makeid.Equals("101") || makeid.Equals("140"))
             {
-                return 3;
+                return MOV_FOR_IPAD;
             }
 
             if (makeid.Equals("50") || makeid.Equals("60"))
             {
-                return 2;
+                return MOV_FOR_PC;
             }
 
             if (makeid.Equals("150") || makeid.Equals("151") || makeid.Equals("160") || makeid.Equals("161") || makeid.Equals("170"))
             {
-                return 4;
+                return MOV_FOR_ANDROID_S;
             }
 
             if (makeid.Equals("180") || makeid.Equals("181") || makeid.Equals("190") || makeid.Equals("191") || makeid.Equals("200"))
             {
-                return 5;
+                return MOV_FOR_ANDROID_T;
             }
 
             if (makeid.Equals("210") || makeid.Equals("211") || makeid.Equals("220") || makeid.Equals("221"))
             {
-                return 6;
+                return MOV_FOR_PSP;
             }
 
             if (makeid.Equals("230") || makeid.Equals("231") || makeid.Equals("240") || makeid.Equals("241"))
             {
-                return 7;
+                return MOV_FOR_VITA;
             }
 
             if (makeid.Equals("270") || makeid.Equals("271") || makeid.Equals("280") || makeid.Equals("281"))
             {
-                return 8;
+                return MOV_FOR_WALKMAN;
             }
 
-            return 0;
+            return MOV_FOR_IPOD;
         }
 
         /// <summary>
@@ -1050,29 +1050,29 @@ namespace iTube
                 }
                 else if (makeid.Equals("120") || makeid.Equals("140"))
                 {
-                    return 5;
+                    return MOV_NOCONVERT_TO_ITUNES;
                 }
                 else if (makeid.Equals("170") || makeid.Equals("200"))
                 {
-                    return 8;
+                    return MOV_NOCONVERT_TO_ANDROID;
                 }
                 else if (makeid.Equals("150") || makeid.Equals("151") || makeid.Equals("160") || makeid.Equals("161") || makeid.Equals("180") || makeid.Equals("181") || makeid.Equals("190") || makeid.Equals("191"))
                 {
-                    return 6;
+                    return MOV_CONVERT_TYPE_MP4_TO_ANDROID;
                 }
                 else if (makeid.Equals("210") || makeid.Equals("211") || makeid.Equals("220") || makeid.Equals("221"))
                 {
-                    return 7;
+                    return MOV_CONVERT_TYPE_MP4_TO_PSP;
                 }
                 else if (makeid.Equals("270") || makeid.Equals("271") || makeid.Equals("280") || makeid.Equals("281"))
                 {
-                    return 9;
+                    return MOV_CONVERT_TYPE_MP4_TO_WALKMAN;
                 }
                 else
                 {
                     // Unlisted tags on the no-dialog path give 0, which AddList labels as an
                     // iTunes import.
-                    return 0;
+                    return MOV_CONVERT_TYPE_MP4_TO_ITUNES;
                 }
             }
             else

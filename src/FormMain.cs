@@ -68,10 +68,10 @@ namespace iTube
         /// <summary>FC2：18禁動画のコンテンツURL</summary>
         private const string FC2_VIDEO_ADULT_CONTENTS_URL_HEADER = "http://video.fc2.com/a/content/";
 
-        /// <summary>UST：結果開始キー</summary>
-        private const string KEY_GK_START = "#RESULT_START#";
-        /// <summary>UST：結果終了キー</summary>
-        private const string KEY_GK_FINISH = "#RESULT_FINISH#";
+        /// <summary>JavaScript の実行結果：開始キー</summary>
+        private const string JS_RESULT_START = "#RESULT_START#";
+        /// <summary>JavaScript の実行結果：終了キー</summary>
+        private const string JS_RESULT_FINISH = "#RESULT_FINISH#";
 
         #region YouTube用コメント
         /*
@@ -196,22 +196,22 @@ namespace iTube
         /// first.
         /// </summary>
         public static string VolumeCnt;      //  カウンタグローバル
-        public static string itunes_pass;    //  アイチューンズパスグローバル
+        public static string itunes_path;    //  アイチューンズパスグローバル
         public static string homepage;      // コンテンツ用
         public static string vcodec_check; //  H.264チェックグローバル
         public static string hanten_check; //  反転操作チェックグローバル
         public static bool containWebm; // YouTubeの場合、WebMはデフォルトでは含めない
         #endregion
 
-        private bool DailyCmpFlg=false; // true:DL済み,false:DL未了.
+        private bool DownloadCmpFlg=false; // true:DL済み,false:DL未了.
         private string DailyTopUrl;
         private bool FC2PayFlg = false;
-        private string DownUrl_FC2;
+        private string PageHtml_FC2;
         private int MtpCheck = 0;
         /// <summary>
-        /// A static like the ones above, so every form sees the same FC2 passphrase.
+        /// The result of the script run in webBrowserJS (the decoded YouTube signature).
         /// </summary>
-        public static string fc2gk;  // FC2合言葉
+        public static string jsResult;
 
         private bool isNicoNextURL=false;  // true:nico-next版URL, false:通常URL.
         private bool DownloadNMFlg = false;//  true：DL済み、false：DL未了。
@@ -219,16 +219,15 @@ namespace iTube
         private string fc2mem;
         private bool fc2logflg = false   ;
         private bool fc2logout = false; // true:正常ログアウト。
-        private bool pdflg; // リストペイント判定用
+        private bool streamOpened; // USTREAMの動画を開けたか
 
 
-        /// <summary>ブラウザ未使用(FC2)</summary>
+        /// <summary>webBrowserFc2 の読み込み待ち(FC2)</summary>
         private bool WebBrowserFlg = false;
-        /// <summary>WEBブラウザ利用判定用(FC2)</summary>
-        /// <remarks>true：クッキーを含む、false：クッキーを含まない</remarks>
+        /// <summary>FC2 のクッキー</summary>
         System.Net.CookieContainer Cookie_Fc2 = null;
-        /// <summary>動画番号(FC2のみ使用)</summary>
-        private string vnum;
+        /// <summary>ffmpeg の音量引数 (-vol)</summary>
+        private string volumeArg;
 
         private bool isWebM = false;
 
@@ -247,7 +246,7 @@ namespace iTube
         /// </summary>
         private int mv_time = 0;
 
-        private bool cntned;
+        private bool continued;
 
         #region コントロール
         private TextBox txtURL;
@@ -280,8 +279,8 @@ namespace iTube
         private TabPage tabPage1;
         private TabPage tabPage2;
         private ContextMenuStrip contextMenuStripHome;
-        private ToolStripMenuItem toolStripMenuItem1;
-        private ToolStripMenuItem toolStripMenuItem2;
+        private ToolStripMenuItem youTubeのTOPToolStripMenuItem;
+        private ToolStripMenuItem googleVideoのTOPToolStripMenuItem;
         private Panel panel6;
         private Splitter splitter1;
         private Panel panel3;
@@ -364,51 +363,51 @@ namespace iTube
         private ToolStripMenuItem pSP用ToolStripMenuItem;
         private ToolStripMenuItem スマートフォンサイズToolStripMenuItem;
         private ToolStripMenuItem タブレットサイズToolStripMenuItem;
-        private ToolStripMenuItem toolStripMenuItem3;
-        private ToolStripMenuItem toolStripMenuItem4;
-        private ToolStripMenuItem toolStripMenuItem5;
-        private ToolStripMenuItem toolStripMenuItem6;
-        private ToolStripMenuItem toolStripMenuItem7;
-        private ToolStripMenuItem toolStripMenuItem8;
-        private ToolStripMenuItem toolStripMenuItem9;
-        private ToolStripMenuItem toolStripMenuItem10;
-        private ToolStripMenuItem toolStripMenuItem11;
-        private ToolStripMenuItem toolStripMenuItem12;
-        private ToolStripMenuItem toolStripMenuItem13;
-        private ToolStripMenuItem toolStripMenuItem14;
-        private ToolStripMenuItem toolStripMenuItem15;
-        private ToolStripMenuItem toolStripMenuItem16;
+        private ToolStripMenuItem ForAndroidSmartphoneHighQualitySizeNomalToolStripMenuItem;
+        private ToolStripMenuItem ForAndroidSmartphoneHighQualitySizeWideToolStripMenuItem;
+        private ToolStripMenuItem ForAndroidSmartphoneStandardSizeNomalToolStripMenuItem;
+        private ToolStripMenuItem ForAndroidSmartphoneStandardSizeWideToolStripMenuItem;
+        private ToolStripMenuItem ForAndroidSmartphoneNoConvertToolStripMenuItem;
+        private ToolStripMenuItem ForAndroidTabletHighQualitySizeNomalToolStripMenuItem;
+        private ToolStripMenuItem ForAndroidTabletHighQualitySizeWideToolStripMenuItem;
+        private ToolStripMenuItem ForAndroidTabletStandardSizeNomalToolStripMenuItem;
+        private ToolStripMenuItem ForAndroidTabletStandardSizeWideToolStripMenuItem;
+        private ToolStripMenuItem ForAndroidTabletNoConvertToolStripMenuItem;
+        private ToolStripMenuItem ForPspHighQualitySizeNomalToolStripMenuItem;
+        private ToolStripMenuItem ForPspHighQualitySizeWideToolStripMenuItem;
+        private ToolStripMenuItem ForPspStandardSizeNomalToolStripMenuItem;
+        private ToolStripMenuItem ForPspStandardSizeWideToolStripMenuItem;
         private ToolStripMenuItem pSPサイズToolStripMenuItem;
         private ToolStripMenuItem pSVITAサイズToolStripMenuItem;
         private ToolStripMenuItem androidへ転送ToolStripMenuItem;
         private ToolStripMenuItem pSPへ転送ToolStripMenuItem;
-        private ToolStripMenuItem toolStripMenuItem18;
-        private ToolStripMenuItem toolStripMenuItem19;
-        private ToolStripMenuItem toolStripMenuItem20;
-        private ToolStripMenuItem toolStripMenuItem21;
-        private ToolStripMenuItem toolStripMenuItem25;
-        private ToolStripMenuItem toolStripMenuItem26;
-        private ToolStripMenuItem toolStripMenuItem27;
-        private ToolStripMenuItem toolStripMenuItem28;
-        private ToolStripMenuItem toolStripMenuItem17;
-        private ToolStripMenuItem toolStripMenuItem22;
-        private ToolStripMenuItem toolStripMenuItem23;
-        private ToolStripMenuItem toolStripMenuItem24;
+        private ToolStripMenuItem ToAndroidHighQualityToolStripMenuItem;
+        private ToolStripMenuItem ToAndroidStandardQualityToolStripMenuItem;
+        private ToolStripMenuItem ToPspHighQualityToolStripMenuItem;
+        private ToolStripMenuItem ToPspStandardQualityToolStripMenuItem;
+        private ToolStripMenuItem ToFileSizePspHighQualitySizeStandardToolStripMenuItem;
+        private ToolStripMenuItem ToFileSizePspHighQualitySizeWideToolStripMenuItem;
+        private ToolStripMenuItem ToFileSizePspNomalQualitySizeStandardToolStripMenuItem;
+        private ToolStripMenuItem ToFileSizePspNomalQualitySizeWideToolStripMenuItem;
+        private ToolStripMenuItem ToFileSizeVitaHighQualitySizeStandardToolStripMenuItem;
+        private ToolStripMenuItem ToFileSizeVitaHighQualitySizeWideToolStripMenuItem;
+        private ToolStripMenuItem ToFileSizeVitaNomalQualitySizeStandardToolStripMenuItem;
+        private ToolStripMenuItem ToFileSizeVitaNomalQualitySizeWideToolStripMenuItem;
         private Process process_mtpEnum;
         private Process process_mtpTra;
         private Button BtnLogDelete;
         private Panel panel8;
         private Panel panel9;
         private ToolStripMenuItem wALKMAN用ToolStripMenuItem;
-        private ToolStripMenuItem toolStripMenuItem33;
-        private ToolStripMenuItem toolStripMenuItem34;
-        private ToolStripMenuItem toolStripMenuItem35;
-        private ToolStripMenuItem toolStripMenuItem36;
+        private ToolStripMenuItem ForWalkmanHighQualitySizeNomalToolStripMenuItem;
+        private ToolStripMenuItem ForWalkmanHighQualitySizeWideToolStripMenuItem;
+        private ToolStripMenuItem ForWalkmanStandardSizeNomalToolStripMenuItem;
+        private ToolStripMenuItem ForWalkmanStandardSizeWideToolStripMenuItem;
         private ToolStripMenuItem wALKMANサイズToolStripMenuItem;
-        private ToolStripMenuItem toolStripMenuItem29;
-        private ToolStripMenuItem toolStripMenuItem30;
-        private ToolStripMenuItem toolStripMenuItem31;
-        private ToolStripMenuItem toolStripMenuItem32;
+        private ToolStripMenuItem ToFileSizeWalkmanHighQualitySizeStandardToolStripMenuItem;
+        private ToolStripMenuItem ToFileSizeWalkmanHighQualitySizeWideToolStripMenuItem;
+        private ToolStripMenuItem ToFileSizeWalkmanNomalQualitySizeStandardToolStripMenuItem;
+        private ToolStripMenuItem ToFileSizeWalkmanNomalQualitySizeWideToolStripMenuItem;
         #endregion
 
         public FormConfig formConfig;

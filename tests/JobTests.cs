@@ -1,4 +1,4 @@
-// One test a job of shared/JOBS.md, each through the main window as InitializeComponent builds it.
+// One test a job of the program, each through the main window as InitializeComponent builds it.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -32,7 +32,7 @@ namespace iTube.Tests
         }
 
         [Fact]
-        public void Job01_StartAsksForSettingsFirstLoadsTheHomePageAndChecksForUpdates()
+        public void StartAsksForSettingsFirstLoadsTheHomePageAndChecksForUpdates()
         {
             int before = UpdateRequests();
             var dialog = Modal.Answer("FormConfig", f => Ref.Field<Button>(f, "buttonOK").PerformClick());
@@ -47,7 +47,7 @@ namespace iTube.Tests
         }
 
         [Fact]
-        public void Job02_SettingsAreSavedEncryptedAndReadBackAtTheNextStart()
+        public void SettingsAreSavedEncryptedAndReadBackAtTheNextStart()
         {
             WriteSettings();
             string folder = Directory.CreateDirectory(Path.Combine(Tmp, "music")).FullName;
@@ -80,14 +80,14 @@ namespace iTube.Tests
             using (var w = new Window())
             {
                 Assert.Equal(new[] { folder + "/", "user@example.com", "nicopass", "free@example.com", "fc2free", "7", "3", "0", "0" },
-                    new[] { FormMain.itunes_pass, FormMain.n_id, FormMain.n_pw, FormMain.f_id, FormMain.f_pw, FormMain.VolumeCnt, FormMain.homepage, FormMain.vcodec_check, FormMain.hanten_check });
+                    new[] { FormMain.itunes_path, FormMain.n_id, FormMain.n_pw, FormMain.f_id, FormMain.f_pw, FormMain.VolumeCnt, FormMain.homepage, FormMain.vcodec_check, FormMain.hanten_check });
                 Assert.True(FormMain.containWebm);
                 Assert.Equal("http://www.dailymotion.com/jp", w.Browser.LocationURL);
             }
         }
 
         [Fact]
-        public void Job03_BrowseWithAddressBoxHistoryHomeMenuTabsAndPopUps()
+        public void BrowseWithAddressBoxHistoryHomeMenuTabsAndPopUps()
         {
             WriteSettings();
             using (var w = new Window())
@@ -112,7 +112,7 @@ namespace iTube.Tests
                 Assert.Equal("ブラウザを表示", w.Get<Button>("BtnTabChange").Text);
                 var home = new[]
                 {
-                    "toolStripMenuItem1", "https://www.youtube.com/", "toolStripMenuItem2", "http://video.google.com/",
+                    "youTubeのTOPToolStripMenuItem", "https://www.youtube.com/", "googleVideoのTOPToolStripMenuItem", "http://video.google.com/",
                     "ニコニコ動画のTOPToolStripMenuItem", "http://www.nicovideo.jp/", "dailymotionのTOPToolStripMenuItem", "http://www.dailymotion.com/jp",
                     "uSTREAMのTOPToolStripMenuItem", "http://www.ustream.tv/", "fC2動画のTOPToolStripMenuItem", "http://video.fc2.com/",
                 };
@@ -149,7 +149,7 @@ namespace iTube.Tests
         }
 
         [Fact]
-        public void Job04_NiconicoAndFc2LogInWhenTheirPagesAreVisited()
+        public void NiconicoAndFc2LogInWhenTheirPagesAreVisited()
         {
             WriteSettings(nico: true, fc2: "paid@example.com", fc2Pw: "fc2paid");
             using (var w = new Window())
@@ -167,7 +167,7 @@ namespace iTube.Tests
         }
 
         [Fact]
-        public void Job04_LoginFormsCarryReservedCharactersOfMailAndPassword()
+        public void LoginFormsCarryReservedCharactersOfMailAndPassword()
         {
             string accounts = Environment.GetEnvironmentVariable("SITES_ACCOUNTS");
             string saved = File.ReadAllText(accounts);
@@ -191,7 +191,7 @@ namespace iTube.Tests
         }
 
         [Fact]
-        public void Job05_YouTubeHighQualityToITunesIsMergedConvertedMovedImportedAndLogged()
+        public void YouTubeHighQualityToITunesIsMergedConvertedMovedImportedAndLogged()
         {
             WriteSettings();
             using (var w = new Window())
@@ -207,7 +207,7 @@ namespace iTube.Tests
         }
 
         [Fact]
-        public void Job06_MovieToAFileReplacesTheChosenFile()
+        public void MovieToAFileReplacesTheChosenFile()
         {
             WriteSettings();
             string path = Path.Combine(Tmp, "movie.mp4");
@@ -222,13 +222,13 @@ namespace iTube.Tests
         }
 
         [Fact]
-        public void Job07_MovieToAPspFolderWithItsThumbnail()
+        public void MovieToAPspFolderWithItsThumbnail()
         {
             WriteSettings();
             using (new Drive("/PSP", "/MP_ROOT"))
             using (var w = new Window())
             {
-                w.Get(YouTube1, "toolStripMenuItem15");
+                w.Get(YouTube1, "ForPspStandardSizeNomalToolStripMenuItem");
                 w.WaitQueue();
                 Assert.Equal("audio video,368,272", Streams("/VIDEO/" + Title1 + ".MP4"));
                 Assert.Equal("video,160,120", Streams("/VIDEO/" + Title1 + ".jpg"));
@@ -236,14 +236,14 @@ namespace iTube.Tests
         }
 
         [Fact]
-        public void Job07_MovieToAndroidThroughMtp()
+        public void MovieToAndroidThroughMtp()
         {
             WriteSettings();
             string device = Directory.CreateDirectory(Path.Combine(Tmp, "mtp")).FullName;
             Environment.SetEnvironmentVariable("MTP_DEVICE", device);
             using (var w = new Window())
             {
-                w.Get(YouTube1, "toolStripMenuItem5");
+                w.Get(YouTube1, "ForAndroidSmartphoneStandardSizeNomalToolStripMenuItem");
                 w.WaitQueue();
                 Assert.Equal("audio video,480,320", Streams(Path.Combine(device, Title1 + ".mp4")));
                 Assert.False(File.Exists(Path.Combine(Doc, Title1 + ".mp4")));
@@ -251,13 +251,13 @@ namespace iTube.Tests
         }
 
         [Fact]
-        public void Job07_WithNoAndroidDriveNorMtpDeviceTheItemIsDroppedAndTheQueueGoesOn()
+        public void WithNoAndroidDriveNorMtpDeviceTheItemIsDroppedAndTheQueueGoesOn()
         {
             WriteSettings();
             string path = Path.Combine(Tmp, "movie.mp4");
             using (var w = new Window())
             {
-                w.Get(YouTube1, "toolStripMenuItem5");
+                w.Get(YouTube1, "ForAndroidSmartphoneStandardSizeNomalToolStripMenuItem");
                 w.Call("AddList", "https://www.youtube.com/watch?v=so1002", 0, 4, path, 2, 0, 0);
                 w.WaitQueue();
                 Assert.True(File.Exists(Path.Combine(Tmp, "movie.flv")));
@@ -266,7 +266,7 @@ namespace iTube.Tests
         }
 
         [Fact]
-        public void Job08_MusicToAnMp3File()
+        public void MusicToAnMp3File()
         {
             WriteSettings();
             string path = Path.Combine(Tmp, "song.mp3");
@@ -287,7 +287,7 @@ namespace iTube.Tests
         [InlineData("https://www.dailymotion.com/video/sm1001", PageType.DailyDL, "50", ".flv", 240)]
         [InlineData("http://www.ustream.tv/recorded/nm1003", PageType.UstreamDL, "50", ".flv", 240)]
         [InlineData("http://video.fc2.com/content/so1002", PageType.FC2DL, "60", ".flv", 720)]
-        public void Job09_DownloadFromEachOtherSite(string url, PageType site, string tag, string extension, int height)
+        public void DownloadFromEachOtherSite(string url, PageType site, string tag, string extension, int height)
         {
             WriteSettings(nico: true, fc2: "paid@example.com", fc2Pw: "fc2paid");
             using (var w = new Window())
@@ -302,7 +302,7 @@ namespace iTube.Tests
         }
 
         [Fact]
-        public void Job10_QueueRowsMoveUpAndDownAndAreDeletedWithAllTheirSettings()
+        public void QueueRowsMoveUpAndDownAndAreDeletedWithAllTheirSettings()
         {
             WriteSettings();
             using (var w = new Window())
@@ -333,7 +333,7 @@ namespace iTube.Tests
         }
 
         [Fact]
-        public void Job10_WhileAnItemRunsWaitingRowsMoveAndTheRunningOneIsCancelled()
+        public void WhileAnItemRunsWaitingRowsMoveAndTheRunningOneIsCancelled()
         {
             WriteSettings();
             string google = "http://video.google.com/videoplay?docid=so1002", ustream = "http://www.ustream.tv/recorded/nm1003";
@@ -360,7 +360,7 @@ namespace iTube.Tests
         }
 
         [Fact]
-        public void Job11_LogIsWrittenReadBackSortedAndDeleted()
+        public void LogIsWrittenReadBackSortedAndDeleted()
         {
             WriteSettings();
             string[] titles = { "b \"quoted\" title", "a title", "c title" };
@@ -400,21 +400,21 @@ namespace iTube.Tests
         }
 
         [Fact]
-        public void Job12_AnotherVersionIsOfferedAndYesStartsTheUpdater()
+        public void AnotherVersionIsOfferedAndYesStartsTheUpdater()
         {
             WriteSettings();
             string name = "update-" + (Environment.GetEnvironmentVariable("UPDATE_VERSION") ?? "1.0.0.0") + ".zip";
             using (var w = new Window())
             {
                 var question = Modal.MessageBox(DialogResult.Yes);
-                w.Call("DataArrayYt", "2.0.0.0,http://www.melvovex.com/liveupdate/download/" + name);
+                w.Call("OfferUpdate", "2.0.0.0,http://www.melvovex.com/liveupdate/download/" + name);
                 Assert.Equal("最新版が公開されています。今すぐアップデートしますか？", question.Result);
             }
             Assert.True(Ref.WaitFor(() => File.Exists(Path.Combine(Tmp, "update", name)), 60), "the updater saved nothing");
         }
 
         [Fact]
-        public void Job13_ASecondStartIsRefused()
+        public void ASecondStartIsRefused()
         {
             WriteSettings();
             // Mono's named mutexes are process-wide only, so the running start is a thread that holds it.
@@ -448,7 +448,7 @@ namespace iTube.Tests
         }
 
         [Fact]
-        public void Job13_AClickOnAUstreamChannelPageArmsTheKeyHelper()
+        public void AClickOnAUstreamChannelPageArmsTheKeyHelper()
         {
             WriteSettings();
             using (var w = new Window())
