@@ -58,9 +58,9 @@ namespace iTube
             this.webBrowser2 = new System.Windows.Forms.WebBrowser();
             this.webBrowserJS = new System.Windows.Forms.WebBrowser();
             this.webBrowserFc2 = new System.Windows.Forms.WebBrowser();
-            this.saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
-            this.saveFileDialog2 = new System.Windows.Forms.SaveFileDialog();
-            this.saveFileDialog3 = new System.Windows.Forms.SaveFileDialog();
+            this.saveFileDialogMovie = new System.Windows.Forms.SaveFileDialog();
+            this.saveFileDialogMusic = new System.Windows.Forms.SaveFileDialog();
+            this.saveFileDialogNoResize = new System.Windows.Forms.SaveFileDialog();
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
             this.timer = new System.Windows.Forms.Timer(this.components);
             this.imageListListIcon = new System.Windows.Forms.ImageList(this.components);
@@ -1449,17 +1449,17 @@ namespace iTube
             this.DelItemToolStripMenuItem.Text = "削除";
             this.DelItemToolStripMenuItem.Click += new System.EventHandler(this.BtnDelItem_Click);
             // 
-            // saveFileDialog1
+            // saveFileDialogMovie
             // 
-            this.saveFileDialog1.Filter = "MP4 (*.mp4)|*.mp4|MPEG1 (*.mpg)|*.mpg|QuickTime (*.mov)|*.mov";
+            this.saveFileDialogMovie.Filter = "MP4 (*.mp4)|*.mp4|MPEG1 (*.mpg)|*.mpg|QuickTime (*.mov)|*.mov";
             // 
-            // saveFileDialog2
+            // saveFileDialogMusic
             // 
-            this.saveFileDialog2.Filter = "MP3 (*.mp3)|*.mp3";
+            this.saveFileDialogMusic.Filter = "MP3 (*.mp3)|*.mp3";
             // 
-            // saveFileDialog3
+            // saveFileDialogNoResize
             // 
-            this.saveFileDialog3.Filter = "無変換 (*.flv)|*.flv|MP4 (*.mp4)|*.mp4|MPEG1 (*.mpg)|*.mpg|QuickTime (*.mov)|*.mov";
+            this.saveFileDialogNoResize.Filter = "無変換 (*.flv)|*.flv|MP4 (*.mp4)|*.mp4|MPEG1 (*.mpg)|*.mpg|QuickTime (*.mov)|*.mov";
             // 
             // process
             // 

@@ -252,7 +252,6 @@ namespace iTube
                         {
                             Application.DoEvents();
                         }
-                        adds = "https://secure.nicovideo.jp/secure/login?site=niconico&mail=" + n_id + "&password=" + n_pw;
                         niconicoLogin(n_id, n_pw, "");
                         DLSite = (int)PageType.YoutubeDL;
                         return;

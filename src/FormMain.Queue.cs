@@ -725,7 +725,7 @@ namespace iTube
             string tag;
             string fpath = "";
 
-            int type = 0;
+            int usage = 0;
             int asspect = 0;
             int quality = 0;
             int convtype = 0;
@@ -786,7 +786,7 @@ namespace iTube
             tag = (string)((ToolStripMenuItem)sender).Tag;
             if (tag.Equals("80") || tag.Equals("81"))        //その他の音楽ファイルに変換
             {
-                if (saveFileDialog2.ShowDialog() == DialogResult.Cancel)
+                if (saveFileDialogMusic.ShowDialog() == DialogResult.Cancel)
                 {
                     // Cancelling resets DLSite to -1, so the site chosen above is not left set
                     // when nothing was queued.
@@ -794,33 +794,33 @@ namespace iTube
                     return;
                 }
 
-                fpath = saveFileDialog2.FileName;
+                fpath = saveFileDialogMusic.FileName;
                 // FilterIndex is 1-based and is passed on as the conversion type, so the filter
                 // order in this dialog decides the mode. Tags "80" and "81" later replace it in
                 // MakeID2ConvertType.
-                convtype = saveFileDialog2.FilterIndex;        //ファイルフィルタの番号を取得
+                convtype = saveFileDialogMusic.FilterIndex;        //ファイルフィルタの番号を取得
             }
             else if (tag.Equals("50") || tag.Equals("60"))        //その他のビデオファイルに変換
             {
-                if (saveFileDialog3.ShowDialog() == DialogResult.Cancel)
+                if (saveFileDialogNoResize.ShowDialog() == DialogResult.Cancel)
                 {
                     this.DLSite = -1;
                     return;
                 }
 
-                fpath = saveFileDialog3.FileName;
+                fpath = saveFileDialogNoResize.FileName;
 
                 // The video dialog's filters map to fixed types: 1 gives 4, 2 and 3 give the MP4
                 // and MPEG1 constants, and any other index gives 16.
-                if (saveFileDialog3.FilterIndex == 1)
+                if (saveFileDialogNoResize.FilterIndex == 1)
                 {
                     convtype = MOV_CONVERT_TYPE_NO_CONVERT;       //flv
                 }
-                else if (saveFileDialog3.FilterIndex == 2)
+                else if (saveFileDialogNoResize.FilterIndex == 2)
                 {
                     convtype = MOV_CONVERT_TYPE_MP4_CONVERT;       //mp4
                 }
-                else if (saveFileDialog3.FilterIndex == 3)
+                else if (saveFileDialogNoResize.FilterIndex == 3)
                 {
                     convtype = MOV_CONVERT_TYPE_MP1_CONVERT;       //mpeg1
                 }
@@ -831,25 +831,25 @@ namespace iTube
             }
             else     //普通
             {
-                if (saveFileDialog1.ShowDialog() == DialogResult.Cancel)
+                if (saveFileDialogMovie.ShowDialog() == DialogResult.Cancel)
                 {
                     this.DLSite = -1;
                     return;
                 }
 
-                fpath = saveFileDialog1.FileName;
+                fpath = saveFileDialogMovie.FileName;
                 // This index goes to AddList unchanged, so each filter position must be one of the
                 // modes AddList accepts. Otherwise AddList shows its error and nothing is queued.
-                convtype = saveFileDialog1.FilterIndex;        //ファイルフィルタの番号を取得
+                convtype = saveFileDialogMovie.FilterIndex;        //ファイルフィルタの番号を取得
             }
 
-            type = MakeID2Usage(tag);
+            usage = MakeID2Usage(tag);
             quality = MakeID2Quality(tag);
             asspect = MakeID2Asspect(tag);
             filetype = MakeID2ConvertType(tag, convtype);
 
 
-            AddList(url, this.DLSite, filetype, fpath, type, asspect, quality);
+            AddList(url, this.DLSite, filetype, fpath, usage, asspect, quality);
 
             // A converter is started only when this item is the only one in the list, which means
             // the list was empty before this add. BeginInvoke runs doConvert on a thread-pool
@@ -866,7 +866,7 @@ namespace iTube
         {
             string url = txtURL.Text;
             string tag;
-            int type = 0;
+            int usage = 0;
             int quality = 0;
             int asspect = 0;
             int convtype = 0;
@@ -920,12 +920,12 @@ namespace iTube
             // save dialog is used on this path and the file path is queued as "".
             tag = (string)((ToolStripMenuItem)sender).Tag;
 
-            type = MakeID2Usage(tag);
+            usage = MakeID2Usage(tag);
             quality = MakeID2Quality(tag);
             asspect = MakeID2Asspect(tag);
             convtype = MakeID2ConvertType(tag, -1);
 
-            AddList(url, DLSite, convtype, "", type, asspect, quality);
+            AddList(url, DLSite, convtype, "", usage, asspect, quality);
 
             // As in ToFileToolStripMenuItem_Click, a new converter is started only when this add
             // made the list non-empty.

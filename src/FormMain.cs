@@ -295,7 +295,7 @@ namespace iTube
         private ImageList imageListListIcon;
         private ContextMenuStrip contextMenuStripMovieGet;
         private ToolStripMenuItem ToFileToolStripMenuItem;
-        private SaveFileDialog saveFileDialog1;
+        private SaveFileDialog saveFileDialogMovie;
         private Button BtnUpItem;
         private Button BtnDownItem;
         private Button BtnDelItem;
@@ -336,12 +336,12 @@ namespace iTube
         private ContextMenuStrip contextMenuStripMusicGet;
         private ToolStripMenuItem iTunesへインポートToolStripMenuItem;
         private ToolStripMenuItem ファイルに保存ToolStripMenuItem;
-        private SaveFileDialog saveFileDialog2;
+        private SaveFileDialog saveFileDialogMusic;
         private ToolStripMenuItem ToiTunesHighQualityToolStripMenuItem;
         private ToolStripMenuItem ToiTunesStandardQualityToolStripMenuItem;
         private ToolStripMenuItem ToFileHighQualityToolStripMenuItem;
         private ToolStripMenuItem ToFileStandardQualityToolStripMenuItem;
-        private SaveFileDialog saveFileDialog3;
+        private SaveFileDialog saveFileDialogNoResize;
         private ToolStripMenuItem ForIPadToolStripMenuItem;
         private ToolStripMenuItem ForIPadHighQualitySizeNomalToolStripMenuItem;
         private ToolStripMenuItem ForIPadHighQualitySizeWideToolStripMenuItem;
