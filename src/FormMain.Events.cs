@@ -850,7 +850,7 @@ namespace iTube
                 // ビデオコーデック
                 IniFileHandler.WritePrivateProfileString("general", "vcodec", vcodec_check, DocPath + "settings.ini");
 
-                // iTunesに登録する
+                // 左右反転
                 IniFileHandler.WritePrivateProfileString("general", "hanten", hanten_check, DocPath + "settings.ini");
 
                 // WebMコンテナー
@@ -1044,7 +1044,7 @@ namespace iTube
                 ToPspHighQualityToolStripMenuItem.Enabled = false;
             }
 
-            // 触れる場合
+            // FC2の場合
             if (Regex.IsMatch(getUrl, @"https?://(video\.){0,1}fc2.com", RegexOptions.Compiled))
             {
                 if (fc2mem == "")

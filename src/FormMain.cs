@@ -233,9 +233,9 @@ namespace iTube
 
         private bool bDownloadFmt22 = false; // true:動画[22]をダウンロード可 // YouTubeのみ
 
-        /// <summary>mp3ファイルの実保存先</summary> 
+        /// <summary>起動時のカレントディレクトリ</summary>
         private string DestinationPath;
-        /// <summary>itunesへインポートする際の権限と絵</summary>
+        /// <summary>ドキュメントフォルダー (設定、ログ、MTP 転送前の一時置き場)</summary>
         private string DocPath;
         /// <summary>flvファイルの一時保存先</summary> 
         private string FLVPath;
